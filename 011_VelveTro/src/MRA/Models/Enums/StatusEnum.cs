@@ -1,0 +1,11 @@
+namespace VelveTro.MRA.Models.Enums
+{
+	/// <summary>
+	/// Status value carried by a reply.
+	/// </summary>
+	public enum StatusEnum
+	{
+		SUCCESS,
+		ERROR
+	}
+}

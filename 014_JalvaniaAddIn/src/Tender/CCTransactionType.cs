@@ -1,0 +1,22 @@
+using System;
+
+namespace Jalvania.AddIn.Tender
+{
+    /// <summary>
+    /// Unknown is 0, so a default or unset value reads as Unknown.
+    /// </summary>
+    public enum CCTransactionType
+    {
+        Unknown = 0,
+        SalesSwiped,
+        SalesManual,
+        SaleForce,
+        Credit,
+        Refund,
+        Void,
+        Preauth,
+        PreauthComplete,
+        DebitSale,
+        DebitReturn,
+    }
+}
