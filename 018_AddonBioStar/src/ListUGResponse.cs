@@ -1,4 +1,5 @@
-using Addon.BioStar.DTOs.RequestResponse.BaseClasses;
+using VelveTro.BioStar.DTOs.RequestResponse.BaseClasses;
+using VelveTro.BioStar.DTOs;
 
 /// <summary>
 /// Wraps the server's paged user-group list together with the common status block.

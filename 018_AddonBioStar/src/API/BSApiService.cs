@@ -1,5 +1,5 @@
-using Addon.BioStar.DTOs.RequestResponse.BaseClasses;
-using Addon.BioStar.Exceptions;
+using VelveTro.BioStar.DTOs.RequestResponse.BaseClasses;
+using VelveTro.BioStar.Exceptions;
 using Newtonsoft.Json;
 using System;
 using System.Linq;

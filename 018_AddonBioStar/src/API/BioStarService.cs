@@ -1,7 +1,7 @@
-using Addon.BioStar.DTOs;
-using Addon.BioStar.DTOs.RequestResponse;
-using Addon.BioStar.DTOs.RequestResponse.BaseClasses;
-using Addon.BioStar.Exceptions;
+using VelveTro.BioStar.DTOs;
+using VelveTro.BioStar.DTOs.RequestResponse;
+using VelveTro.BioStar.DTOs.RequestResponse.BaseClasses;
+using VelveTro.BioStar.Exceptions;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Addon.BioStar.DTOs
+namespace VelveTro.BioStar.DTOs
 {
     /// <summary>
     /// The constructor creates only users and user_groups; access_levels and floor_levels stay null

@@ -1,4 +1,4 @@
-namespace Addon.BioStar.DTOs
+namespace VelveTro.BioStar.DTOs
 {
     /// <summary>
     /// Device record as exchanged with the server. Property names are written as JSON member names

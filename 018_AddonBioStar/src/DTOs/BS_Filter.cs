@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Addon.BioStar.DTOs
+namespace VelveTro.BioStar.DTOs
 {
     /// <summary>
     /// Group ids used to limit a permission's scope.

@@ -1,4 +1,4 @@
-namespace Addon.BioStar.DTOs
+namespace VelveTro.BioStar.DTOs
 {
     /// <summary>
     /// Scan result: the template plus the per-device outcome inherited from the base.

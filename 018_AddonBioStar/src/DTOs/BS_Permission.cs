@@ -1,4 +1,4 @@
-namespace Addon.BioStar.DTOs
+namespace VelveTro.BioStar.DTOs
 {
     /// <summary>
     /// Role definition pairing a scope filter with read and write rights per module.

@@ -1,9 +1,9 @@
-using Addon.BioStar.DTOs;
-using Addon.BioStar.DTOs.RequestResponse.BaseClasses;
+using VelveTro.BioStar.DTOs;
+using VelveTro.BioStar.DTOs.RequestResponse.BaseClasses;
 using System;
 using System.Runtime.Serialization;
 
-namespace Addon.BioStar.Exceptions
+namespace VelveTro.BioStar.Exceptions
 {
     /// <summary>
     /// Thrown when a device-level reply cannot be accepted; the failing reply can be attached for

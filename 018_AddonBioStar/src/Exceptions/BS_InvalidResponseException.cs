@@ -1,8 +1,8 @@
-using Addon.BioStar.DTOs.RequestResponse.BaseClasses;
+using VelveTro.BioStar.DTOs.RequestResponse.BaseClasses;
 using System;
 using System.Runtime.Serialization;
 
-namespace Addon.BioStar.Exceptions
+namespace VelveTro.BioStar.Exceptions
 {
     /// <summary>
     /// Thrown when the server's status block cannot be accepted; the offending block can be

@@ -1,0 +1,9 @@
+namespace VelveTro.MRA.Models
+{
+    /// <summary>
+    /// Certificate details an IMRAServiceProvider saves and hands back; no caller reads its fields yet.
+    /// </summary>
+    public class CertificateDetails
+    {
+    }
+}
