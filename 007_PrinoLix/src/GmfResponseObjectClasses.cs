@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using PrinoLix.FirstData;
 
 /// <remarks/>
 [System.SerializableAttribute()]

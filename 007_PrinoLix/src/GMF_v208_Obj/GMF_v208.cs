@@ -1,4 +1,4 @@
-namespace GMF_v208_Obj {
+namespace PrinoLix.FirstData {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace GMF_v208_Obj
+namespace PrinoLix.FirstData
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
     [System.SerializableAttribute()]

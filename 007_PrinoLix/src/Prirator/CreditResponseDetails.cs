@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace Prirator
+namespace PrinoLix.FirstData
 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]

@@ -921,6 +921,7 @@ namespace PrinoLix.NETePay
 
   #region Data Classes
 
+#if false // A second copy of RequestData.cs; 005's clsNETePay and this file use only members RequestData.cs holds.
   /// <summary>
   /// Public string fields sent as element text. Many are never read by the methods in this file,
   /// and only the fields used by the chosen TranCode reach the request.
@@ -1001,6 +1002,7 @@ namespace PrinoLix.NETePay
     public string CheckReturnCount;
     public string CheckReturnAmount;
   }
+#endif
 
   /// <summary>
   /// Holds the parsed reply. Any field absent from the reply, or skipped because of the status
