@@ -3,7 +3,6 @@
 // uses (the gateway itself cannot be had).
 using System;
 using System.ComponentModel;
-using System.Xml.Serialization;
 
 namespace PrinoLix.us.worldpay.trans
 {
