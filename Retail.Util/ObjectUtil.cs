@@ -18,8 +18,6 @@ namespace Retail.Util
         /// <summary>A serializable object (CommandParameter, DataSet, string, list, ...) as gzip-compressed binary.</summary>
         public byte[] CompressObject(object value)
         {
-            if (value is DataSet ds) ds.RemotingFormat = SerializationFormat.Binary;
-            else if (value is DataTable dt) dt.RemotingFormat = SerializationFormat.Binary;
             using (var ms = new MemoryStream())
             {
                 using (var gz = new GZipStream(ms, CompressionMode.Compress, true))

@@ -255,18 +255,28 @@ namespace SqlServer
         {
             // Pending limits by parenthesis depth.
             var pending = new Dictionary<int, string>();
+            var opens = new Stack<int>();
             int depth = 0;
             for (int i = 0; i < t.Count; i++)
             {
                 Tok k = t[i];
-                if (k.Kind == Kind.Sym && k.Text == "(") { depth++; continue; }
+                if (k.Kind == Kind.Sym && k.Text == "(") { depth++; opens.Push(i); continue; }
                 if (k.Kind == Kind.Sym && k.Text == ")")
                 {
+                    int open = opens.Count > 0 ? opens.Pop() : -1;
                     if (pending.TryGetValue(depth, out string lim))
                     {
                         t.Insert(i, new Tok(Kind.Word, " LIMIT " + lim));
                         pending.Remove(depth);
                         i++;
+                        // MariaDB takes no LIMIT in an IN / ANY / ALL / SOME subquery: it goes into a derived table.
+                        int before = PrevSignificant(t, open - 1);
+                        if (open >= 0 && before >= 0 && (t[before].Is("IN") || t[before].Is("ANY") || t[before].Is("ALL") || t[before].Is("SOME")))
+                        {
+                            t.Insert(i, new Tok(Kind.Word, ") AS top_subquery"));
+                            t.Insert(open + 1, new Tok(Kind.Word, "SELECT * FROM ("));
+                            i += 2;
+                        }
                     }
                     depth--;
                     continue;
