@@ -1,6 +1,7 @@
 // Stand-in for SQL Server's command (SqlCommand): SQL text is turned into MariaDB's dialect (TSql);
 // a stored procedure is called by name with "@x" parameters as SQL Server takes them: names match
 // the procedure's in any case, parameters left out are passed as NULL, OUTPUT values come back.
+// BACKUP DATABASE ... TO DISK is carried out with mariadb-dump (see Backup).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -66,6 +67,7 @@ namespace SqlServer
 
         public override int ExecuteNonQuery()
         {
+            if (CommandType == CommandType.Text && Backup.TryRun(commandText, inner, SqlServerConnection.ToMariaDb(connection.ConnectionString))) return -1;
             Ready();
             return inner.ExecuteNonQuery();
         }
