@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ObvoTro.Utility;
-using ObvoTro.Communication;
 
 namespace ObvoTro
 {

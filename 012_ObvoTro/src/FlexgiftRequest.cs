@@ -1,5 +1,4 @@
 using System;
-using ObvoTro.Utility;
 
 namespace ObvoTro
 {

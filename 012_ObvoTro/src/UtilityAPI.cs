@@ -1,47 +1,46 @@
 using System;
-using ObvoTro.Utility;
 
 namespace ObvoTro
 {
     /// <summary>
-    /// Public facade that forwards to Utility.Utility. Behaviour on null or malformed input is
+    /// Public facade that forwards to Utility. Behaviour on null or malformed input is
     /// whatever those methods do.
     /// </summary>
     public class UtilityAPI
     {
         public static bool IsValidVisaCard(String cardNum)
         {
-            return Utility.Utility.IsValidVisaCard(cardNum);
+            return Utility.IsValidVisaCard(cardNum);
         }
 
         public static bool IsValidMasterCard(String cardNum)
         {
-            return Utility.Utility.IsValidMasterCard(cardNum);
+            return Utility.IsValidMasterCard(cardNum);
         }
 
         public static bool IsValidAmexCard(String cardNum)
         {
-            return Utility.Utility.IsValidAmexCard(cardNum);
+            return Utility.IsValidAmexCard(cardNum);
         }
 
         public static bool IsValidDinersClubCard(String cardNum)
         {
-            return Utility.Utility.IsValidDinersClubCard(cardNum);
+            return Utility.IsValidDinersClubCard(cardNum);
         }
 
         public static bool IsValidDiscoverCard(String cardNum)
         {
-            return Utility.Utility.IsValidDiscoverCard(cardNum);
+            return Utility.IsValidDiscoverCard(cardNum);
         }
 
         public static bool IsValidJcbCard(String cardNum)
         {
-            return Utility.Utility.IsValidJcbCard(cardNum);
+            return Utility.IsValidJcbCard(cardNum);
         }
 
         public static bool IsValidCupCard(String cardNum)
         {
-            return Utility.Utility.IsValidCupCard(cardNum);
+            return Utility.IsValidCupCard(cardNum);
         }
 
         /// <summary>
@@ -50,12 +49,12 @@ namespace ObvoTro
         /// </summary>
         public static string ExtractTrack1DataFromSwipedCard(String swipedCardInfo)
         {
-            return Utility.Utility.ExtractTrack1DataFromSwipedCard(swipedCardInfo);
+            return Utility.ExtractTrack1DataFromSwipedCard(swipedCardInfo);
         }
 
         public static string ExtractTrack2DataFromSwipedCard(String swipedCardInfo)
         {
-            return Utility.Utility.ExtractTrack2DataFromSwipedCard(swipedCardInfo);
+            return Utility.ExtractTrack2DataFromSwipedCard(swipedCardInfo);
         }
 
         /// <summary>
@@ -64,32 +63,32 @@ namespace ObvoTro
         /// </summary>
         public static CardIssuer ExtractCardIssuer(String cardNum)
         {
-            return Utility.Utility.ExtractCardIssuer(cardNum);
+            return Utility.ExtractCardIssuer(cardNum);
         }
 
         public static String ExtractCardHolderNameFromTrack1Data(String track1Data)
         {
-            return Utility.Utility.ExtractCardHolderNameFromTrack1Data(track1Data);
+            return Utility.ExtractCardHolderNameFromTrack1Data(track1Data);
         }
 
         public static string ExtractExpDateFromTrack1Data(String track1Data)
         {
-            return Utility.Utility.ExtractExpDateFromTrack1Data(track1Data);
+            return Utility.ExtractExpDateFromTrack1Data(track1Data);
         }
 
         public static string ExtractExpDateFromTrack2Data(String track2Data)
         {
-            return Utility.Utility.ExtractExpDateFromTrack2Data(track2Data);
+            return Utility.ExtractExpDateFromTrack2Data(track2Data);
         }
 
         public static string ExtractCardNumFromTrack1Data(String track1Data)
         {
-            return Utility.Utility.ExtractCardNumFromTrack1Data(track1Data);
+            return Utility.ExtractCardNumFromTrack1Data(track1Data);
         }
 
         public static string ExtractCardNumFromTrack2Data(String track2Data)
         {
-            return Utility.Utility.ExtractCardNumFromTrack2Data(track2Data);
+            return Utility.ExtractCardNumFromTrack2Data(track2Data);
         }
 
     }
