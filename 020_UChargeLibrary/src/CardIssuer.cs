@@ -126,16 +126,6 @@ namespace UChargeLibrary {
     }
 
     /// <summary>
-    /// Explicit values keep these codes stable even if members are reordered.
-    /// </summary>
-    internal enum PinPadErr {
-        None = 0,
-        PortErr = 1,
-        ConnectionErr = 2,
-        PinPadCancel = 3
-    }
-
-    /// <summary>
     /// DialUp is zero and so is the default when no method is set.
     /// </summary>
     public enum TransactionMethodType {

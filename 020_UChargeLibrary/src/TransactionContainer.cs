@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Services.Protocols;
 using System.IO.Ports;
+using ObvoTro;
 
 namespace UChargeLibrary
 {
@@ -862,7 +863,7 @@ namespace UChargeLibrary
 
             // Cancel and connection errors get distinct messages. Any other non-OK result is
             // reported as a generic system error.
-            if (pinPadError != PinPadErr.PinPadOk)
+            if (pinPadError != PinPadErr.None)
             {
                 if (pinPadError == PinPadErr.PinPadCancel)
                 {

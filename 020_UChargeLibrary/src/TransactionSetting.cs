@@ -116,5 +116,19 @@ namespace UChargeLibrary
             get { return this.backupDial; }
             set { this.backupDial = value; }
         }
+
+        /// <summary>
+        /// The modem settings as ObvoTro's DialUpOperation reads them.
+        /// </summary>
+        public static implicit operator ObvoTro.DialupSettings(TransactionSetting setting)
+        {
+            return new ObvoTro.DialupSettings
+            {
+                PrimaryDialNumber = setting.DialNumber1,
+                SecondaryDialNumber = setting.DialNumber2,
+                ModemInitString = setting.ModemInitString,
+                ModemPortName = setting.ModemPortnum.ToString()
+            };
+        }
     }
 }

@@ -1,0 +1,11 @@
+using System;
+
+namespace UChargeLibrary
+{
+    [Serializable]
+    public class TransactionContainerException : Exception
+    {
+        public TransactionContainerException(string message)
+            : base(message) { }
+    }
+}
