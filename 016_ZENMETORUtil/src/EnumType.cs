@@ -44,6 +44,7 @@ namespace ZENMETOR.Util
         Master,     //개발자용 비밀번호
         Reseller,   //리셀러용 비밀번호
         Owner,   //오너용 비밀번호
+        None,
     }
 
     //메시지 박스 버튼(임시 메시지 클래스처리)
@@ -52,6 +53,7 @@ namespace ZENMETOR.Util
         OK = 1,	//	OK 버튼만 표시됩니다.
         YesNo = 2,	//	Yes 버튼 및 No 버튼만 표시됩니다.
         YesNoCancel = 3,	//	Yes 버튼, No 버튼 및 Cancel 버튼이 표시됩니다.
+        OKCancel = 4,	//	OK 버튼 및 Cancel 버튼이 표시됩니다.
     }
 
     public enum ItmeType
