@@ -11,6 +11,12 @@ namespace Jalvania.AddIn.Tender
         Voided,
         AuthrozationFailure,
         SettlementFailure,
-        SettlementFailureAll
+        SettlementFailureAll,
+        Approved,
+        Authorized,
+        PreAuthorized,
+        Declined,
+        AuthorityDeclined,
+        Cancelled
     }
 }

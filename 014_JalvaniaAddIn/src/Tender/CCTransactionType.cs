@@ -18,5 +18,23 @@ namespace Jalvania.AddIn.Tender
         PreauthComplete,
         DebitSale,
         DebitReturn,
+        CreditAuth,
+        CreditVoid,
+        DebitVoid,
+        Sale,
+        Sales,
+        SaleReturn,
+        SaleDebit,
+        Return,
+        ReturnOffline,
+        Authorize,
+        Authorization,
+        PreAuth,
+        PreAuthComplete,
+        PreAuthorization,
+        PreAuthorizationCompletion,
+        PrepaidReturn,
+        DebitPurchase,
+        Tip
     }
 }

@@ -9,6 +9,11 @@ namespace Jalvania.AddIn.Tender
         Open,
         Settled,
         Failed,
-        Duplicated
+        Duplicated,
+        Success,
+        Outstanding,
+        SettleFailed,
+        SettlementSucceeded,
+        SettlementFailed
     }
 }
