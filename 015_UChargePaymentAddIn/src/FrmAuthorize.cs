@@ -1120,11 +1120,11 @@ namespace UChargePaymentAddIn
                         if (this.transType == Jalvania.AddIn.Tender.CCTransactionType.Authorization ||
                             this.transType == Jalvania.AddIn.Tender.CCTransactionType.Sales)
                         {
-                            vaninfo.Ttype = TRANTYPE.SALE;
+                            vaninfo.Ttype = TRANTYPE.Sale;
                         }
                         else
                         {
-                            vaninfo.Ttype = TRANTYPE.RETURN;
+                            vaninfo.Ttype = TRANTYPE.Return;
                         }
 
 
@@ -1132,12 +1132,12 @@ namespace UChargePaymentAddIn
                         // form and returns the failure code without contacting the processor.
                         if (chkForce.Checked == true)
                         {
-                            using (F_BAS_MESSAGE msg = new F_BAS_MESSAGE("Warning", "Forced Transaction may cause duplicate transaction, would like to continue?", MsgBtn.OKCANCEL))
+                            using (F_BAS_MESSAGE msg = new F_BAS_MESSAGE("Warning", "Forced Transaction may cause duplicate transaction, would like to continue?", MsgBtn.OKCancel))
                             {
                                 var res = msg.ShowDialog();
                                 if (res == DialogResult.OK)
                                 {
-                                    vaninfo.ForceTransaction = ForceType.YES;
+                                    vaninfo.ForceTransaction = ForceType.ForceDuplicate;
                                 }
                                 else
                                 {
@@ -1149,7 +1149,7 @@ namespace UChargePaymentAddIn
                         }
                         else
                         {
-                            vaninfo.ForceTransaction = ForceType.NO;
+                            vaninfo.ForceTransaction = ForceType.None;
                         }
                         
 
@@ -1168,7 +1168,7 @@ namespace UChargePaymentAddIn
                         vaninfo.Cardno = m_cp.PAN;
                         vaninfo.Expdate = m_cp.ExpDate;
                         vaninfo.Name = m_cp.AccountHolderName;
-                        vaninfo.CardPresence = PresenceTYPE.MOTO;
+                        vaninfo.CardPresence = PresenceTYPE.False;
                         // The absolute value is sent, so a negative typed amount is still
                         // submitted as positive. The sale or return type carries the direction.
                         vaninfo.Amount = Math.Abs(str2float(this.txtRECV.Text == "" ? "0" : this.txtRECV.Text.Trim()));
@@ -1176,17 +1176,17 @@ namespace UChargePaymentAddIn
                     else if (this.transType == Jalvania.AddIn.Tender.CCTransactionType.Void)
                     {
                         vaninfo.Amount = Math.Abs(str2float(this.txtRECV.Text == "" ? "0" : this.txtRECV.Text.Trim()));
-                        vaninfo.Ttype = TRANTYPE.VOID;
+                        vaninfo.Ttype = TRANTYPE.Void;
                         vaninfo.refNum = PrevAuthResponseInfo.RefNum;
                     }
 
                     if (m_swipe)
                     {
-                        vaninfo.CardUse = CardType.TRACKDATA;
+                        vaninfo.CardUse = CardType.Swipe;
                     }
                     else
                     {
-                        vaninfo.CardUse = CardType.MANUAL;
+                        vaninfo.CardUse = CardType.Manual;
                     }
 
                     // Optional address-verification fields are sent only when non-blank, so empty
@@ -1244,7 +1244,7 @@ namespace UChargePaymentAddIn
                                 {
                                     // This overrides the MOTO presence set above for every request
                                     // sent by this branch.
-                                    vaninfo.CardPresence = PresenceTYPE.CARDPRESENT;
+                                    vaninfo.CardPresence = PresenceTYPE.True;
 
                                     ICCResponse response = null;
 
@@ -1264,7 +1264,7 @@ namespace UChargePaymentAddIn
                                         strCardExp = strCardExp.Substring(2, 2) + strCardExp.Substring(0, 2);
                                     }
 
-                                    if (vaninfo.Ttype == TRANTYPE.SALE || vaninfo.Ttype == TRANTYPE.RETURN)
+                                    if (vaninfo.Ttype == TRANTYPE.Sale || vaninfo.Ttype == TRANTYPE.Return)
                                     {
                                         response = ProcessorLogic.DoAuthorize(authRequest,
                                                                             Convert.ToDecimal(vaninfo.Amount),
@@ -1278,8 +1278,8 @@ namespace UChargePaymentAddIn
                                                                             string.Empty,
                                                                             false,
                                                                             false,
-                                                                            vaninfo.ForceTransaction == ForceType.YES);
-                                    } else if( vaninfo.Ttype == TRANTYPE.VOID || vaninfo.Ttype == TRANTYPE.PREPAYEDVOID )
+                                                                            vaninfo.ForceTransaction == ForceType.ForceDuplicate);
+                                    } else if( vaninfo.Ttype == TRANTYPE.Void || vaninfo.Ttype == TRANTYPE.PrepayedVoid )
                                     {
                                         // Void requests are rejected in this form. The exception
                                         // is caught below and shown to the cashier, and the

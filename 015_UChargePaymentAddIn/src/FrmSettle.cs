@@ -4,12 +4,9 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
-using UChargePaymentAddIn.Configuration;
 using UChargePaymentAddIn.Properties;
 using UChargePaymentAddIn.AddInImp;
 using UChargePaymentAddIn.Controls;
-using UChargePaymentAddIn.Common;
-using UChargePaymentAddIn.CGSelect;
 using Jalvania.AddIn.Tender;
 
 namespace UChargePaymentAddIn

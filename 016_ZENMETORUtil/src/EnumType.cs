@@ -76,6 +76,7 @@ namespace ZENMETOR.Util
         PostAuth = 5,
         VoidCredit = 6,
         VoidPostAuth = 7,
+        PrepayedVoid = 8,
         Gratuity = 13,
         SaleWithGratuity = 14,
         Settlement = 31,
@@ -135,6 +136,7 @@ namespace ZENMETOR.Util
         PreAuth = 5,
         PostAuth = 6,
         VoidPostAuth = 7,
+        PrepayedVoid = 8,
     }
 
     //Credit 결제단말기 Table 0ID 항목 'CARDUSE' 용

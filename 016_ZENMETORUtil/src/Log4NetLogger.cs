@@ -11,15 +11,28 @@ namespace ZENMETOR.Util
         public enum LogType
         {
             Info,
-            Error
+            Error,
+            Exception,
+            Trial
         }
 
         private static readonly ILog log = LogManager.GetLogger(typeof(Log4NetLogger));
 
-        public void AppendLog(string message, LogType type, Exception exception)
+        public void AppendLog(string message, LogType type, Exception exception = null)
         {
-            if (type == LogType.Error) log.Error(message, exception);
-            else log.Info(message, exception);
+            switch (type)
+            {
+                case LogType.Error:
+                case LogType.Exception:
+                    log.Error(message, exception);
+                    break;
+                case LogType.Trial:
+                    log.Debug(message, exception);
+                    break;
+                default:
+                    log.Info(message, exception);
+                    break;
+            }
         }
     }
 }

@@ -15,6 +15,8 @@ namespace UChargePaymentAddIn.AddInImp
 
     using ObvoTro;
     using UChargePaymentAddIn.UChargeSvcR2;
+    using UCRequest = UChargePaymentAddIn.UChargeSvcR2.UCRequest;
+    using UCResponse = UChargePaymentAddIn.UChargeSvcR2.UCResponse;
 
     /// <summary>
     /// Processor logic that talks to the UCharge R2 transaction service

@@ -75,7 +75,7 @@ namespace UChargePaymentAddIn.MockObject
 
             authReq.BatchNumber = "";
 
-            Jalvania.AddIn.Tender.CreditCard.CCPaymentData paymentData = new CCPaymentData();
+            CCPaymentData paymentData = new CCPaymentData();
             paymentData.TransactionType = CCTransactionType.Sales;
             if (!processor.DirectDeviceControl)
             {
@@ -100,7 +100,7 @@ namespace UChargePaymentAddIn.MockObject
         {
             Jalvania.AddIn.Tender.CreditCard.ICCResponse res = null;
 
-            Jalvania.AddIn.Tender.CreditCard.AuthRequest authReq = new Jalvania.AddIn.Tender.CreditCard.AuthRequest();
+            AuthRequest authReq = new AuthRequest();
 
             Address ad = new Address();
             ad.Address1 = "Test Address1";
@@ -113,7 +113,7 @@ namespace UChargePaymentAddIn.MockObject
 
             authReq.BatchNumber = "";
 
-            Jalvania.AddIn.Tender.CreditCard.CCPaymentData paymentData = new Jalvania.AddIn.Tender.CreditCard.CCPaymentData();
+            CCPaymentData paymentData = new CCPaymentData();
             paymentData.TransactionType = CCTransactionType.PreAuthorization;
             if (!processor.DirectDeviceControl)
             {
@@ -136,12 +136,12 @@ namespace UChargePaymentAddIn.MockObject
         {
             Jalvania.AddIn.Tender.CreditCard.ICCResponse res = null;
 
-            Jalvania.AddIn.Tender.CreditCard.AuthRequest authReq = new Jalvania.AddIn.Tender.CreditCard.AuthRequest();
+            AuthRequest authReq = new AuthRequest();
 
             Address ad = new Address();
             authReq.Address = ad;
 
-            Jalvania.AddIn.Tender.CreditCard.CCPaymentData paymentData = new Jalvania.AddIn.Tender.CreditCard.CCPaymentData();
+            CCPaymentData paymentData = new CCPaymentData();
             // Debit types have no branch in UChargeProcessorLogic.DoAuthorize and end in its
             // unsupported-type exception.
             paymentData.TransactionType = CCTransactionType.DebitPurchase;
@@ -158,12 +158,12 @@ namespace UChargePaymentAddIn.MockObject
         {
             Jalvania.AddIn.Tender.CreditCard.ICCResponse res = null;
 
-            Jalvania.AddIn.Tender.CreditCard.AuthRequest authReq = new Jalvania.AddIn.Tender.CreditCard.AuthRequest();
+            AuthRequest authReq = new AuthRequest();
 
             Address ad = new Address();
             authReq.Address = ad;
 
-            Jalvania.AddIn.Tender.CreditCard.CCPaymentData paymentData = new Jalvania.AddIn.Tender.CreditCard.CCPaymentData();
+            CCPaymentData paymentData = new CCPaymentData();
             paymentData.TransactionType = CCTransactionType.DebitReturn;
             paymentData.TenderAmount = amount;
             paymentData.PreApprovalCode = string.Empty;
@@ -199,7 +199,7 @@ namespace UChargePaymentAddIn.MockObject
         {
             Jalvania.AddIn.Tender.CreditCard.ICCResponse res = null;
 
-            Jalvania.AddIn.Tender.CreditCard.AuthRequest authReq = new Jalvania.AddIn.Tender.CreditCard.AuthRequest();
+            AuthRequest authReq = new AuthRequest();
 
             Address ad = new Address();
             ad.Address1 = "Test Address1";
@@ -212,7 +212,7 @@ namespace UChargePaymentAddIn.MockObject
 
             authReq.BatchNumber = "";
 
-            Jalvania.AddIn.Tender.CreditCard.CCPaymentData paymentData = new Jalvania.AddIn.Tender.CreditCard.CCPaymentData();
+            CCPaymentData paymentData = new CCPaymentData();
             paymentData.TransactionType = CCTransactionType.Refund;
             if (!processor.DirectDeviceControl)
             {
@@ -257,8 +257,8 @@ namespace UChargePaymentAddIn.MockObject
         /// </summary>
         public void DoSampleAddinAdjustment(decimal authAmount, decimal tipAmount, string refNum)
         {
-            Jalvania.AddIn.Tender.CreditCard.AuthRequest authRequest = new Jalvania.AddIn.Tender.CreditCard.AuthRequest();
-            Jalvania.AddIn.Tender.CreditCard.CCPaymentData paymentData = new Jalvania.AddIn.Tender.CreditCard.CCPaymentData();
+            AuthRequest authRequest = new AuthRequest();
+            CCPaymentData paymentData = new CCPaymentData();
             // Adjustment splits PaymentData.RefNum, so refNum must be the 8-character reference
             // from the original sale.
             paymentData.TransactionType = CCTransactionType.Refund;
@@ -277,7 +277,7 @@ namespace UChargePaymentAddIn.MockObject
 
         public void DoSampleAddinBatch(string batchID, List<Jalvania.AddIn.Tender.CreditCard.IAuthResponse> AuthResponses)
         {
-            Jalvania.AddIn.Tender.CreditCard.SettleRequest request = new Jalvania.AddIn.Tender.CreditCard.SettleRequest();
+            SettleRequest request = new SettleRequest();
 
             request.BatchID = batchID;
 

@@ -1,3 +1,5 @@
+using ObvoTro;
+
 namespace UChargePaymentAddIn.UChargeSvcR2 {
     
     
