@@ -15,8 +15,6 @@ namespace Jalvania.AddIn.Tender
         Approved,
         Authorized,
         PreAuthorized,
-        Declined,
-        AuthorityDeclined,
-        Cancelled
+        AuthorityDeclined
     }
 }

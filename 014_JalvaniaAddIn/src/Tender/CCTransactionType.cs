@@ -19,8 +19,6 @@ namespace Jalvania.AddIn.Tender
         DebitSale,
         DebitReturn,
         CreditAuth,
-        CreditVoid,
-        DebitVoid,
         Sale,
         Sales,
         SaleReturn,
@@ -32,7 +30,6 @@ namespace Jalvania.AddIn.Tender
         PreAuth,
         PreAuthComplete,
         PreAuthorization,
-        PreAuthorizationCompletion,
         PrepaidReturn,
         DebitPurchase,
         Tip

@@ -13,7 +13,6 @@ namespace Jalvania.AddIn.Tender
         Success,
         Outstanding,
         SettleFailed,
-        SettlementSucceeded,
-        SettlementFailed
+        SettlementSucceeded
     }
 }
