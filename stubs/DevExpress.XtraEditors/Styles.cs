@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
         public AppearanceOptions Options { get; } = new AppearanceOptions();
     }
 
-    public class StyleController : Component
+    public class StyleController : Component, ISupportInitialize
     {
         public StyleController()
         {
@@ -36,5 +36,13 @@ namespace DevExpress.XtraEditors
         }
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }
