@@ -11,6 +11,10 @@ namespace Jalvania.AddIn.Tender
         Voided,
         AuthrozationFailure,
         SettlementFailure,
-        SettlementFailureAll
+        SettlementFailureAll,
+        Approved,
+        Authorized,
+        PreAuthorized,
+        AuthorityDeclined
     }
 }

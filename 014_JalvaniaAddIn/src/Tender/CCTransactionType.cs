@@ -18,5 +18,20 @@ namespace Jalvania.AddIn.Tender
         PreauthComplete,
         DebitSale,
         DebitReturn,
+        CreditAuth,
+        Sale,
+        Sales,
+        SaleReturn,
+        SaleDebit,
+        Return,
+        ReturnOffline,
+        Authorize,
+        Authorization,
+        PreAuth,
+        PreAuthComplete,
+        PreAuthorization,
+        PrepaidReturn,
+        DebitPurchase,
+        Tip
     }
 }

@@ -9,6 +9,10 @@ namespace Jalvania.AddIn.Tender
         Open,
         Settled,
         Failed,
-        Duplicated
+        Duplicated,
+        Success,
+        Outstanding,
+        SettleFailed,
+        SettlementSucceeded
     }
 }
