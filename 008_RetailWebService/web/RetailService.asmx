@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="RetailService.cs" Class="Retail.WebService.RetailService" %>
