@@ -1,1 +1,1 @@
-<%@ Application Codebehind="Global.asax.cs" Inherits="Retail.WebService.Global" Language="C#" %>
+<%@ Application Language="C#" Inherits="Retail.WebService.Global" %>

@@ -1,1 +1,1 @@
-<%@ WebService Language="C#" CodeBehind="RetailService.cs" Class="Retail.WebService.RetailService" %>
+<%@ WebService Language="C#" Class="Retail.WebService.RetailService" %>
