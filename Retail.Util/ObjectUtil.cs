@@ -15,11 +15,13 @@ namespace Retail.Util
         private static readonly ObjectUtil instance = new ObjectUtil();
         public static ObjectUtil Instance { get { return instance; } }
 
-        /// <summary>A serializable object (CommandParameter, DataSet, string, list, ...) as gzip-compressed binary.</summary>
+        /// <summary>
+        /// A serializable object (CommandParameter, DataSet, string, list, ...) as gzip-compressed binary.
+        /// DataSets and DataTables keep their XML remoting format: under Mono the binary one fails on
+        /// every string column with a length (as the tables read from a database have).
+        /// </summary>
         public byte[] CompressObject(object value)
         {
-            if (value is DataSet ds) ds.RemotingFormat = SerializationFormat.Binary;
-            else if (value is DataTable dt) dt.RemotingFormat = SerializationFormat.Binary;
             using (var ms = new MemoryStream())
             {
                 using (var gz = new GZipStream(ms, CompressionMode.Compress, true))
