@@ -26,8 +26,7 @@ namespace Retail.Tests.WebService
                     User = EncryptUtil.Instance.EncryptString("retail"),
                     Password = EncryptUtil.Instance.EncryptString("retail"),
                     ConnectMode = DatabaseInfo.Mode.Sql
-                },
-                Factory = SqlServer.SqlServerFactory.Instance
+                }
             };
         }
 
