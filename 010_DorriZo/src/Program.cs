@@ -84,7 +84,7 @@ namespace DorriZo
                 VarDataLayer.ReadInfomationFile();
                 LoginSystem.Instance.IsPOSRetailService = true;
                 LoginPOS.Instance.RegInfo = ActiviationHelper.GetInfo();
-                LoginSystem.Instance.IsDemoVersion = LoginPOS.Instance.RegInfo != null && LoginPOS.Instance.RegInfo.Type == KeyStatus.DEMO;
+                LoginSystem.Instance.IsDemoVersion = LoginPOS.Instance.RegInfo != null && LoginPOS.Instance.RegInfo.Type == KeyStatus.Demo;
             }
             catch
             {

@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+
+namespace Retail.Object
+{
+    /// <summary>PB_CategoryItem.</summary>
+    public class CategoryItem : EntityBase
+    {
+        public string CategoryItem_CODE { get; set; }
+        public string CategoryItemName { get; set; }
+        public string HIDE { get; set; }
+    }
+
+    /// <summary>PB_ItemCategory.</summary>
+    public class ItemCategory : EntityBase
+    {
+        public string CategoryCode { get; set; }
+        public string Name { get; set; }
+        public string ViewSection { get; set; }
+        public string HIDE { get; set; }
+    }
+
+    /// <summary>PB_ReceiptPrintSetting: which receipt and report a till prints for a bill type.</summary>
+    public class ReceiptPrintSetting : EntityBase
+    {
+        public string Store_CODE { get; set; }
+        public string POS_CODE { get; set; }
+        public string BillType { get; set; }
+        public string INO { get; set; }
+        public string ReceiptCode { get; set; }
+        public string ReportCode { get; set; }
+        public string HIDE { get; set; }
+
+        public List<ReceiptFormat> ReceiptFormatList { get; set; } = new List<ReceiptFormat>();
+        public List<ReportFormat> ReportFormatList { get; set; } = new List<ReportFormat>();
+    }
+
+    /// <summary>PB_ReceiptFormat: a line of a receipt layout.</summary>
+    public class ReceiptFormat : EntityBase
+    {
+        public string ReceiptCode { get; set; }
+        public int SNO { get; set; }
+        public string FormatText { get; set; }
+    }
+
+    /// <summary>PB_ReportFormat: a report layout, named by the receipt code it prints under.</summary>
+    public class ReportFormat : EntityBase
+    {
+        public string ReceiptCode { get; set; }
+        public string Name { get; set; }
+        public int PrintCount { get; set; }
+    }
+
+    /// <summary>PB_MenuManager: a menu of the programs.</summary>
+    public class MenuManager : EntityBase
+    {
+        public string MenuID { get; set; }
+        public string ParentMenuID { get; set; }
+        public string TitleName { get; set; }
+        public string HIDE { get; set; }
+    }
+
+    /// <summary>PB_Company: the business this installation is registered to.</summary>
+    public class Company : EntityBase
+    {
+        public string BusinessName { get; set; }
+        public string BusinessPhone { get; set; }
+        public string Street { get; set; }
+        public string City { get; set; }
+        public string State { get; set; }
+        public string ZipCode { get; set; }
+        public string Country { get; set; }
+        public string ContactPhone { get; set; }
+        public string ContactEmail { get; set; }
+        public string AgentReseller { get; set; }
+        public string AgentName { get; set; }
+        public string AgentPhone { get; set; }
+        public string AgentEmail { get; set; }
+        public string Customer_CODE { get; set; }
+
+        /// <summary>The owner, kept as the company's customer row.</summary>
+        public Customer Customer { get; set; } = new Customer();
+    }
+
+    /// <summary>PB_Customer.</summary>
+    public class Customer : EntityBase
+    {
+        public string Customer_CODE { get; set; }
+        public string Name { get; set; }
+        public string FirstName { get; set; }
+        public string MiddleName { get; set; }
+        public string LastName { get; set; }
+        public string TaxID { get; set; }
+        public string Type { get; set; }
+        public string Address { get; set; }
+    }
+}
