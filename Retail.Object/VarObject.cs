@@ -27,7 +27,7 @@ namespace Retail.Object
         public List<BASD> GetBASDList(string bashCode)
         {
             BASH bash = GetBASH(bashCode);
-            return bash == null ? new List<BASD>() : bash.BASDList;
+            return bash == null ? new List<BASD>() : bash.m_ListBasD;
         }
 
         /// <summary>A base code by its code, whatever its group; null when not there.</summary>
@@ -35,7 +35,7 @@ namespace Retail.Object
         {
             foreach (BASH bash in m_BASHList)
             {
-                BASD basd = bash.BASDList.Find(p => p.BAS_CODE == basCode);
+                BASD basd = bash.m_ListBasD.Find(p => p.BAS_CODE == basCode);
                 if (basd != null)
                 {
                     return basd;

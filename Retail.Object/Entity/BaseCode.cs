@@ -10,9 +10,9 @@ namespace Retail.Object
         public string HIDE { get; set; }
 
         /// <summary>Captions of the group's fields (PB_BASF).</summary>
-        public List<BASF> BASFList { get; set; } = new List<BASF>();
+        public List<BASF> m_ListBasF { get; set; } = new List<BASF>();
         /// <summary>The base codes of the group (PB_BASD).</summary>
-        public List<BASD> BASDList { get; set; } = new List<BASD>();
+        public List<BASD> m_ListBasD { get; set; } = new List<BASD>();
     }
 
     /// <summary>PB_BASF: the caption of one field of a base-code group.</summary>

@@ -10,6 +10,9 @@ namespace Retail.Object
         public string Name { get; set; }
         public string RoleID { get; set; }
         public string UseLanguageField { get; set; }
+        public string Type { get; set; }
+        public string Customer_CODE { get; set; }
+        public string WorkDisplayLocation { get; set; }
         public string HIDE { get; set; }
 
         public EmployeeLogin Login { get; set; } = new EmployeeLogin();

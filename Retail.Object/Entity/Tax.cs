@@ -16,7 +16,7 @@ namespace Retail.Object
     public class TaxSalesD : EntityBase
     {
         public string TaxSalesH_CODE { get; set; }
-        public string Tax_CODE { get; set; }
+        public string Tax_Code { get; set; }
         public string TaxLocation_CODE { get; set; }
 
         public List<Tax> TaxList { get; set; } = new List<Tax>();
@@ -26,10 +26,10 @@ namespace Retail.Object
     /// <summary>PB_Tax.</summary>
     public class Tax : EntityBase
     {
-        public string Tax_CODE { get; set; }
+        public string Tax_Code { get; set; }
         public string Name { get; set; }
         public string TaxType { get; set; }
-        public decimal TaxRate { get; set; }
+        public string Rate { get; set; }
 
         public List<TaxSheet> TaxSheetList { get; set; } = new List<TaxSheet>();
     }
@@ -37,9 +37,9 @@ namespace Retail.Object
     /// <summary>PB_TaxSheet: a bracket of a tax table.</summary>
     public class TaxSheet : EntityBase
     {
-        public string Tax_CODE { get; set; }
-        public decimal UpperBracket { get; set; }
-        public decimal SalesTax { get; set; }
+        public string Tax_Code { get; set; }
+        public string UpperBracket { get; set; }
+        public string SalesTax { get; set; }
     }
 
     /// <summary>PB_TaxLocation.</summary>

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using Retail.DataAccess;
+using Retail.Object;
+using Retail.Util;
+
+namespace Retail.DataLayer
+{
+    /// <summary>
+    /// Base of the data-layer classes: the access layer they run their procedures through
+    /// (the BackOffice's unless set), and the one mapping of result rows to entities, column name
+    /// to property name.
+    /// </summary>
+    public class CDataLayerBase
+    {
+        private IAccessLayer m_AccessLayer;
+
+        public CDataLayerBase()
+        {
+        }
+
+        public CDataLayerBase(IAccessLayer accessLayer)
+        {
+            m_AccessLayer = accessLayer;
+        }
+
+        public IAccessLayer AccessLayer
+        {
+            get { return m_AccessLayer ?? VarDataLayer.AccessBackoffice; }
+            set { m_AccessLayer = value; }
+        }
+
+        public DataSet GetDataSetProc(ref CommandParameter commandParameter)
+        {
+            return AccessLayer.GetProc(ref commandParameter);
+        }
+
+        public DataTable GetDataTableProc(CommandParameter commandParameter)
+        {
+            DataSet ds = GetDataSetProc(ref commandParameter);
+            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
+        }
+
+        /// <summary>
+        /// One entity per row: each column goes to the public writable property of the same name
+        /// (any case); columns without such a property are skipped. The entities come back
+        /// Unchanged.
+        /// </summary>
+        public static List<T> FillList<T>(DataTable table) where T : new()
+        {
+            List<T> list = new List<T>();
+            if (table == null)
+            {
+                return list;
+            }
+            Type type = typeof(T);
+            List<KeyValuePair<DataColumn, PropertyInfo>> map = new List<KeyValuePair<DataColumn, PropertyInfo>>();
+            foreach (DataColumn column in table.Columns)
+            {
+                PropertyInfo property = type.GetProperty(column.ColumnName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                if (property != null && property.CanWrite && property.GetIndexParameters().Length == 0)
+                {
+                    map.Add(new KeyValuePair<DataColumn, PropertyInfo>(column, property));
+                }
+            }
+            foreach (DataRow row in table.Rows)
+            {
+                T item = new T();
+                foreach (KeyValuePair<DataColumn, PropertyInfo> pair in map)
+                {
+                    pair.Value.SetValue(item, ToPropertyType(row[pair.Key], pair.Value.PropertyType), null);
+                }
+                EntityBase entity = item as EntityBase;
+                if (entity != null)
+                {
+                    entity.RowState = E_RowState.Unchanged;
+                }
+                list.Add(item);
+            }
+            return list;
+        }
+
+        private static object ToPropertyType(object value, Type type)
+        {
+            Type target = Nullable.GetUnderlyingType(type) ?? type;
+            if (value == null || value == DBNull.Value)
+            {
+                return type.IsValueType && target == type ? Activator.CreateInstance(type) : null;
+            }
+            if (target == typeof(string)) return ConvertUtil.Instance.ToString(value);
+            if (target == typeof(bool)) return ConvertUtil.Instance.ToBoolean(value);
+            if (target == typeof(int)) return ConvertUtil.Instance.ToInt32(value);
+            if (target == typeof(decimal)) return ConvertUtil.Instance.ToDecimal(value);
+            if (target == typeof(double)) return ConvertUtil.Instance.ToDouble(value);
+            if (target == typeof(DateTime)) return ConvertUtil.Instance.ToDateTime(value);
+            if (target.IsEnum) return Enum.ToObject(target, ConvertUtil.Instance.ToInt32(value));
+            if (target.IsInstanceOfType(value)) return value;
+            return Convert.ChangeType(value, target, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>
+    /// Base of the data-layer class of one entity: rows to entities, and the merge of child rows
+    /// into their parents.
+    /// </summary>
+    public abstract class DLBase<T> : CDataLayerBase where T : new()
+    {
+        protected DLBase()
+        {
+        }
+
+        protected DLBase(IAccessLayer accessLayer) : base(accessLayer)
+        {
+        }
+
+        public virtual List<T> FillData(DataTable table)
+        {
+            return FillList<T>(table);
+        }
+
+        /// <summary>The entities of the first result table of a procedure.</summary>
+        protected List<T> GetList(CommandParameter commandParameter)
+        {
+            return FillData(GetDataTableProc(commandParameter));
+        }
+
+        /// <summary>Adds each child to the list of every parent it matches.</summary>
+        protected static void MergeList<P, C>(List<P> parents, List<C> children, Func<P, C, bool> match, Func<P, List<C>> listOf)
+        {
+            foreach (P parent in parents)
+            {
+                List<C> list = listOf(parent);
+                list.AddRange(children.FindAll(c => match(parent, c)));
+            }
+        }
+
+        /// <summary>Runs the save procedure of an entity for its RowState; Unchanged and None save nothing.</summary>
+        protected void ExecuteSave(EntityBase entity, string insertProc, string updateProc, string deleteProc, Action<CommandParameter> addParameters)
+        {
+            string proc;
+            switch (entity.RowState)
+            {
+                case E_RowState.Added: proc = insertProc; break;
+                case E_RowState.Modified: proc = updateProc; break;
+                case E_RowState.Deleted: proc = deleteProc; break;
+                default: return;
+            }
+            CommandParameter cm = new CommandParameter(proc);
+            addParameters(cm);
+            AccessLayer.ExecProc(ref cm);
+            entity.RowState = entity.RowState == E_RowState.Deleted ? E_RowState.None : E_RowState.Unchanged;
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using Retail.DataAccess;
+using Retail.Object;
+
+namespace Retail.DataLayer
+{
+    public class DLCategoryItem : DLBase<CategoryItem>
+    {
+    }
+
+    public class DLItemCategory : DLBase<ItemCategory>
+    {
+    }
+
+    public class DLReceiptPrintSetting : DLBase<ReceiptPrintSetting>
+    {
+    }
+
+    public class DLReceiptFormat : DLBase<ReceiptFormat>
+    {
+        /// <summary>Gives each print setting the lines of its receipt.</summary>
+        public void Merge(List<ReceiptPrintSetting> settingList, List<ReceiptFormat> formatList)
+        {
+            MergeList(settingList, formatList, (s, f) => s.ReceiptCode == f.ReceiptCode, s => s.ReceiptFormatList);
+        }
+    }
+
+    public class DLReportFormat : DLBase<ReportFormat>
+    {
+        /// <summary>Gives each print setting the report its ReportCode names.</summary>
+        public void Merge(List<ReceiptPrintSetting> settingList, List<ReportFormat> reportList)
+        {
+            MergeList(settingList, reportList, (s, r) => s.ReportCode == r.ReceiptCode, s => s.ReportFormatList);
+        }
+    }
+
+    public class DLMenuManager : DLBase<MenuManager>
+    {
+        /// <summary>The menus whose MenuID matches the pattern (% for all).</summary>
+        public List<MenuManager> Select_MenuManager_All(string menuID)
+        {
+            CommandParameter cm = new CommandParameter("sp_PB_MenuManager_Select_All");
+            cm.AddParameter("@MenuID", menuID);
+            return GetList(cm);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using Retail.DataAccess;
+using Retail.Object;
+
+namespace Retail.DataLayer
+{
+    public class DLTaxSalesH : DLBase<TaxSalesH>
+    {
+        public void Merge(List<TaxSalesH> taxSalesHList, List<TaxSalesD> taxSalesDList)
+        {
+            MergeList(taxSalesHList, taxSalesDList, (h, d) => h.TaxSalesH_CODE == d.TaxSalesH_CODE, h => h.TaxSalesDList);
+        }
+
+        /// <summary>
+        /// The sales tax codes with their details, the details with their taxes and locations,
+        /// from one procedure call (four tables: headers, details, locations, taxes).
+        /// </summary>
+        public void GetData(ref List<TaxSalesH> taxSalesHList, ref List<TaxLocation> taxLocationList, ref List<Tax> taxList)
+        {
+            CommandParameter cm = new CommandParameter("sp_PB_TaxSales_Get");
+            System.Data.DataSet ds = GetDataSetProc(ref cm);
+            DLTaxSalesD dlTaxSalesD = new DLTaxSalesD();
+            taxSalesHList = FillData(ds.Tables[0]);
+            List<TaxSalesD> taxSalesDList = dlTaxSalesD.FillData(ds.Tables[1]);
+            taxLocationList = new DLTaxLocation().FillData(ds.Tables[2]);
+            taxList = new DLTax().FillData(ds.Tables[3]);
+            dlTaxSalesD.Merge(taxSalesDList, taxList);
+            dlTaxSalesD.Merge(taxSalesDList, taxLocationList);
+            Merge(taxSalesHList, taxSalesDList);
+        }
+    }
+
+    public class DLTaxSalesD : DLBase<TaxSalesD>
+    {
+        public void Merge(List<TaxSalesD> taxSalesDList, List<Tax> taxList)
+        {
+            MergeList(taxSalesDList, taxList, (d, t) => d.Tax_Code == t.Tax_Code, d => d.TaxList);
+        }
+
+        public void Merge(List<TaxSalesD> taxSalesDList, List<TaxLocation> taxLocationList)
+        {
+            MergeList(taxSalesDList, taxLocationList, (d, l) => d.TaxLocation_CODE == l.TaxLocation_CODE, d => d.TaxLocationList);
+        }
+    }
+
+    public class DLTax : DLBase<Tax>
+    {
+        public void Merge(List<Tax> taxList, List<TaxSheet> taxSheetList)
+        {
+            MergeList(taxList, taxSheetList, (t, s) => t.Tax_Code == s.Tax_Code, t => t.TaxSheetList);
+        }
+
+        /// <summary>The taxes whose code matches the pattern, with their tax sheets.</summary>
+        public object GetData(string taxCode)
+        {
+            CommandParameter cm = new CommandParameter("sp_PB_Tax_Get");
+            cm.AddParameter("@Tax_Code", taxCode);
+            System.Data.DataSet ds = GetDataSetProc(ref cm);
+            List<Tax> taxList = FillData(ds.Tables[0]);
+            Merge(taxList, new DLTaxSheet().FillData(ds.Tables[1]));
+            return taxList;
+        }
+    }
+
+    public class DLTaxSheet : DLBase<TaxSheet>
+    {
+    }
+
+    public class DLTaxLocation : DLBase<TaxLocation>
+    {
+        public void Merge(List<TaxLocation> taxLocationList, List<TaxLocationAlias> taxLocationAliasList)
+        {
+            MergeList(taxLocationList, taxLocationAliasList, (l, a) => l.TaxLocation_CODE == a.TaxLocation_CODE, l => l.TaxLocationAliasList);
+        }
+    }
+
+    public class DLTaxLocationAlias : DLBase<TaxLocationAlias>
+    {
+    }
+}
