@@ -1,4 +1,4 @@
-namespace Retail.Object.ValueObject
+namespace Retail.Object
 {
     /// <summary>
     /// State of the product key as the licence check stores it (kept as its number).
@@ -11,5 +11,6 @@ namespace Retail.Object.ValueObject
         Released = 3,
         ExpiredDemo = 4,
         ExpiredFull = 5,
+        IncompleteRegistration = 6,
     }
 }
