@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using Retail.Util.ExceptionCore;
 
-namespace Retail.Util
+namespace Retail.Object
 {
     /// <summary>
     /// The business layer's refusal of an operation, carrying the (localised) message to show;
@@ -12,6 +12,7 @@ namespace Retail.Util
     public class JalvaNiaException : RetailException
     {
         public JalvaNiaException(string message) : base(message) { }
+        public JalvaNiaException(string message, Exception inner) : base(message, inner) { }
         protected JalvaNiaException(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 }
