@@ -860,7 +860,7 @@ namespace NorsaBex.Helper
                 string apiProductKey = arr[0];
                 string CertifyKey = arr[1];
 
-                var expDate = Util.StringToDateTime(arr[2]);
+                var expDate = RegistrationHelpers.Util.StringToDateTime(arr[2]);
 
                 if (CertifyKeyHelper.IsCertifyKeyValid(CertifyKey, "", "", hardimprint, apiProductKey, LicenseForEnum.GenericAPI))
                 {
@@ -940,7 +940,7 @@ namespace NorsaBex.Helper
             try
             {
                 Ping ping = new Ping();
-                PingReply reply = ping.Send(server ?? new Uri(Util.SERVICE_URL).Host, pingTimeout);
+                PingReply reply = ping.Send(server ?? new Uri(RegistrationHelpers.Util.SERVICE_URL).Host, pingTimeout);
                 if (reply.Status == IPStatus.Success)
                     return true;
 

@@ -41,6 +41,10 @@ namespace NorsaBex.Helper
 
         public static POPsPostBack GetDeviceNumberInfo(POPsData data) => Post<POPsPostBack>(nameof(GetDeviceNumberInfo), data);
 
+        public static CheckKeyResult CheckBeforeRegister(string productKey) => Post<CheckKeyResult>(nameof(CheckBeforeRegister), new POPsData { ProductKey = productKey });
+
+        public static Registration.Helper.BetaLoginResponse BetaLogin(Registration.Helper.BetaLoginRequest request) => Post<Registration.Helper.BetaLoginResponse>(nameof(BetaLogin), request);
+
         public static POPsData GetInfoByKey(string productKey) => Post<POPsData>(nameof(GetInfoByKey), new POPsData { ProductKey = productKey });
     }
 }
