@@ -16,14 +16,14 @@ namespace Retail.Util
         {
             public bool Pass { get; set; }
             public int FailedCode { get; set; }
-            public string LicenseType { get; set; }
+            public POPsAuthService.Models.POPsGenerateKeyData.LicenseTypeEnum LicenseType { get; set; }
             public object UserData { get; set; }
         }
 
         /// <summary>Whether the product key may take an update: always refused (no licence server).</summary>
         public static CanUpgradeResult CanUpgrade(object popsData)
         {
-            return new CanUpgradeResult { Pass = false, FailedCode = 1, LicenseType = string.Empty, UserData = string.Empty };
+            return new CanUpgradeResult { Pass = false, FailedCode = 1, UserData = string.Empty };
         }
 
         /// <summary>Reports an installed version to the update server: there is none, so nothing is sent.</summary>
