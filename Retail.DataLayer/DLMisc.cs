@@ -45,3 +45,18 @@ namespace Retail.DataLayer
         }
     }
 }
+
+namespace Retail.DataLayer
+{
+    /// <summary>The bills of a till (PB_POSH and its lines and payments).</summary>
+    public class DLPOSMain : CDataLayerBase
+    {
+        public DLPOSMain()
+        {
+        }
+
+        public DLPOSMain(Retail.DataAccess.IAccessLayer accessLayer) : base(accessLayer)
+        {
+        }
+    }
+}

@@ -28,6 +28,34 @@ namespace Retail.DataLayer
             dlTaxSalesD.Merge(taxSalesDList, taxLocationList);
             Merge(taxSalesHList, taxSalesDList);
         }
+
+        /// <summary>Saves a sales tax code and, unless it is deleted, its detail rows.</summary>
+        public void SaveData(TaxSalesH taxSalesH)
+        {
+            E_RowState rowState = taxSalesH.RowState;
+            ExecuteSave(taxSalesH, "sp_PB_TaxSalesH_Save", "sp_PB_TaxSalesH_Save", "sp_PB_TaxSalesH_Delete", cm =>
+            {
+                cm.AddParameter("@TaxSalesH_CODE", taxSalesH.TaxSalesH_CODE);
+                if (rowState != E_RowState.Deleted)
+                {
+                    cm.AddParameter("@Name", taxSalesH.Name);
+                    cm.AddParameter("@TaxAdd", taxSalesH.TaxAdd);
+                }
+            });
+            if (rowState == E_RowState.Deleted)
+            {
+                return;
+            }
+            foreach (TaxSalesD taxSalesD in taxSalesH.TaxSalesDList)
+            {
+                ExecuteSave(taxSalesD, "sp_PB_TaxSalesD_Save", "sp_PB_TaxSalesD_Save", "sp_PB_TaxSalesD_Delete", cm =>
+                {
+                    cm.AddParameter("@TaxSalesH_CODE", taxSalesH.TaxSalesH_CODE);
+                    cm.AddParameter("@Tax_Code", taxSalesD.Tax_Code);
+                    cm.AddParameter("@TaxLocation_CODE", taxSalesD.TaxLocation_CODE);
+                });
+            }
+        }
     }
 
     public class DLTaxSalesD : DLBase<TaxSalesD>
@@ -59,6 +87,34 @@ namespace Retail.DataLayer
             List<Tax> taxList = FillData(ds.Tables[0]);
             Merge(taxList, new DLTaxSheet().FillData(ds.Tables[1]));
             return taxList;
+        }
+
+        /// <summary>Saves a tax and, unless it is deleted, replaces its tax sheet.</summary>
+        public void SaveData(Tax tax)
+        {
+            E_RowState rowState = tax.RowState;
+            ExecuteSave(tax, "sp_PB_Tax_Save", "sp_PB_Tax_Save", "sp_PB_Tax_Delete", cm =>
+            {
+                cm.AddParameter("@Tax_Code", tax.Tax_Code);
+                if (rowState != E_RowState.Deleted)
+                {
+                    cm.AddParameter("@Name", tax.Name);
+                    cm.AddParameter("@TaxType", tax.TaxType);
+                    cm.AddParameter("@Rate", tax.Rate);
+                }
+            });
+            if (rowState == E_RowState.Deleted || rowState == E_RowState.None || rowState == E_RowState.Unchanged)
+            {
+                return;
+            }
+            foreach (TaxSheet taxSheet in tax.TaxSheetList)
+            {
+                CommandParameter cm = new CommandParameter("sp_PB_TaxSheet_Save");
+                cm.AddParameter("@Tax_Code", tax.Tax_Code);
+                cm.AddParameter("@UpperBracket", taxSheet.UpperBracket);
+                cm.AddParameter("@SalesTax", taxSheet.SalesTax);
+                AccessLayer.ExecProc(ref cm);
+            }
         }
     }
 

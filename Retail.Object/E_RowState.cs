@@ -2,20 +2,23 @@ namespace Retail.Object
 {
     /// <summary>
     /// State of an entity row against the database. The code names each state under more than
-    /// one word (Added/Insert/Inserted/New, Modified/Modify/Edited, Deleted/Delete); each group is
+    /// one word (Added/Add/Insert/Inserted/New, Modified/Modify/Update/Edited, Deleted/Delete, None/Default); each group is
     /// one state, so the data layer saves them alike.
     /// </summary>
     public enum E_RowState
     {
         /// <summary>No row stands behind the object.</summary>
         None = 0,
+        Default = None,
         Unchanged = 1,
         Original = Unchanged,
         Added = 2,
+        Add = Added,
         Insert = Added,
         Inserted = Added,
         New = Added,
         Modified = 3,
+        Update = Modified,
         Modify = Modified,
         Edited = Modified,
         Deleted = 4,

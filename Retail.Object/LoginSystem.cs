@@ -39,6 +39,9 @@ namespace Retail.Object
         /// <summary>The INI file of the program named last in SetConfigFile.</summary>
         public string ConfigFile { get; private set; }
 
+        /// <summary>The country edition the programs run as.</summary>
+        public E_Language National { get; set; }
+
         public bool IsDemoVersion { get; set; }
         public bool IsPOSRetailService { get; set; }
         public DateTime LastSplashStartDateTime { get; set; }

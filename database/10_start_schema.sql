@@ -3,6 +3,7 @@
 -- MariaDB's dialect; the procedures keep the names, parameters and result sets (in the order
 -- the code reads them) of the product's SQL Server procedures. Columns inside procedures are
 -- always written with their table alias: MariaDB reads a bare name as the parameter.
+USE retail;
 
 CREATE TABLE IF NOT EXISTS PB_BASH (
   BASH_CODE varchar(10) NOT NULL PRIMARY KEY,
@@ -118,6 +119,7 @@ CREATE TABLE IF NOT EXISTS PB_TaxSalesD (
   TaxSalesH_CODE varchar(10) NOT NULL,
   Tax_Code varchar(10) NOT NULL,
   TaxLocation_CODE varchar(10) NOT NULL,
+  HIDE char(1) NOT NULL DEFAULT '0',
   PRIMARY KEY (TaxSalesH_CODE, Tax_Code, TaxLocation_CODE)
 );
 
@@ -381,6 +383,51 @@ BEGIN
     FROM PB_Company c WHERE c.Company_ID = 1
   ON DUPLICATE KEY UPDATE TaxID = OwnerTaxID, Type = OwnerType, Name = OwnerName,
     FirstName = OwnerFirstName, MiddleName = OwnerMiddleName, LastName = OwnerLastName;
+END //
+
+DELIMITER ;
+
+DELIMITER //
+
+-- Saving taxes and sales tax codes (DLTax.SaveData, DLTaxSalesH.SaveData): insert or update.
+CREATE OR REPLACE PROCEDURE sp_PB_Tax_Save(IN Tax_Code varchar(10), IN Name varchar(100), IN TaxType varchar(10), IN Rate varchar(20))
+BEGIN
+  INSERT INTO PB_Tax (Tax_Code, Name, TaxType, Rate) VALUES (Tax_Code, Name, TaxType, Rate)
+  ON DUPLICATE KEY UPDATE Name = VALUES(Name), TaxType = VALUES(TaxType), Rate = VALUES(Rate);
+  DELETE s FROM PB_TaxSheet s WHERE s.Tax_Code = Tax_Code;
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_Tax_Delete(IN Tax_Code varchar(10))
+BEGIN
+  DELETE s FROM PB_TaxSheet s WHERE s.Tax_Code = Tax_Code;
+  DELETE t FROM PB_Tax t WHERE t.Tax_Code = Tax_Code;
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_TaxSheet_Save(IN Tax_Code varchar(10), IN UpperBracket varchar(20), IN SalesTax varchar(20))
+BEGIN
+  INSERT INTO PB_TaxSheet (Tax_Code, UpperBracket, SalesTax) VALUES (Tax_Code, UpperBracket, SalesTax);
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_TaxSalesH_Save(IN TaxSalesH_CODE varchar(10), IN Name varchar(100), IN TaxAdd varchar(10))
+BEGIN
+  INSERT INTO PB_TaxSalesH (TaxSalesH_CODE, Name, TaxAdd) VALUES (TaxSalesH_CODE, Name, TaxAdd)
+  ON DUPLICATE KEY UPDATE Name = VALUES(Name), TaxAdd = VALUES(TaxAdd);
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_TaxSalesH_Delete(IN TaxSalesH_CODE varchar(10))
+BEGIN
+  DELETE d FROM PB_TaxSalesD d WHERE d.TaxSalesH_CODE = TaxSalesH_CODE;
+  DELETE h FROM PB_TaxSalesH h WHERE h.TaxSalesH_CODE = TaxSalesH_CODE;
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_TaxSalesD_Save(IN TaxSalesH_CODE varchar(10), IN Tax_Code varchar(10), IN TaxLocation_CODE varchar(10))
+BEGIN
+  INSERT IGNORE INTO PB_TaxSalesD (TaxSalesH_CODE, Tax_Code, TaxLocation_CODE) VALUES (TaxSalesH_CODE, Tax_Code, TaxLocation_CODE);
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_TaxSalesD_Delete(IN TaxSalesH_CODE varchar(10), IN Tax_Code varchar(10), IN TaxLocation_CODE varchar(10))
+BEGIN
+  DELETE d FROM PB_TaxSalesD d WHERE d.TaxSalesH_CODE = TaxSalesH_CODE AND d.Tax_Code = Tax_Code AND d.TaxLocation_CODE = TaxLocation_CODE;
 END //
 
 DELIMITER ;

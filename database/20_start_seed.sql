@@ -1,6 +1,7 @@
 -- Seed rows of a fresh store for the DorriZo start path (issue 4): one store with its warehouse
 -- and till, the service account DorriZo signs in with, the base codes the start reads, a tax,
 -- the language pack and the menus.
+USE retail;
 
 INSERT IGNORE INTO PB_BASH (BASH_CODE, Name) VALUES
   ('A01', 'System'),

@@ -6,8 +6,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Data.Odbc;
 using System.Net.NetworkInformation;
-using Retail.Printing;
-using Retail.Device;
 using UPSSClient;
 
 

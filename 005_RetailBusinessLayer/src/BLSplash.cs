@@ -5,8 +5,6 @@ using Retail.Object;
 using Retail.DataLayer;
 using Retail.DataAccess;
 using Retail.Util;
-using Retail.Device;
-using VelveTro.POS;
 
 namespace Retail.BusinessLayer
 {

@@ -92,5 +92,8 @@ namespace Retail.Object
         public string TaxID { get; set; }
         public string Type { get; set; }
         public string Address { get; set; }
+
+        /// <summary>The commission the customer earns as an agent (its ItemCommission row).</summary>
+        public ItemCommission CommissionManager { get; set; } = new ItemCommission();
     }
 }

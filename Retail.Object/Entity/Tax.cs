@@ -18,6 +18,7 @@ namespace Retail.Object
         public string TaxSalesH_CODE { get; set; }
         public string Tax_Code { get; set; }
         public string TaxLocation_CODE { get; set; }
+        public string HIDE { get; set; }
 
         public List<Tax> TaxList { get; set; } = new List<Tax>();
         public List<TaxLocation> TaxLocationList { get; set; } = new List<TaxLocation>();

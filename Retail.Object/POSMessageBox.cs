@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+namespace Retail.Object
+{
+    /// <summary>
+    /// The programs' message box: texts are given as language-pack codes.
+    /// </summary>
+    public static class POSMessageBox
+    {
+        /// <summary>Asks a yes/no question; true for yes.</summary>
+        public static bool ShowsQuestion(string messageCode, string titleCode)
+        {
+            return MessageBox.Show(LoginLanguage.Instance.GetValue(messageCode), LoginLanguage.Instance.GetValue(titleCode), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+    }
+}
