@@ -14,3 +14,15 @@ namespace Retail.Object
         }
     }
 }
+
+namespace Retail.Object
+{
+    /// <summary>The programs' message box for texts given as they are.</summary>
+    public static class UMessageBox
+    {
+        public static DialogResult Shows(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(text, caption, buttons, icon);
+        }
+    }
+}
