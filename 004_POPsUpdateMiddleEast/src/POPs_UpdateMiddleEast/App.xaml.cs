@@ -73,8 +73,8 @@ namespace POPs_UpdateMiddleEast
         {
             try
             {
-                LoginSystem.Instance.SetConfigFile("BackOffice");
-                LoginSystem.Instance.SetConfigFile("POS");
+                LoginSystem.Instance.SetConfigFile(Constants.ServerName.BackOffice);
+                LoginSystem.Instance.SetConfigFile(Constants.ServerName.POS);
                 // At least one of Back Office or POS must be installed, or the app stops before
                 // any layer is created.
                 if(!Logic.IsBackOfficeInstalled && !Logic.IsPOSInstalled)
