@@ -56,6 +56,9 @@ namespace Retail.Object
         }
 
         public RegInfo RegInfo { get; set; }
+        /// <summary>Store and till of this POS (POS.ini, section LOGIN).</summary>
+        public string StoreCode { get; set; }
+        public string POSCode { get; set; }
         public IAccessLayer BackofficeAccessLayer { get; set; }
         public IAccessLayer POSAccessLayer { get; set; }
 
