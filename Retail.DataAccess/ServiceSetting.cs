@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Retail.DataAccess
 {
     /// <summary>How a program reaches its database.</summary>
@@ -10,5 +12,14 @@ namespace Retail.DataAccess
             /// <summary>Through the suite's web service (RetailService).</summary>
             WebService,
         }
+
+        /// <summary>A web service the program reaches its database through, with its access token.</summary>
+        public class WebServiceSetting
+        {
+            public string Token { get; set; }
+        }
+
+        public Method ConnectMethod { get; set; }
+        public List<WebServiceSetting> WebServiceInfo { get; set; } = new List<WebServiceSetting>();
     }
 }

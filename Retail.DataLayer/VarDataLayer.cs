@@ -24,6 +24,21 @@ namespace Retail.DataLayer
         public static DatabaseInfo BackofficeDatabaseInfo { get; set; }
         public static DatabaseInfo POSDatabaseInfo { get; set; }
 
+        /// <summary>How the BackOffice reaches its database (set file: ConnectMethod=SQL|WebService, Token).</summary>
+        public static ServiceSetting BackofficeSet { get; set; } = new ServiceSetting();
+
+        /// <summary>True where the POS works on the BackOffice's own database.</summary>
+        public static bool POSSameBackoffice
+        {
+            get
+            {
+                return POSDatabaseInfo != null && BackofficeDatabaseInfo != null
+                    && string.Equals(POSDatabaseInfo.Server, BackofficeDatabaseInfo.Server, System.StringComparison.OrdinalIgnoreCase)
+                    && string.Equals(POSDatabaseInfo.ServerInstance, BackofficeDatabaseInfo.ServerInstance, System.StringComparison.OrdinalIgnoreCase)
+                    && string.Equals(POSDatabaseInfo.Database, BackofficeDatabaseInfo.Database, System.StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
         /// <summary>
         /// Reads the database settings from the BackOffice and POS set files named by
         /// LoginSystem.SetConfigFile; a set file that is not there leaves its settings empty.
@@ -34,6 +49,12 @@ namespace Retail.DataLayer
             {
                 BackofficeDatabaseInfo = ReadDatabaseInfo(LoginSystem.Instance.BackofficeSetFile);
                 IsServer = ConvertUtil.Instance.ToBoolean(FileUtil.Instance.ReadIniFile(DatabaseSection, "IsServer", LoginSystem.Instance.BackofficeSetFile));
+                BackofficeSet = new ServiceSetting
+                {
+                    ConnectMethod = FileUtil.Instance.ReadIniFile(DatabaseSection, "ConnectMethod", LoginSystem.Instance.BackofficeSetFile) == "WebService"
+                        ? ServiceSetting.Method.WebService : ServiceSetting.Method.SQL
+                };
+                BackofficeSet.WebServiceInfo.Add(new ServiceSetting.WebServiceSetting { Token = FileUtil.Instance.ReadIniFile(DatabaseSection, "Token", LoginSystem.Instance.BackofficeSetFile) });
             }
             if (System.IO.File.Exists(LoginSystem.Instance.POSSetFile))
             {
