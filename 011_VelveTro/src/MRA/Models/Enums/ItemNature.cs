@@ -5,7 +5,7 @@ namespace VelveTro.MRA.Models.Enums
 	/// </summary>
 	public enum ItemNature
 	{
-		GOODS,
-		SERVICES,
+		G,
+		S,
 	}
 }
