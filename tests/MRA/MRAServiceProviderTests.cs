@@ -12,11 +12,11 @@ namespace Retail.Tests.MRA
 {
     public class MRAServiceProviderTests
     {
+        /// <summary>The local MariaDB's store database, through the provider App.config names.</summary>
         internal static IAccessLayer Database()
         {
             return new Mssql
             {
-                Factory = global::SqlServer.SqlServerFactory.Instance,
                 DatabaseInfo = new DatabaseInfo { Server = "127.0.0.1", Database = "retail", User = EncryptUtil.Instance.EncryptString("retail"), Password = EncryptUtil.Instance.EncryptString("retail") },
             };
         }
