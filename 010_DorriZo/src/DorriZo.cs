@@ -15,7 +15,7 @@ using Retail.DataAccess;
 using System.Threading;
 using Retail.BusinessLayer;
 using Retail.Util;
-using Retail.Object.StoreSetting;
+using VelveTro.Base;
 using Retail.Util.ExceptionCore;
 using DorriZo;
 

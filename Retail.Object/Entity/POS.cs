@@ -11,7 +11,19 @@ namespace Retail.Object
         public string BillType { get; set; }
         public string HNO { get; set; }
         public string Customer_CODE { get; set; }
+        public string BillNumber { get; set; }
+        public string LINK_ID { get; set; }
+        public string SaleDate { get; set; }
+        public string Reg_Date { get; set; }
+        public string Reg_Employee { get; set; }
+        public string Amount { get; set; }
+        public string Tax { get; set; }
+        public string Total { get; set; }
+        public string DiscountAmount { get; set; }
 
+        public Customer Customer { get; set; } = new Customer();
+        public POSH_EINVOICE POSH_EINVOICE { get; set; } = new POSH_EINVOICE();
+        public List<POSTAX> POSTAXList { get; set; } = new List<POSTAX>();
         public List<POSD> POSDList { get; set; } = new List<POSD>();
         public List<POSAC> POSACList { get; set; } = new List<POSAC>();
         public List<VoucherEntry> VoucherEntryList { get; set; } = new List<VoucherEntry>();
@@ -41,14 +53,64 @@ namespace Retail.Object
         public string HNO { get; set; }
         public string SNO { get; set; }
         public string Item_CODE { get; set; }
-        public decimal Quantity { get; set; }
-        public decimal SalesPrice { get; set; }
-        public decimal Cost { get; set; }
+        public string ItemType { get; set; }
+        public string ReturnCHK { get; set; }
+        public string Quantity { get; set; }
+        public string SalesPrice { get; set; }
+        public string DefaultPrice { get; set; }
+        public string SalesFullPrice { get; set; }
+        public string Amount { get; set; }
+        public string Tax { get; set; }
+        public string DiscountAmount { get; set; }
+        public string Cost { get; set; }
         public string CommissionCustomerName { get; set; }
 
         public Item Item { get; set; } = new Item();
         public List<POSDiscount> POSDiscountList { get; set; } = new List<POSDiscount>();
         public List<POSDCommission> POSDCommissionList { get; set; } = new List<POSDCommission>();
+        public POSD_SUB POSD_SUB { get; set; } = new POSD_SUB();
+    }
+
+    /// <summary>PB_POSD_SUB: the period a bill line (a membership, a rental) runs.</summary>
+    public class POSD_SUB : EntityBase
+    {
+        public string StartDate { get; set; }
+        public string EndDate { get; set; }
+    }
+
+    /// <summary>PB_POSD_SUB_Pause: a pause in the period of a bill line.</summary>
+    public class POSD_SUB_Pause : EntityBase
+    {
+        public string Pause_Code { get; set; }
+        public string Pause_StartDate { get; set; }
+        public string Pause_EndDate { get; set; }
+    }
+
+    /// <summary>PB_POSTAX: the tax of a bill line.</summary>
+    public class POSTAX : EntityBase
+    {
+        public string SNO { get; set; }
+        public string MRATaxType { get; set; }
+    }
+
+    /// <summary>PB_POSH_EINVOICE: a bill as reported to an e-invoicing service (MRA).</summary>
+    public class POSH_EINVOICE : EntityBase
+    {
+        public string Store_CODE { get; set; }
+        public string POS_CODE { get; set; }
+        public string HDATE { get; set; }
+        public string BillType { get; set; }
+        public string HNO { get; set; }
+        public string BillNumber { get; set; }
+        public string COUNTRY_CODE { get; set; }
+        public string POS_Counter { get; set; }
+        public string PreviousInvoiceData { get; set; }
+        public string Status { get; set; }
+        public string ReportStatus { get; set; }
+        public string StatusChangedAt { get; set; }
+        public string IRN { get; set; }
+        public string QR { get; set; }
+        public string Errors { get; set; }
     }
 
     /// <summary>PB_POSDiscount: a discount on a bill line.</summary>
@@ -89,7 +151,34 @@ namespace Retail.Object
         public string BillType { get; set; }
         public string HNO { get; set; }
         public string PaymentType { get; set; }
-        public decimal PayAmount { get; set; }
+        public string PayAmount { get; set; }
+
+        /// <summary>A payment type and the code PB_POSAC.PaymentType holds for it.</summary>
+        public sealed class PaymentTypeCode
+        {
+            public PaymentTypeCode(string value)
+            {
+                Value = value;
+            }
+
+            public string Value { get; }
+        }
+
+        /// <summary>The payment types of a bill, by their PaymentType codes.</summary>
+        public static class UnitCodePaymentType
+        {
+            public static readonly PaymentTypeCode Cash = new PaymentTypeCode("01");
+            public static readonly PaymentTypeCode CreditCard = new PaymentTypeCode("02");
+            public static readonly PaymentTypeCode DebitCard = new PaymentTypeCode("03");
+            public static readonly PaymentTypeCode InputCreditCard = new PaymentTypeCode("04");
+            public static readonly PaymentTypeCode Check = new PaymentTypeCode("05");
+            public static readonly PaymentTypeCode Credit = new PaymentTypeCode("06");
+            public static readonly PaymentTypeCode StoreCredit = new PaymentTypeCode("07");
+            public static readonly PaymentTypeCode GiftCard = new PaymentTypeCode("08");
+            public static readonly PaymentTypeCode Point = new PaymentTypeCode("09");
+            public static readonly PaymentTypeCode BankTransfer = new PaymentTypeCode("10");
+            public static readonly PaymentTypeCode Extra = new PaymentTypeCode("11");
+        }
     }
 
     /// <summary>PB_POSButton: a key of the till's button panels and what it does.</summary>
@@ -120,6 +209,8 @@ namespace Retail.Object
     public class Item : EntityBase
     {
         public string Item_CODE { get; set; }
+        public string ItemName { get; set; }
+        public bool IsService { get; set; }
         public string Barcode { get; set; }
         public string CommissionProcessType { get; set; }
 
