@@ -70,6 +70,15 @@ namespace Retail.Object
             ConfigFile = AppPath + serverName.ToString() + ".ini";
         }
 
+        /// <summary>SetConfigFile by the program's name (BackOffice, POS).</summary>
+        public void SetConfigFile(string serverName)
+        {
+            SetConfigFile((Constants.ServerName)Enum.Parse(typeof(Constants.ServerName), serverName));
+        }
+
+        /// <summary>Logger of the running program; cleared at shutdown.</summary>
+        public Log4NetLogger Logger { get; set; }
+
         /// <summary>Takes the program-wide values from the base codes just loaded.</summary>
         public void SetBASValue()
         {

@@ -57,6 +57,36 @@ namespace Retail.Object
         public string ParentMenuID { get; set; }
         public string TitleName { get; set; }
         public string HIDE { get; set; }
+        /// <summary>Language code of the menu's title.</summary>
+        public string LanguageID { get; set; }
+        /// <summary>Full name of the form class in the program's assembly.</summary>
+        public string UIClass { get; set; }
+        /// <summary>How the auto mail sends the report (E_AutoMailSendStrategy as a number).</summary>
+        public string AutoMailSendStrategy { get; set; }
+
+        /// <summary>Send state of the report in an auto mail group (PB_AutoMailLayoutOptions).</summary>
+        public string AutoMailFailCounter { get; set; }
+        public string AutoSucessSentCounter { get; set; }
+        public string LastFailTime { get; set; }
+        public string LastSendedTime { get; set; }
+        /// <summary>The fail time before the current try, put back when the try succeeds.</summary>
+        public string Temp_LastFailTime { get; set; }
+
+        public MenuFormManager m_MenuFormManager { get; set; } = new MenuFormManager();
+
+        /// <summary>The title in the signed-in language, the stored title where the pack has none.</summary>
+        public string TitleFromLang
+        {
+            get { return LoginLanguage.Instance.GetValue(LanguageID, TitleName); }
+        }
+    }
+
+    /// <summary>PB_MenuFormManager: how a menu's form is opened.</summary>
+    public class MenuFormManager : EntityBase
+    {
+        public string MenuID { get; set; }
+        /// <summary>Constructor arguments of the form, comma separated.</summary>
+        public string FormParameter { get; set; } = string.Empty;
     }
 
     /// <summary>PB_Company: the business this installation is registered to.</summary>
