@@ -87,6 +87,11 @@ namespace Retail.Object
         public string MenuID { get; set; }
         /// <summary>Constructor arguments of the form, comma separated.</summary>
         public string FormParameter { get; set; } = string.Empty;
+        /// <summary>
+        /// The form's members the auto mail drives, as "Key=Name" pairs separated by ';' (OnLoad,
+        /// ControlInIt, RefreshData methods; UGridView and filter control fields).
+        /// </summary>
+        public string AutoMailControls { get; set; } = string.Empty;
     }
 
     /// <summary>PB_Company: the business this installation is registered to.</summary>
