@@ -15,7 +15,11 @@ namespace Retail.Util
         private static readonly ObjectUtil instance = new ObjectUtil();
         public static ObjectUtil Instance { get { return instance; } }
 
-        /// <summary>A serializable object (CommandParameter, DataSet, string, list, ...) as gzip-compressed binary.</summary>
+        /// <summary>
+        /// A serializable object (CommandParameter, DataSet, string, list, ...) as gzip-compressed binary.
+        /// DataSets and DataTables keep their XML remoting format: under Mono the binary one fails on
+        /// every string column with a length (as the tables read from a database have).
+        /// </summary>
         public byte[] CompressObject(object value)
         {
             using (var ms = new MemoryStream())
