@@ -40,8 +40,9 @@ namespace AutoMailSenderApp {
             static void Main(string[] args) {
                 try {
                     // The daemon shows a form and balloon tips, so it refuses to run without an
-                    // interactive session; the exception is only logged before shutdown.
-                    if (!Environment.UserInteractive)
+                    // interactive session; the exception is only logged before shutdown. Mono's
+                    // UserInteractive is always false: there an X display is the interactive session.
+                    if (!Environment.UserInteractive && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
                         throw new Exception("Not Interactive");
 
                     if (args.Length > 0)
