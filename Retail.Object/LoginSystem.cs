@@ -29,7 +29,7 @@ namespace Retail.Object
         /// <summary>Folder of the running program, ending with a separator.</summary>
         public string AppPath
         {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
+            get { string dir = AppDomain.CurrentDomain.BaseDirectory; return dir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? dir : dir + System.IO.Path.DirectorySeparatorChar; }
         }
 
         /// <summary>The BackOffice set file (database settings of the BackOffice).</summary>
