@@ -29,7 +29,7 @@ namespace Retail.Object
         /// <summary>Folder of the running program, ending with a separator.</summary>
         public string AppPath
         {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
+            get { string dir = AppDomain.CurrentDomain.BaseDirectory; return dir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? dir : dir + System.IO.Path.DirectorySeparatorChar; }
         }
 
         /// <summary>The BackOffice set file (database settings of the BackOffice).</summary>
@@ -72,6 +72,15 @@ namespace Retail.Object
             }
             ConfigFile = AppPath + serverName.ToString() + ".ini";
         }
+
+        /// <summary>SetConfigFile by the program's name (BackOffice, POS).</summary>
+        public void SetConfigFile(string serverName)
+        {
+            SetConfigFile((Constants.ServerName)Enum.Parse(typeof(Constants.ServerName), serverName));
+        }
+
+        /// <summary>Logger of the running program; cleared at shutdown.</summary>
+        public Log4NetLogger Logger { get; set; }
 
         /// <summary>Takes the program-wide values from the base codes just loaded.</summary>
         public void SetBASValue()
