@@ -37,6 +37,16 @@ namespace Retail.DataLayer
             return AccessLayer.GetProc(ref commandParameter);
         }
 
+        public DataSet GetProc(ref CommandParameter commandParameter)
+        {
+            return AccessLayer.GetProc(ref commandParameter);
+        }
+
+        public void GetDataSetProc(ref List<CommandParameter> commandParameterList)
+        {
+            AccessLayer.GetDataSetProc(ref commandParameterList);
+        }
+
         public DataTable GetDataTableProc(CommandParameter commandParameter)
         {
             DataSet ds = GetDataSetProc(ref commandParameter);

@@ -60,3 +60,20 @@ namespace Retail.DataLayer
         }
     }
 }
+
+namespace Retail.DataLayer
+{
+    /// <summary>Runs SQL text given by the business layer.</summary>
+    public class DLSqlExcute : CDataLayerBase
+    {
+        public DLSqlExcute(Retail.DataAccess.IAccessLayer accessLayer) : base(accessLayer)
+        {
+        }
+
+        /// <summary>The first column of the first row the SQL returns; null when none.</summary>
+        public object ExecuteScalar(string sql)
+        {
+            return AccessLayer.ExecuteScalar(sql);
+        }
+    }
+}

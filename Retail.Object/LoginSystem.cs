@@ -39,6 +39,9 @@ namespace Retail.Object
         /// <summary>The INI file of the program named last in SetConfigFile.</summary>
         public string ConfigFile { get; private set; }
 
+        /// <summary>The '|'-separated branches management notifications go to; null for none.</summary>
+        public string ManagementBranches { get; set; }
+
         /// <summary>The country edition the programs run as.</summary>
         public E_Language National { get; set; }
 
