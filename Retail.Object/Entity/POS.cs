@@ -51,7 +51,7 @@ namespace Retail.Object
         public string HDATE { get; set; }
         public string BillType { get; set; }
         public string HNO { get; set; }
-        public string SNO { get; set; }
+        public int SNO { get; set; }
         public string Item_CODE { get; set; }
         public string ItemType { get; set; }
         public string ReturnCHK { get; set; }
@@ -89,7 +89,7 @@ namespace Retail.Object
     /// <summary>PB_POSTAX: the tax of a bill line.</summary>
     public class POSTAX : EntityBase
     {
-        public string SNO { get; set; }
+        public int SNO { get; set; }
         public string MRATaxType { get; set; }
     }
 
