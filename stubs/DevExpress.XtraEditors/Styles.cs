@@ -21,6 +21,14 @@ namespace DevExpress.XtraEditors
     {
         public Font Font { get; set; }
 
+        public Color ForeColor { get; set; }
+
+        public Color BackColor { get; set; }
+
+        public Image Image { get; set; }
+
+        public DevExpress.Utils.TextOptions TextOptions { get; } = new DevExpress.Utils.TextOptions();
+
         public AppearanceOptions Options { get; } = new AppearanceOptions();
     }
 
