@@ -59,6 +59,8 @@ namespace Retail.Object
         /// <summary>Store and till of this POS (POS.ini, section LOGIN).</summary>
         public string StoreCode { get; set; }
         public string POSCode { get; set; }
+        /// <summary>The till runs in training mode: nothing it does is taken as real.</summary>
+        public bool IsTraningMode { get; set; }
         public IAccessLayer BackofficeAccessLayer { get; set; }
         public IAccessLayer POSAccessLayer { get; set; }
 

@@ -24,5 +24,12 @@ namespace Retail.Object
         {
             return MessageBox.Show(text, caption, buttons, icon);
         }
+
+        /// <summary>Logs the error and shows its message.</summary>
+        public static void NotifyErrorStatus(System.Exception ex)
+        {
+            LoginSystem.Instance.WriteErrorLog(ex);
+            MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
     }
 }
