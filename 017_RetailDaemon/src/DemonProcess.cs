@@ -726,7 +726,7 @@ namespace Retail.Daemon
             {
                 // Only the ItemArray values are serialized here, without the table's schema, so
                 // this size is smaller than the whole-table size.
-                object[][] obs = new Object[datatable.Rows.Count][];
+                object[][] obs = new object[datatable.Rows.Count][];
                 for (int i = 0; i < datatable.Rows.Count; i++)
                 {
                     obs[i] = datatable.Rows[i].ItemArray;
