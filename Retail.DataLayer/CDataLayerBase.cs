@@ -37,6 +37,12 @@ namespace Retail.DataLayer
             return AccessLayer.GetProc(ref commandParameter);
         }
 
+        /// <summary>The procedure's result sets, in the order it returns them.</summary>
+        public DataSet GetProc(ref CommandParameter commandParameter)
+        {
+            return AccessLayer.GetProc(ref commandParameter);
+        }
+
         public DataTable GetDataTableProc(CommandParameter commandParameter)
         {
             DataSet ds = GetDataSetProc(ref commandParameter);

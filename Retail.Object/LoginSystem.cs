@@ -53,6 +53,8 @@ namespace Retail.Object
         public string GeneralMemberCode { get; set; }
         /// <summary>Base code of the default currency (base code A0102, Field1).</summary>
         public string DefaultCurrencyBAS { get; set; }
+        /// <summary>The management app's branches to notify, '|'-separated (none: nothing is sent).</summary>
+        public string ManagementBranches { get; set; }
 
         /// <summary>
         /// Names the settings files of a program of the suite: its set file (database settings)
