@@ -1,0 +1,129 @@
+-- DorriZo's jobs (issue 5): the bills the management reports read (PB_POSH, PB_POSD, PB_POSAC of
+-- 15_service_jobs.sql, with PB_Item for item names) and the report procedures ReportsRepository runs when a
+-- get_reports command reaches the service's socket listener. Dates are the bills' HDATE,
+-- yyyyMMdd, compared as text between @Start_Date and @End_Date (both inclusive).
+-- Payment types (PB_POSAC.PaymentType) are POSAC.UnitCodePaymentType's names: Cash, CreditCard,
+-- DebitCard, InputCreditCard, Check, Credit (house account), Point, Giftcard; others count as Other.
+-- The BackOffice backup's schedule is base code A0216 (20_start_seed.sql).
+-- Columns inside procedures are written with their table alias: MariaDB reads a bare name as
+-- the parameter. Amounts are stored as text (as 15_service_jobs.sql keeps them) and summed as
+-- decimals. Re-runnable: tables and columns are added only where absent.
+USE retail;
+
+-- The bills' tables are 15_service_jobs.sql's; the reports read these further columns.
+ALTER TABLE PB_POSH
+  ADD COLUMN IF NOT EXISTS Employee_CODE varchar(20),
+  ADD COLUMN IF NOT EXISTS Surcharge varchar(30),
+  ADD COLUMN IF NOT EXISTS DeliveryCharge varchar(30),
+  ADD COLUMN IF NOT EXISTS TipAmount varchar(30),
+  ADD COLUMN IF NOT EXISTS Guests int NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS Table_CODE varchar(10);
+
+CREATE TABLE IF NOT EXISTS PB_Item (
+  Item_CODE varchar(20) NOT NULL PRIMARY KEY
+);
+ALTER TABLE PB_Item
+  ADD COLUMN IF NOT EXISTS Name varchar(100);
+
+DELIMITER //
+
+-- Sales summary of a store over the dates: 1 the sales totals, 2 the payments by kind,
+-- 3 the counts (sales, guests, tables served, rotations = bills per table served).
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementSalesSummaryReport(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
+BEGIN
+  SELECT COALESCE(SUM(CAST(h.Amount AS DECIMAL(18,4))), 0) AS NetSales,
+         COALESCE((SELECT SUM(CAST(d.DiscountAmount AS DECIMAL(18,4))) FROM PB_POSD d
+                    WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date), 0) AS ItemDiscount,
+         COALESCE(SUM(CAST(h.Tax AS DECIMAL(18,4))), 0) AS Taxes,
+         COALESCE(SUM(CAST(h.Surcharge AS DECIMAL(18,4))), 0) AS Surcharge,
+         COALESCE(SUM(CAST(h.DeliveryCharge AS DECIMAL(18,4))), 0) AS DeliveryCharge,
+         COALESCE(SUM(CAST(h.DiscountAmount AS DECIMAL(18,4))), 0) AS Discount,
+         COALESCE(SUM(CAST(h.Total AS DECIMAL(18,4))), 0) AS TotalAmount
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date;
+
+  SELECT COALESCE(SUM(CASE WHEN p.PaymentType = 'Cash' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cash,
+         COALESCE(SUM(CASE WHEN p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard') THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Card,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'Check' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'Credit' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'Point' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'Giftcard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
+         COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'Giftcard')
+                           OR p.PaymentType IS NULL THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Other
+    FROM PB_POSAC p
+   WHERE p.Store_CODE = Store_CODE AND p.HDATE BETWEEN Start_Date AND End_Date;
+
+  SELECT COUNT(*) AS NumberOfSales,
+         COALESCE(SUM(h.Guests), 0) AS NumberOfGuests,
+         COALESCE(FLOOR(SUM(h.Guests) / NULLIF(COUNT(*), 0)), 0) AS AvgNumberOfGuests,
+         COUNT(DISTINCT h.Table_CODE) AS NumberOfTablesServed,
+         COALESCE(FLOOR(COUNT(h.Table_CODE) / NULLIF(COUNT(DISTINCT h.Table_CODE), 0)), 0) AS NumberOfRotations
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date;
+END //
+
+-- The Count best-selling items of a store over the dates: 1 name and amount, 2 name, quantity,
+-- amount and share of the items' total amount in percent.
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementTopSalesItem(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8), IN Count int)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_TopSalesItem;
+  CREATE TEMPORARY TABLE tmp_TopSalesItem AS
+  SELECT COALESCE(i.Name, d.Item_CODE) AS Name, SUM(CAST(d.Quantity AS DECIMAL(18,4))) AS Quantity, SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount
+    FROM PB_POSD d
+    LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE
+   WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY d.Item_CODE, i.Name
+   ORDER BY SUM(CAST(d.Amount AS DECIMAL(18,4))) DESC
+   LIMIT Count;
+
+  SELECT t.Name, t.TotalAmount FROM tmp_TopSalesItem t ORDER BY t.TotalAmount DESC;
+
+  SELECT t.Name, t.Quantity, t.TotalAmount,
+         ROUND(100 * t.TotalAmount / NULLIF((SELECT SUM(CAST(d.Amount AS DECIMAL(18,4))) FROM PB_POSD d
+                                              WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date), 0), 2) AS Percentage
+    FROM tmp_TopSalesItem t ORDER BY t.TotalAmount DESC;
+  DROP TEMPORARY TABLE IF EXISTS tmp_TopSalesItem;
+END //
+
+-- Sales of a store over the dates by cashier (the bill's employee): 1 name and total,
+-- 2 name, number of sales and the parts of the total.
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementSalesByCashier(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
+BEGIN
+  SELECT COALESCE(e.Name, h.Employee_CODE) AS EmployeeName, SUM(CAST(h.Total AS DECIMAL(18,4))) AS TotalAmount
+    FROM PB_POSH h
+    LEFT JOIN PB_Employee e ON e.Employee_CODE = h.Employee_CODE
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.Employee_CODE, e.Name
+   ORDER BY EmployeeName;
+
+  SELECT COALESCE(e.Name, h.Employee_CODE) AS EmployeeName, COUNT(*) AS SalesCount,
+         SUM(CAST(h.Amount AS DECIMAL(18,4))) AS Subtotal, SUM(CAST(h.DiscountAmount AS DECIMAL(18,4))) AS DiscountAmount, SUM(CAST(h.TipAmount AS DECIMAL(18,4))) AS TipAmount,
+         SUM(CAST(h.Surcharge AS DECIMAL(18,4))) AS Surcharge, SUM(CAST(h.Tax AS DECIMAL(18,4))) AS Tax, SUM(CAST(h.Total AS DECIMAL(18,4))) AS TotalAmount
+    FROM PB_POSH h
+    LEFT JOIN PB_Employee e ON e.Employee_CODE = h.Employee_CODE
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.Employee_CODE, e.Name
+   ORDER BY EmployeeName;
+END //
+
+DELIMITER ;
+
+-- Two sales of store 1000's till 01 on 1 June 2026 by the seeded service employee.
+INSERT IGNORE INTO PB_Item (Item_CODE, Name) VALUES
+  ('I0001', 'Coffee'),
+  ('I0002', 'Sandwich');
+
+INSERT IGNORE INTO PB_POSH (Store_CODE, POS_CODE, HDATE, BillType, HNO, Employee_CODE, Amount, DiscountAmount, Tax, Total, Guests, Table_CODE) VALUES
+  ('1000', '01', '20260601', '10', '0001', NULL, 13.0000, 0.0000, 1.3000, 14.3000, 2, 'T1'),
+  ('1000', '01', '20260601', '10', '0002', NULL, 4.0000, 0.0000, 0.4000, 4.4000, 1, 'T1');
+UPDATE PB_POSH h SET h.Employee_CODE = (SELECT MIN(e.Employee_CODE) FROM PB_Employee e WHERE e.Store_CODE = '1000')
+ WHERE h.Store_CODE = '1000' AND h.HDATE = '20260601' AND h.Employee_CODE IS NULL;
+
+INSERT IGNORE INTO PB_POSD (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, Item_CODE, Quantity, SalesPrice, Cost, DiscountAmount, Amount) VALUES
+  ('1000', '01', '20260601', '10', '0001', '1', 'I0001', 2, 4.0000, 1.0000, 0.0000, 8.0000),
+  ('1000', '01', '20260601', '10', '0001', '2', 'I0002', 1, 5.0000, 2.5000, 0.0000, 5.0000),
+  ('1000', '01', '20260601', '10', '0002', '1', 'I0001', 1, 5.0000, 1.0000, 1.0000, 4.0000);
+
+INSERT IGNORE INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount) VALUES
+  ('1000', '01', '20260601', '10', '0001', '1', 'Cash', 14.3000),
+  ('1000', '01', '20260601', '10', '0002', '1', 'CreditCard', 4.4000);
