@@ -279,7 +279,7 @@ namespace DorriZo
             {
                 CommonucationCenter.Instance.InitSignalRFlag = false;
             }
-            CommonucationCenter.Instance.InitAsync(createNew: true);
+            CommonucationCenter.Instance.InitAsync(canListen: true, mainSocketPort: Retail.BusinessLayer.Commincations.Constants.SERVICE_PORT);
         }
 
         protected override void OnStop()
