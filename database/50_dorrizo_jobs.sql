@@ -25,7 +25,134 @@ CREATE TABLE IF NOT EXISTS PB_Item (
 ALTER TABLE PB_Item
   ADD COLUMN IF NOT EXISTS Name varchar(100);
 
+-- Each bill with its payments by kind (the kinds of the sales summary), for the reports below.
+CREATE OR REPLACE VIEW vw_PB_POSH_Paid AS
+SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'Cash' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cash,
+       COALESCE(SUM(CASE WHEN p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard') THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Card,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'Check' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'Giftcard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'Credit' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'Point' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
+       COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'Giftcard')
+                         THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Other
+  FROM PB_POSH h
+  LEFT JOIN PB_POSAC p ON p.Store_CODE = h.Store_CODE AND p.POS_CODE = h.POS_CODE AND p.HDATE = h.HDATE
+                      AND p.BillType = h.BillType AND p.HNO = h.HNO
+ GROUP BY h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO;
+
 DELIMITER //
+
+-- Sales of a store day by day: 1 date and total, 2 per date and bill type (order type) the
+-- guests and parts of the total, 3 per date the parts of the total and the payments by kind.
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementSaleByDayReport(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
+BEGIN
+  SELECT h.HDATE AS Date, SUM(CAST(h.Total AS DECIMAL(18,4))) AS TotalAmount
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.HDATE ORDER BY h.HDATE;
+
+  SELECT h.HDATE AS Date, h.BillType AS OrderType, SUM(h.Guests) AS Guests,
+         SUM(CAST(h.Amount AS DECIMAL(18,4))) AS Amount, COALESCE(SUM(CAST(h.Surcharge AS DECIMAL(18,4))), 0) AS Surcharge,
+         COALESCE(SUM(CAST(h.DeliveryCharge AS DECIMAL(18,4))), 0) AS DeliveryCharge, SUM(CAST(h.Tax AS DECIMAL(18,4))) AS Tax,
+         SUM(CAST(h.Amount AS DECIMAL(18,4))) AS SubTotal, SUM(CAST(h.Total AS DECIMAL(18,4))) AS TotalAmount
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.HDATE, h.BillType ORDER BY h.HDATE, h.BillType;
+
+  SELECT h.HDATE AS Date, SUM(h.Guests) AS Guests, SUM(CAST(h.Amount AS DECIMAL(18,4))) AS SubTotal,
+         COALESCE(SUM(CAST(h.DiscountAmount AS DECIMAL(18,4))), 0) AS DiscountAmount, SUM(CAST(h.Tax AS DECIMAL(18,4))) AS Tax,
+         COALESCE(SUM(CAST(h.Surcharge AS DECIMAL(18,4))), 0) AS Surcharge, SUM(CAST(h.Total AS DECIMAL(18,4))) AS TotalAmount,
+         SUM(v.Cash) AS Cash, SUM(v.Card) AS Card, SUM(v.Cheque) AS Cheque, SUM(v.Gift) AS Gift,
+         SUM(v.HouseAccount) AS HouseAccount, SUM(v.Point) AS Point, SUM(v.Other) AS Other
+    FROM PB_POSH h
+    JOIN vw_PB_POSH_Paid v ON v.Store_CODE = h.Store_CODE AND v.POS_CODE = h.POS_CODE AND v.HDATE = h.HDATE
+                          AND v.BillType = h.BillType AND v.HNO = h.HNO
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.HDATE ORDER BY h.HDATE;
+END //
+
+-- The bills of a store: 1 bill number (check) and total, 2 the items sold, 3 each bill with its
+-- parts, payments by kind, when it was made and the bill it was split from.
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementSalesDetails(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
+BEGIN
+  SELECT h.HNO AS CheckNumber, CAST(h.Total AS DECIMAL(18,4)) AS TotalAmount
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   ORDER BY h.HDATE, h.POS_CODE, h.HNO;
+
+  SELECT COALESCE(i.Name, d.Item_CODE) AS ItemName, CAST(d.Quantity AS DECIMAL(18,4)) AS Quantity,
+         CAST(d.SalesPrice AS DECIMAL(18,4)) AS UnitPrice, COALESCE(CAST(d.DiscountAmount AS DECIMAL(18,4)), 0) AS ItemDiscount,
+         CAST(d.Amount AS DECIMAL(18,4)) AS SubTotal, COALESCE(CAST(d.Tax AS DECIMAL(18,4)), 0) AS Tax
+    FROM PB_POSD d
+    LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE
+   WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
+   ORDER BY d.HDATE, d.POS_CODE, d.HNO, d.SNO;
+
+  SELECT h.SaleDate AS DateTime, h.BillNumber AS TicketNumber, h.BillType AS OrderType,
+         CAST(h.Amount AS DECIMAL(18,4)) AS SubTotal, COALESCE(CAST(h.DiscountAmount AS DECIMAL(18,4)), 0) AS DiscountAmount,
+         h.Guests, CAST(h.Tax AS DECIMAL(18,4)) AS Tax, COALESCE(CAST(h.Surcharge AS DECIMAL(18,4)), 0) AS Surcharge,
+         CAST(h.Total AS DECIMAL(18,4)) AS TotalAmount,
+         v.Cash, v.Card, v.Cheque, v.Gift, v.HouseAccount, v.Point, v.Other,
+         h.Reg_Date AS CreationDate, h.LINK_ID AS SpilltedFrom
+    FROM PB_POSH h
+    JOIN vw_PB_POSH_Paid v ON v.Store_CODE = h.Store_CODE AND v.POS_CODE = h.POS_CODE AND v.HDATE = h.HDATE
+                          AND v.BillType = h.BillType AND v.HNO = h.HNO
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   ORDER BY h.HDATE, h.POS_CODE, h.HNO;
+END //
+
+-- Profit of a store's sales (amount less the lines' cost): 1 per date the profit, 2 per date
+-- and item the quantity, average price, amount, cost, profit and margin (percent of the amount),
+-- 3 per date the same totals.
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementProfitLossReport(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
+BEGIN
+  SELECT d.HDATE AS Date, SUM(CAST(d.Amount AS DECIMAL(18,4)) - CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS ProfitLoss
+    FROM PB_POSD d
+   WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY d.HDATE ORDER BY d.HDATE;
+
+  SELECT x.Date, x.ItemName, x.Quantity, ROUND(x.TotalAmount / NULLIF(x.Quantity, 0), 4) AS UnitPrice, x.TotalAmount, x.Cost,
+         x.TotalAmount - x.Cost AS Profit, ROUND(100 * (x.TotalAmount - x.Cost) / NULLIF(x.TotalAmount, 0), 2) AS Margin
+    FROM (SELECT d.HDATE AS Date, COALESCE(i.Name, d.Item_CODE) AS ItemName, SUM(CAST(d.Quantity AS DECIMAL(18,4))) AS Quantity,
+                 SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount,
+                 SUM(CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS Cost
+            FROM PB_POSD d
+            LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE
+           WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
+           GROUP BY d.HDATE, d.Item_CODE, i.Name) x
+   ORDER BY x.Date, x.ItemName;
+
+  SELECT x.Date, x.TotalAmount, x.Cost, x.TotalAmount - x.Cost AS Profit,
+         ROUND(100 * (x.TotalAmount - x.Cost) / NULLIF(x.TotalAmount, 0), 2) AS Margin
+    FROM (SELECT d.HDATE AS Date, SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount,
+                 SUM(CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS Cost
+            FROM PB_POSD d
+           WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
+           GROUP BY d.HDATE) x
+   ORDER BY x.Date;
+END //
+
+-- Card payments of a store: 1 per card kind the total, 2 each card payment with its bill.
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementSalesByCard(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
+BEGIN
+  SELECT p.PaymentType AS CardType, SUM(CAST(p.PayAmount AS DECIMAL(18,4))) AS TotalAmount
+    FROM PB_POSAC p
+   WHERE p.Store_CODE = Store_CODE AND p.HDATE BETWEEN Start_Date AND End_Date
+     AND p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard')
+   GROUP BY p.PaymentType ORDER BY p.PaymentType;
+
+  SELECT p.PaymentType AS CardType, h.HNO AS CheckNumber, h.SaleDate AS Datetime, h.BillNumber AS TicketNumber,
+         COALESCE(e.Name, h.Employee_CODE) AS EmployeeName, CAST(h.Total AS DECIMAL(18,4)) AS OrderAmount,
+         CAST(p.PayAmount AS DECIMAL(18,4)) AS PaidAmountViaCard
+    FROM PB_POSAC p
+    JOIN PB_POSH h ON h.Store_CODE = p.Store_CODE AND h.POS_CODE = p.POS_CODE AND h.HDATE = p.HDATE
+                  AND h.BillType = p.BillType AND h.HNO = p.HNO
+    LEFT JOIN PB_Employee e ON e.Employee_CODE = h.Employee_CODE
+   WHERE p.Store_CODE = Store_CODE AND p.HDATE BETWEEN Start_Date AND End_Date
+     AND p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard')
+   ORDER BY p.HDATE, p.POS_CODE, p.HNO, p.SNO;
+END //
 
 -- Sales summary of a store over the dates: 1 the sales totals, 2 the payments by kind,
 -- 3 the counts (sales, guests, tables served, rotations = bills per table served).
@@ -108,16 +235,14 @@ END //
 
 DELIMITER ;
 
--- Two sales of store 1000's till 01 on 1 June 2026 by the seeded service employee.
+-- Two sales of store 1000's till 01 on 1 June 2026 by the service employee (20_start_seed.sql).
 INSERT IGNORE INTO PB_Item (Item_CODE, Name) VALUES
   ('I0001', 'Coffee'),
   ('I0002', 'Sandwich');
 
-INSERT IGNORE INTO PB_POSH (Store_CODE, POS_CODE, HDATE, BillType, HNO, Employee_CODE, Amount, DiscountAmount, Tax, Total, Guests, Table_CODE) VALUES
-  ('1000', '01', '20260601', '10', '0001', NULL, 13.0000, 0.0000, 1.3000, 14.3000, 2, 'T1'),
-  ('1000', '01', '20260601', '10', '0002', NULL, 4.0000, 0.0000, 0.4000, 4.4000, 1, 'T1');
-UPDATE PB_POSH h SET h.Employee_CODE = (SELECT MIN(e.Employee_CODE) FROM PB_Employee e WHERE e.Store_CODE = '1000')
- WHERE h.Store_CODE = '1000' AND h.HDATE = '20260601' AND h.Employee_CODE IS NULL;
+INSERT IGNORE INTO PB_POSH (Store_CODE, POS_CODE, HDATE, BillType, HNO, BillNumber, SaleDate, Reg_Date, Employee_CODE, Amount, DiscountAmount, Tax, Total, Guests, Table_CODE) VALUES
+  ('1000', '01', '20260601', '10', '0001', '10000120260601100001', '2026-06-01 12:10:00', '2026-06-01 12:10:00', 'SERVICE', '13.0000', '0.0000', '1.3000', '14.3000', 2, 'T1'),
+  ('1000', '01', '20260601', '10', '0002', '10000120260601100002', '2026-06-01 13:25:00', '2026-06-01 13:25:00', 'SERVICE', '4.0000', '0.0000', '0.4000', '4.4000', 1, 'T1');
 
 INSERT IGNORE INTO PB_POSD (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, Item_CODE, Quantity, SalesPrice, Cost, DiscountAmount, Amount) VALUES
   ('1000', '01', '20260601', '10', '0001', '1', 'I0001', 2, 4.0000, 1.0000, 0.0000, 8.0000),
