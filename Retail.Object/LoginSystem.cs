@@ -26,10 +26,10 @@ namespace Retail.Object
         {
         }
 
-        /// <summary>Folder of the running program, ending with a separator.</summary>
+        /// <summary>Folder of the running program, ending with a separator (mono-service gives it without one).</summary>
         public string AppPath
         {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
+            get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, " ").TrimEnd(' '); }
         }
 
         /// <summary>The BackOffice set file (database settings of the BackOffice).</summary>

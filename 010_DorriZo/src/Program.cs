@@ -62,7 +62,7 @@ namespace DorriZo
         {
             get
             {
-                return File.Exists(AppDomain.CurrentDomain.BaseDirectory + "Retail.Main.BackOffice.exe") && File.Exists(LoginSystem.Instance.BackofficeSetFile);
+                return File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Retail.Main.BackOffice.exe")) && File.Exists(LoginSystem.Instance.BackofficeSetFile);
             }
         }
 
