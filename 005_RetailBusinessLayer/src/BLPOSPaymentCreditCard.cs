@@ -7,9 +7,9 @@ using Retail.Object;
 using Retail.Printing;
 using Retail.DataAccess;
 
-using VANUcharge.Tender;
-using VANUcharge.Tender.Common;
-using VANUcharge.Tender.CreditCard;
+using Jalvania.AddIn.Tender;
+using Jalvania.AddIn.Tender.Common;
+using Jalvania.AddIn.Tender.CreditCard;
 
 namespace Retail.BusinessLayer
 {

@@ -1,7 +1,7 @@
 using System;
-using VANUcharge;
-using VANUcharge.Tender;
-using VANUcharge.Tender.CreditCard;
+using Jalvania.AddIn;
+using Jalvania.AddIn.Tender;
+using Jalvania.AddIn.Tender.CreditCard;
 using Retail.Object;
 using Retail.Util;
 
@@ -238,7 +238,7 @@ namespace Retail.BusinessLayer
             try
             {
                 var posdevice = (POSDevice)new DataLayer.DLPOSDevice().GetData(LoginPOS.Instance.StoreCode, LoginPOS.Instance.POSCode, POSDevice.UnitCodeSettingType.MSR.Value);
-                var msr = new VANUcharge.Hardware.CustomerInputDevice.MSRParser();
+                var msr = new Jalvania.AddIn.Hardware.CustomerInputDevice.MSRParser();
 
                 // Each track string is split into an enable flag followed by three delimiters. It
                 // is applied only when there are at least four parts and the flag reads true.
