@@ -17,3 +17,8 @@ CREATE TABLE IF NOT EXISTS PB_POS_MRA (
   MRAKey varchar(200),
   PRIMARY KEY (Store_CODE, POS_CODE)
 );
+
+-- Store 1000, POS 01 (MRA_Enabled stays 0 in PB_POSUnit): the stand-in as started by
+-- `mono bin/MRAServer.exe 5071 EBS-1000-01 pos01 pos01 mra-public-key.xml`; its public key goes into PublicKey.
+INSERT IGNORE INTO PB_POS_MRA (Store_CODE, POS_CODE, MRA_URL, MRA_ID, UserName, Password, AreaCode) VALUES
+  ('1000', '01', 'http://127.0.0.1:5071/', 'EBS-1000-01', 'pos01', 'pos01', '100');
