@@ -37,10 +37,14 @@ namespace Retail.DataLayer
             return AccessLayer.GetProc(ref commandParameter);
         }
 
-        /// <summary>The procedure's result sets, in the order it returns them.</summary>
         public DataSet GetProc(ref CommandParameter commandParameter)
         {
             return AccessLayer.GetProc(ref commandParameter);
+        }
+
+        public void GetDataSetProc(ref List<CommandParameter> commandParameterList)
+        {
+            AccessLayer.GetDataSetProc(ref commandParameterList);
         }
 
         public DataTable GetDataTableProc(CommandParameter commandParameter)

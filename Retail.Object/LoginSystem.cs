@@ -26,10 +26,10 @@ namespace Retail.Object
         {
         }
 
-        /// <summary>Folder of the running program, ending with a separator.</summary>
+        /// <summary>Folder of the running program, ending with a separator (mono-service gives it without one).</summary>
         public string AppPath
         {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
+            get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, " ").TrimEnd(' '); }
         }
 
         /// <summary>The BackOffice set file (database settings of the BackOffice).</summary>
@@ -38,6 +38,9 @@ namespace Retail.Object
         public string POSSetFile { get; private set; }
         /// <summary>The INI file of the program named last in SetConfigFile.</summary>
         public string ConfigFile { get; private set; }
+
+        /// <summary>The '|'-separated branches management notifications go to; null for none.</summary>
+        public string ManagementBranches { get; set; }
 
         /// <summary>The country edition the programs run as.</summary>
         public E_Language National { get; set; }
@@ -53,8 +56,6 @@ namespace Retail.Object
         public string GeneralMemberCode { get; set; }
         /// <summary>Base code of the default currency (base code A0102, Field1).</summary>
         public string DefaultCurrencyBAS { get; set; }
-        /// <summary>The management app's branches to notify, '|'-separated (none: nothing is sent).</summary>
-        public string ManagementBranches { get; set; }
 
         /// <summary>
         /// Names the settings files of a program of the suite: its set file (database settings)

@@ -1,85 +1,68 @@
-// Stand-in for the maker's POPsServiceClient library: the local socket channel between the
-// suite's programs. With a receiver it listens on 127.0.0.1:Port; each connection sends
-// commands as JSON objects, one a line:
-//   {"CommandName":"get_reports","CommandData":[...],"CommandTag":"1"}
-// each is handed to the receiver, and its answer is written back on one line:
-//   {"CommandName":"get_reports","CommandTag":"1","Data":<what the receiver returned>}
-// A connection idle for longer than the timeout is closed.
+// Stand-in for POPsServiceClient (see Commands.cs): the socket side. A listener on 127.0.0.1 at
+// Port hands each command line to the receiver and writes back its result.
 using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace POPsServiceClient
 {
     public class SocketManager
     {
-        private readonly TimeSpan timeout;
-        private readonly ICommandReceiver receiver;
-        private TcpListener listener;
+        private readonly TimeSpan m_Timeout;
+        private readonly ICommandReceiver m_Receiver;
+        private TcpListener m_Listener;
 
         public SocketManager(TimeSpan timeout, ICommandReceiver receiver)
         {
-            this.timeout = timeout;
-            this.receiver = receiver;
+            m_Timeout = timeout;
+            m_Receiver = receiver;
         }
 
         public int Port { get; set; }
 
-        public bool IsListening { get; private set; }
+        public bool IsListening
+        {
+            get { return m_Listener != null; }
+        }
 
-        /// <summary>
-        /// Starts listening on 127.0.0.1:Port and answering commands in the background. When the
-        /// port cannot be taken (or there is no receiver) it returns without listening, and the
-        /// caller may try again.
-        /// </summary>
+        /// <summary>Starts listening on 127.0.0.1:Port; without a receiver nothing is listened for.</summary>
         public void StartReceiving()
         {
-            if (IsListening || receiver == null)
+            if (m_Receiver == null)
             {
-                return;
+                throw new InvalidOperationException("A socket without a command receiver cannot listen.");
             }
-            try
-            {
-                TcpListener l = new TcpListener(IPAddress.Loopback, Port);
-                l.Start();
-                listener = l;
-                IsListening = true;
-                new Thread(() => AcceptLoop(l)) { IsBackground = true, Name = "SocketManager:" + Port }.Start();
-            }
-            catch (SocketException)
-            {
-                IsListening = false;
-            }
+            TcpListener listener = new TcpListener(IPAddress.Loopback, Port);
+            listener.Start();
+            m_Listener = listener;
+            Task.Run(() => AcceptLoop(listener));
         }
 
         public void SutdownListener()
         {
-            IsListening = false;
-            TcpListener l = listener;
-            listener = null;
-            try { l?.Stop(); } catch { }
+            TcpListener listener = m_Listener;
+            m_Listener = null;
+            listener?.Stop();
         }
 
-        private void AcceptLoop(TcpListener l)
+        private async Task AcceptLoop(TcpListener listener)
         {
-            while (true)
+            while (m_Listener == listener)
             {
                 TcpClient client;
                 try
                 {
-                    client = l.AcceptTcpClient();
+                    client = await listener.AcceptTcpClientAsync();
                 }
                 catch
                 {
-                    if (listener != l) return;
-                    continue;
+                    return;
                 }
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                Task.Run(() => Serve(client));
             }
         }
 
@@ -87,48 +70,30 @@ namespace POPsServiceClient
         {
             using (client)
             {
+                client.ReceiveTimeout = (int)m_Timeout.TotalMilliseconds;
+                NetworkStream stream = client.GetStream();
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
+                StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false)) { AutoFlush = true };
+                string remote = client.Client.RemoteEndPoint?.ToString();
+                string line;
                 try
                 {
-                    string address = client.Client.RemoteEndPoint?.ToString();
-                    NetworkStream stream = client.GetStream();
-                    stream.ReadTimeout = (int)timeout.TotalMilliseconds;
-                    var reader = new StreamReader(stream, new UTF8Encoding(false));
-                    var writer = new StreamWriter(stream, new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\n" };
-                    string line;
                     while ((line = reader.ReadLine()) != null)
                     {
-                        if (string.IsNullOrWhiteSpace(line)) continue;
-                        JObject answer = new JObject();
-                        try
-                        {
-                            JObject command = JObject.Parse(line);
-                            string name = (string)command["CommandName"];
-                            string tag = (string)command["CommandTag"];
-                            JArray data = command["CommandData"] as JArray;
-                            object[] commandData = new object[data?.Count ?? 0];
-                            for (int i = 0; i < commandData.Length; i++)
-                            {
-                                commandData[i] = data[i] is JValue v ? v.Value : data[i];
-                            }
-                            answer["CommandName"] = name;
-                            answer["CommandTag"] = tag;
-                            object result = receiver.CommandReceived(name, commandData, tag, SenderType.Socket, address);
-                            answer["Data"] = result == null ? JValue.CreateNull() : JToken.FromObject(result);
-                        }
-                        catch (Exception e)
-                        {
-                            answer["Error"] = e.Message;
-                        }
-                        writer.WriteLine(answer.ToString(Formatting.None));
+                        writer.WriteLine(Handle(m_Receiver, line, SenderType.Socket, remote));
                     }
                 }
                 catch (IOException)
                 {
                 }
-                catch (ObjectDisposedException)
-                {
-                }
             }
+        }
+
+        internal static string Handle(ICommandReceiver receiver, string line, SenderType senderType, string sender)
+        {
+            CommandLine command = JsonConvert.DeserializeObject<CommandLine>(line);
+            object result = receiver.CommandReceived(command.Command, command.Data ?? new object[0], command.Tag, senderType, sender);
+            return JsonConvert.SerializeObject(new CommandLine { Tag = command.Tag, Result = result });
         }
     }
 }
