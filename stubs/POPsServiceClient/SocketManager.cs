@@ -29,7 +29,10 @@ namespace POPsServiceClient
             get { return m_Listener != null; }
         }
 
-        /// <summary>Starts listening on 127.0.0.1:Port; without a receiver nothing is listened for.</summary>
+        /// <summary>
+        /// Starts listening on 127.0.0.1:Port; without a receiver nothing is listened for. While the
+        /// port is taken it returns without listening.
+        /// </summary>
         public void StartReceiving()
         {
             if (m_Receiver == null)
@@ -37,7 +40,15 @@ namespace POPsServiceClient
                 throw new InvalidOperationException("A socket without a command receiver cannot listen.");
             }
             TcpListener listener = new TcpListener(IPAddress.Loopback, Port);
-            listener.Start();
+            try
+            {
+                listener.Start();
+            }
+            catch (SocketException)
+            {
+                // The port is taken: not listening yet; the caller tries again while !IsListening.
+                return;
+            }
             m_Listener = listener;
             Task.Run(() => AcceptLoop(listener));
         }

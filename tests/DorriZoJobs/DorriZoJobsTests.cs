@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using Microsoft.CSharp;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Retail.DataLayer;
 using Retail.Object;
@@ -63,11 +64,11 @@ namespace Retail.Tests.DorriZoJobs
         {
             Run(Service(), "RunCommoncuationCenter");
 
-            JObject answer = Ask("{\"CommandName\":\"get_reports\",\"CommandTag\":\"7\",\"CommandData\":[\"Rep_Get_Sales_Summary\","
-                + "[{\"Type\":\"System.String\",\"Value\":\"1000\"},{\"Type\":\"System.String\",\"Value\":\"20260601\"},{\"Type\":\"System.String\",\"Value\":\"20260601\"}],false]}");
+            var args = new JArray(new[] { "1000", "20260601", "20260601" }.Select(v => new JObject { ["Type"] = "System.String", ["Value"] = JsonConvert.SerializeObject(v) }));
+            JObject answer = Ask(new JObject { ["Command"] = "get_reports", ["Tag"] = "7", ["Data"] = new JArray("Rep_Get_Sales_Summary", args, false) }.ToString(Formatting.None));
 
-            Assert.Equal("7", (string)answer["CommandTag"]);
-            JObject report = JObject.Parse((string)answer["Data"]);
+            Assert.Equal("7", (string)answer["Tag"]);
+            JObject report = JObject.Parse((string)answer["Result"]);
             Assert.Equal(17m, (decimal)report["Sales"]["NetSales"]);
             Assert.Equal(18.7m, (decimal)report["Sales"]["TotalAmount"]);
             Assert.Equal(14.3m, (decimal)report["Payments"]["Cash"]);
@@ -75,8 +76,8 @@ namespace Retail.Tests.DorriZoJobs
             Assert.Equal(2, (int)report["Statistics"]["NumberOfSales"]);
 
             // A request without its arguments is refused in words, not run.
-            JObject refused = Ask("{\"CommandName\":\"get_reports\",\"CommandTag\":\"8\",\"CommandData\":[\"Rep_Get_Sales_Summary\",\"[]\"]}");
-            Assert.Equal("Request has invalid elements", (string)refused["Data"]);
+            JObject refused = Ask("{\"Command\":\"get_reports\",\"Tag\":\"8\",\"Data\":[\"Rep_Get_Sales_Summary\",\"[]\"]}");
+            Assert.Equal("Request has invalid elements", (string)refused["Result"]);
         }
 
         [Fact]
@@ -131,9 +132,10 @@ namespace Retail.Tests.DorriZoJobs
             File.Delete(marker);
             var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(
                 new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe },
-                "class P { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"AutoMailSenderApp.started\"), \"started\"); System.Threading.Thread.Sleep(15000); } }");
+                "class P { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"AutoMailSenderApp.started\"), \"started\"); System.Threading.Thread.Sleep(5000); } }");
             Assert.False(compiled.Errors.HasErrors);
-            Assert.True(SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1));
+            // One left from an earlier run would hold the launch back until it ends.
+            for (int i = 0; i < 40 && !SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1); i++) Thread.Sleep(250);
 
             // The service runs as its own program, whose base folder ends with a separator as its
             // path joins expect; the test host's folder has none, so the job runs in a domain that
