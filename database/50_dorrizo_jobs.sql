@@ -23,7 +23,8 @@ CREATE TABLE IF NOT EXISTS PB_Item (
   Item_CODE varchar(20) NOT NULL PRIMARY KEY
 );
 ALTER TABLE PB_Item
-  ADD COLUMN IF NOT EXISTS Name varchar(100);
+  ADD COLUMN IF NOT EXISTS Name varchar(100),
+  ADD COLUMN IF NOT EXISTS CategoryCode varchar(20);
 
 -- Each bill with its payments by kind (the kinds of the sales summary), for the reports below.
 CREATE OR REPLACE VIEW vw_PB_POSH_Paid AS
@@ -103,8 +104,8 @@ BEGIN
 END //
 
 -- Profit of a store's sales (amount less the lines' cost): 1 per date the profit, 2 per date
--- and item the quantity, average price, amount, cost, profit and margin (percent of the amount),
--- 3 per date the same totals.
+-- and item the quantity, average price, amount, cost, profit and margin (percent of the amount;
+-- ReportsRepository reads the details from this set too).
 CREATE OR REPLACE PROCEDURE sp_PB_GetManagementProfitLossReport(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
 BEGIN
   SELECT d.HDATE AS Date, SUM(CAST(d.Amount AS DECIMAL(18,4)) - CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS ProfitLoss
@@ -123,14 +124,6 @@ BEGIN
            GROUP BY d.HDATE, d.Item_CODE, i.Name) x
    ORDER BY x.Date, x.ItemName;
 
-  SELECT x.Date, x.TotalAmount, x.Cost, x.TotalAmount - x.Cost AS Profit,
-         ROUND(100 * (x.TotalAmount - x.Cost) / NULLIF(x.TotalAmount, 0), 2) AS Margin
-    FROM (SELECT d.HDATE AS Date, SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount,
-                 SUM(CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS Cost
-            FROM PB_POSD d
-           WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
-           GROUP BY d.HDATE) x
-   ORDER BY x.Date;
 END //
 
 -- Card payments of a store: 1 per card kind the total, 2 each card payment with its bill.
@@ -233,12 +226,78 @@ BEGIN
    ORDER BY EmployeeName;
 END //
 
+-- The management app's dashboard of a store over the dates. 1-8 one row per day with sales
+-- (Date, Value), row n of each set the same day: net sales, cost of the lines, expenses (none
+-- are kept here), gross profit, net profit (gross less expenses), tax, total, discount;
+-- 9 sales by bill type, 10 by hour, 11 by employee (with the role); 12-15 the Count best and
+-- worst categories and items (OrderInfo: 1 best, 2 worst). @Period 1 (months) is summed by the
+-- caller from these days.
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementDashboard(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8), IN Period int, IN Count int)
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_Dashboard_Day AS
+  SELECT h.HDATE AS Date, SUM(CAST(h.Amount AS DECIMAL(18,4))) AS Sales, SUM(CAST(h.Tax AS DECIMAL(18,4))) AS Tax,
+         SUM(CAST(h.Total AS DECIMAL(18,4))) AS Total, COALESCE(SUM(CAST(h.DiscountAmount AS DECIMAL(18,4))), 0) AS Discount,
+         COALESCE((SELECT SUM(CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) FROM PB_POSD d
+                    WHERE d.Store_CODE = Store_CODE AND d.HDATE = h.HDATE), 0) AS Cost
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.HDATE;
+
+  SELECT t.Date, t.Sales AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+  SELECT t.Date, t.Cost AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+  SELECT t.Date, 0 AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+  SELECT t.Date, t.Sales - t.Cost AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+  SELECT t.Date, t.Sales - t.Cost AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+  SELECT t.Date, t.Tax AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+  SELECT t.Date, t.Total AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+  SELECT t.Date, t.Discount AS Value FROM tmp_Dashboard_Day t ORDER BY t.Date;
+
+  SELECT h.BillType AS BusinessType, COUNT(*) AS SaleCount, SUM(CAST(h.Total AS DECIMAL(18,4))) AS SaleAmt
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.BillType ORDER BY h.BillType;
+
+  SELECT LPAD(HOUR(COALESCE(h.SaleDate, h.Reg_Date)), 2, '0') AS Hour, COUNT(*) AS SaleCountByHour, SUM(CAST(h.Total AS DECIMAL(18,4))) AS SaleAmtByHour
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY HOUR(COALESCE(h.SaleDate, h.Reg_Date)) ORDER BY HOUR(COALESCE(h.SaleDate, h.Reg_Date));
+
+  SELECT COALESCE(e.Name, h.Employee_CODE) AS EmployeeName, COUNT(*) AS SalesCount, SUM(CAST(h.Total AS DECIMAL(18,4))) AS SalesAmount,
+         r.RoleName AS GroupName
+    FROM PB_POSH h
+    LEFT JOIN PB_Employee e ON e.Employee_CODE = h.Employee_CODE
+    LEFT JOIN PB_RolePolicy r ON r.RoleID = e.RoleID
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
+   GROUP BY h.Employee_CODE, e.Name, r.RoleName ORDER BY SalesAmount DESC;
+
+  CREATE OR REPLACE TEMPORARY TABLE tmp_Dashboard_Item AS
+  SELECT d.Item_CODE, COALESCE(i.Name, d.Item_CODE) AS ItemName, i.CategoryCode, COALESCE(c.Name, i.CategoryCode) AS CategoryName,
+         CAST(d.Quantity AS DECIMAL(18,4)) AS Qty, CAST(d.Amount AS DECIMAL(18,4)) AS Amt,
+         CONCAT(d.POS_CODE, d.HDATE, d.BillType, d.HNO) AS Bill
+    FROM PB_POSD d
+    LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE
+    LEFT JOIN PB_ItemCategory c ON c.CategoryCode = i.CategoryCode
+   WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date;
+
+  SELECT 1 AS OrderByType, t.CategoryName AS Name, SUM(t.Qty) AS Qty, SUM(t.Amt) AS Amt, COUNT(DISTINCT t.Bill) AS SalesCount
+    FROM tmp_Dashboard_Item t GROUP BY t.CategoryCode, t.CategoryName ORDER BY Amt DESC LIMIT Count;
+  SELECT 2 AS OrderByType, t.CategoryName AS Name, SUM(t.Qty) AS Qty, SUM(t.Amt) AS Amt, COUNT(DISTINCT t.Bill) AS SalesCount
+    FROM tmp_Dashboard_Item t GROUP BY t.CategoryCode, t.CategoryName ORDER BY Amt ASC LIMIT Count;
+  SELECT 1 AS OrderByType, t.ItemName AS Name, SUM(t.Qty) AS Qty, SUM(t.Amt) AS Amt, COUNT(DISTINCT t.Bill) AS SalesCount
+    FROM tmp_Dashboard_Item t GROUP BY t.Item_CODE, t.ItemName ORDER BY Amt DESC LIMIT Count;
+  SELECT 2 AS OrderByType, t.ItemName AS Name, SUM(t.Qty) AS Qty, SUM(t.Amt) AS Amt, COUNT(DISTINCT t.Bill) AS SalesCount
+    FROM tmp_Dashboard_Item t GROUP BY t.Item_CODE, t.ItemName ORDER BY Amt ASC LIMIT Count;
+
+  DROP TEMPORARY TABLE IF EXISTS tmp_Dashboard_Day;
+  DROP TEMPORARY TABLE IF EXISTS tmp_Dashboard_Item;
+END //
+
 DELIMITER ;
 
 -- Two sales of store 1000's till 01 on 1 June 2026 by the service employee (20_start_seed.sql).
-INSERT IGNORE INTO PB_Item (Item_CODE, Name) VALUES
-  ('I0001', 'Coffee'),
-  ('I0002', 'Sandwich');
+INSERT IGNORE INTO PB_Item (Item_CODE, Name, CategoryCode) VALUES
+  ('I0001', 'Coffee', '01'),
+  ('I0002', 'Sandwich', '01');
 
 INSERT IGNORE INTO PB_POSH (Store_CODE, POS_CODE, HDATE, BillType, HNO, BillNumber, SaleDate, Reg_Date, Employee_CODE, Amount, DiscountAmount, Tax, Total, Guests, Table_CODE) VALUES
   ('1000', '01', '20260601', '10', '0001', '10000120260601100001', '2026-06-01 12:10:00', '2026-06-01 12:10:00', 'SERVICE', '13.0000', '0.0000', '1.3000', '14.3000', 2, 'T1'),
