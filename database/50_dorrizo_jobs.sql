@@ -226,6 +226,33 @@ BEGIN
    ORDER BY EmployeeName;
 END //
 
+-- Discounts given in a store: 1 per bill (check) the discount on its lines and on the bill,
+-- 2 each discount with its date, till, employee and kind (Item: on a line; Bill: on the bill).
+CREATE OR REPLACE PROCEDURE sp_PB_GetManagementDiscountReport(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_Discount AS
+  SELECT d.Store_CODE, d.POS_CODE, d.HDATE, d.BillType, d.HNO, 'Item' AS DiscountType, CAST(d.DiscountAmount AS DECIMAL(18,4)) AS Amount
+    FROM PB_POSD d
+   WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date AND CAST(d.DiscountAmount AS DECIMAL(18,4)) <> 0
+  UNION ALL
+  SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, 'Bill', CAST(h.DiscountAmount AS DECIMAL(18,4))
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date AND CAST(h.DiscountAmount AS DECIMAL(18,4)) <> 0;
+
+  SELECT t.HNO AS CheckNumber, SUM(t.Amount) AS Price
+    FROM tmp_Discount t GROUP BY t.POS_CODE, t.HDATE, t.BillType, t.HNO ORDER BY t.HDATE, t.POS_CODE, t.HNO;
+
+  SELECT t.HDATE AS Date, t.HNO AS CheckNumber, COALESCE(u.Name, t.POS_CODE) AS POSName,
+         COALESCE(e.Name, h.Employee_CODE) AS EmployeeName, t.DiscountType, t.Amount
+    FROM tmp_Discount t
+    JOIN PB_POSH h ON h.Store_CODE = t.Store_CODE AND h.POS_CODE = t.POS_CODE AND h.HDATE = t.HDATE
+                  AND h.BillType = t.BillType AND h.HNO = t.HNO
+    LEFT JOIN PB_POSUnit u ON u.Store_CODE = t.Store_CODE AND u.POS_CODE = t.POS_CODE
+    LEFT JOIN PB_Employee e ON e.Employee_CODE = h.Employee_CODE
+   ORDER BY t.HDATE, t.POS_CODE, t.HNO;
+  DROP TEMPORARY TABLE IF EXISTS tmp_Discount;
+END //
+
 -- The management app's dashboard of a store over the dates. 1-8 one row per day with sales
 -- (Date, Value), row n of each set the same day: net sales, cost of the lines, expenses (none
 -- are kept here), gross profit, net profit (gross less expenses), tax, total, discount;
