@@ -112,11 +112,11 @@ namespace Retail.DataLayer
             return GetDataTableProc(cm);
         }
 
-        /// <summary>The unfinished logs scheduled before the given time.</summary>
-        public List<BioStarAccess> GetElapsedLogs(DateTime scheduledBefore)
+        /// <summary>The unfinished logs whose time has come, leaving those that failed after lastFaileBefore for a later try.</summary>
+        public List<BioStarAccess> GetElapsedLogs(DateTime lastFaileBefore)
         {
             CommandParameter cm = new CommandParameter("sp_PB_BioStarAccess_GetElapsed");
-            cm.AddParameter("@ScheduledBefore", DateUtil.Instance.GetFormatString(scheduledBefore, DateUtil.DateTimeFormat.DateTimeFormat1));
+            cm.AddParameter("@LastFaileBefore", DateUtil.Instance.GetFormatString(lastFaileBefore, DateUtil.DateTimeFormat.DateTimeFormat1));
             return GetList(cm);
         }
 

@@ -164,20 +164,20 @@ namespace Retail.Object
             public string Value { get; }
         }
 
-        /// <summary>The payment types of a bill, by their PaymentType codes.</summary>
+        /// <summary>The payment types of a bill; PB_POSAC.PaymentType holds the type's name.</summary>
         public static class UnitCodePaymentType
         {
-            public static readonly PaymentTypeCode Cash = new PaymentTypeCode("01");
-            public static readonly PaymentTypeCode CreditCard = new PaymentTypeCode("02");
-            public static readonly PaymentTypeCode DebitCard = new PaymentTypeCode("03");
-            public static readonly PaymentTypeCode InputCreditCard = new PaymentTypeCode("04");
-            public static readonly PaymentTypeCode Check = new PaymentTypeCode("05");
-            public static readonly PaymentTypeCode Credit = new PaymentTypeCode("06");
-            public static readonly PaymentTypeCode StoreCredit = new PaymentTypeCode("07");
-            public static readonly PaymentTypeCode GiftCard = new PaymentTypeCode("08");
-            public static readonly PaymentTypeCode Point = new PaymentTypeCode("09");
-            public static readonly PaymentTypeCode BankTransfer = new PaymentTypeCode("10");
-            public static readonly PaymentTypeCode Extra = new PaymentTypeCode("11");
+            public static readonly PaymentTypeCode Cash = new PaymentTypeCode("Cash");
+            public static readonly PaymentTypeCode CreditCard = new PaymentTypeCode("CreditCard");
+            public static readonly PaymentTypeCode DebitCard = new PaymentTypeCode("DebitCard");
+            public static readonly PaymentTypeCode InputCreditCard = new PaymentTypeCode("InputCreditCard");
+            public static readonly PaymentTypeCode Check = new PaymentTypeCode("Check");
+            public static readonly PaymentTypeCode Credit = new PaymentTypeCode("Credit");
+            public static readonly PaymentTypeCode StoreCredit = new PaymentTypeCode("StoreCredit");
+            public static readonly PaymentTypeCode GiftCard = new PaymentTypeCode("GiftCard");
+            public static readonly PaymentTypeCode Point = new PaymentTypeCode("Point");
+            public static readonly PaymentTypeCode BankTransfer = new PaymentTypeCode("BankTransfer");
+            public static readonly PaymentTypeCode Extra = new PaymentTypeCode("Extra");
         }
     }
 
