@@ -31,6 +31,6 @@ namespace Retail.Object
     /// </summary>
     public abstract class EntityBase
     {
-        public E_RowState RowState { get; set; } = E_RowState.Added;
+        public E_RowState RowState { get; set; }
     }
 }

@@ -26,7 +26,7 @@ namespace Retail.BusinessLayer
         public IPOSMessageBiz IPOSMessageBiz { get; set; }
         public IPOSMainHBiz IPOSMainHBiz { get; set; }
         // 2013.09.20 - Expansion 객체
-        public Object.POSExpansion POSExpansion { get; set; }
+        public POSExpansion POSExpansion { get; set; }
         // 2013.09.24 - POSMain 테이블 객체
         public DataLayer.DLPOSMain DLPOSMain { get { return this.m_DLPOSMain; } }
         // 2013.09.25 - Clear Mode 여부
