@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Reflection;
+using System.Threading;
 using Retail.DataLayer;
 using Retail.Object;
 using Xunit;
@@ -9,7 +11,8 @@ namespace Retail.Tests.DorriZo
     /// <summary>
     /// DorriZo's start as Program.Main runs it before ServiceBase.Run: settings files, BackOffice
     /// database, service login, language pack and splash data, against the seeded local MariaDB
-    /// (database/), with the settings files the build copies beside the program.
+    /// (database/), with the settings files the build copies beside the program; then the
+    /// service's OnStart, whose licence check refuses without a registration.
     /// </summary>
     public class DorriZoStartTests
     {
@@ -42,6 +45,20 @@ namespace Retail.Tests.DorriZo
             Assert.Equal(2, SystemMenu.Instance.m_MenuList.Count);
             Assert.Equal("0", LoginSystem.Instance.MSRLogin);
             Assert.NotEqual(default(DateTime), LoginSystem.Instance.LastSplashEndDateTime);
+
+            // The service then starts: without a registration the licence check refuses the
+            // service work and says so in the log.
+            string log = Path.Combine(Retail.Util.Log.LogFolder, Retail.Util.DateUtil.Instance.GetFormatString(Retail.Util.DateUtil.DateTimeFormat.Log) + ".log");
+            long logLength = File.Exists(log) ? new FileInfo(log).Length : 0;
+            object service = Activator.CreateInstance(program.Assembly.GetType("DorriZo.DorriZo", true));
+            service.GetType().GetMethod("OnDebug").Invoke(service, null);
+            string written = string.Empty;
+            for (int i = 0; i < 100 && !written.Contains("key is not active"); i++)
+            {
+                Thread.Sleep(100);
+                written = File.Exists(log) ? File.ReadAllText(log).Substring((int)Math.Min(logLength, new FileInfo(log).Length)) : string.Empty;
+            }
+            Assert.Contains("Cannot begin service work; key is not active", written);
         }
     }
 }
