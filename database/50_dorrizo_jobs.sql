@@ -1,16 +1,17 @@
 -- DorriZo's jobs (issue 5): the bills the management reports read (PB_POSH, PB_POSD, PB_POSAC of
--- 15_service_jobs.sql, with PB_Item for item names) and the report procedures ReportsRepository runs when a
--- get_reports command reaches the service's socket listener. Dates are the bills' HDATE,
+-- 10_service_jobs.sql, with PB_Item of 10_biostar_logs.sql for item names) and the report
+-- procedures ReportsRepository runs when a get_reports command reaches the service's socket
+-- listener. Dates are the bills' HDATE,
 -- yyyyMMdd, compared as text between @Start_Date and @End_Date (both inclusive).
 -- Payment types (PB_POSAC.PaymentType) are POSAC.UnitCodePaymentType's names: Cash, CreditCard,
--- DebitCard, InputCreditCard, Check, Credit (house account), Point, Giftcard; others count as Other.
+-- DebitCard, InputCreditCard, Check, Credit (house account), Point, GiftCard; others count as Other.
 -- The BackOffice backup's schedule is base code A0216 (20_start_seed.sql).
 -- Columns inside procedures are written with their table alias: MariaDB reads a bare name as
--- the parameter. Amounts are stored as text (as 15_service_jobs.sql keeps them) and summed as
+-- the parameter. Amounts are stored as text (as 10_service_jobs.sql keeps them) and summed as
 -- decimals. Re-runnable: tables and columns are added only where absent.
 USE retail;
 
--- The bills' tables are 15_service_jobs.sql's; the reports read these further columns.
+-- The bills' tables are 10_service_jobs.sql's; the reports read these further columns.
 ALTER TABLE PB_POSH
   ADD COLUMN IF NOT EXISTS Employee_CODE varchar(20),
   ADD COLUMN IF NOT EXISTS Surcharge varchar(30),
@@ -19,11 +20,8 @@ ALTER TABLE PB_POSH
   ADD COLUMN IF NOT EXISTS Guests int NOT NULL DEFAULT 0,
   ADD COLUMN IF NOT EXISTS Table_CODE varchar(10);
 
-CREATE TABLE IF NOT EXISTS PB_Item (
-  Item_CODE varchar(20) NOT NULL PRIMARY KEY
-);
+-- Items (10_biostar_logs.sql) carry their category for the dashboard.
 ALTER TABLE PB_Item
-  ADD COLUMN IF NOT EXISTS Name varchar(100),
   ADD COLUMN IF NOT EXISTS CategoryCode varchar(20);
 
 -- Each bill with its payments by kind (the kinds of the sales summary), for the reports below.
@@ -32,10 +30,10 @@ SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO,
        COALESCE(SUM(CASE WHEN p.PaymentType = 'Cash' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cash,
        COALESCE(SUM(CASE WHEN p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard') THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Card,
        COALESCE(SUM(CASE WHEN p.PaymentType = 'Check' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
-       COALESCE(SUM(CASE WHEN p.PaymentType = 'Giftcard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'GiftCard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
        COALESCE(SUM(CASE WHEN p.PaymentType = 'Credit' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
        COALESCE(SUM(CASE WHEN p.PaymentType = 'Point' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
-       COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'Giftcard')
+       COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'GiftCard')
                          THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Other
   FROM PB_POSH h
   LEFT JOIN PB_POSAC p ON p.Store_CODE = h.Store_CODE AND p.POS_CODE = h.POS_CODE AND p.HDATE = h.HDATE
@@ -82,7 +80,7 @@ BEGIN
    WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date
    ORDER BY h.HDATE, h.POS_CODE, h.HNO;
 
-  SELECT COALESCE(i.Name, d.Item_CODE) AS ItemName, CAST(d.Quantity AS DECIMAL(18,4)) AS Quantity,
+  SELECT COALESCE(i.ItemName, d.Item_CODE) AS ItemName, CAST(d.Quantity AS DECIMAL(18,4)) AS Quantity,
          CAST(d.SalesPrice AS DECIMAL(18,4)) AS UnitPrice, COALESCE(CAST(d.DiscountAmount AS DECIMAL(18,4)), 0) AS ItemDiscount,
          CAST(d.Amount AS DECIMAL(18,4)) AS SubTotal, COALESCE(CAST(d.Tax AS DECIMAL(18,4)), 0) AS Tax
     FROM PB_POSD d
@@ -115,13 +113,13 @@ BEGIN
 
   SELECT x.Date, x.ItemName, x.Quantity, ROUND(x.TotalAmount / NULLIF(x.Quantity, 0), 4) AS UnitPrice, x.TotalAmount, x.Cost,
          x.TotalAmount - x.Cost AS Profit, ROUND(100 * (x.TotalAmount - x.Cost) / NULLIF(x.TotalAmount, 0), 2) AS Margin
-    FROM (SELECT d.HDATE AS Date, COALESCE(i.Name, d.Item_CODE) AS ItemName, SUM(CAST(d.Quantity AS DECIMAL(18,4))) AS Quantity,
+    FROM (SELECT d.HDATE AS Date, COALESCE(i.ItemName, d.Item_CODE) AS ItemName, SUM(CAST(d.Quantity AS DECIMAL(18,4))) AS Quantity,
                  SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount,
                  SUM(CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS Cost
             FROM PB_POSD d
             LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE
            WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
-           GROUP BY d.HDATE, d.Item_CODE, i.Name) x
+           GROUP BY d.HDATE, d.Item_CODE, i.ItemName) x
    ORDER BY x.Date, x.ItemName;
 
 END //
@@ -167,8 +165,8 @@ BEGIN
          COALESCE(SUM(CASE WHEN p.PaymentType = 'Check' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
          COALESCE(SUM(CASE WHEN p.PaymentType = 'Credit' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
          COALESCE(SUM(CASE WHEN p.PaymentType = 'Point' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
-         COALESCE(SUM(CASE WHEN p.PaymentType = 'Giftcard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
-         COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'Giftcard')
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'GiftCard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
+         COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'GiftCard')
                            OR p.PaymentType IS NULL THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Other
     FROM PB_POSAC p
    WHERE p.Store_CODE = Store_CODE AND p.HDATE BETWEEN Start_Date AND End_Date;
@@ -188,11 +186,11 @@ CREATE OR REPLACE PROCEDURE sp_PB_GetManagementTopSalesItem(IN Store_CODE varcha
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_TopSalesItem;
   CREATE TEMPORARY TABLE tmp_TopSalesItem AS
-  SELECT COALESCE(i.Name, d.Item_CODE) AS Name, SUM(CAST(d.Quantity AS DECIMAL(18,4))) AS Quantity, SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount
+  SELECT COALESCE(i.ItemName, d.Item_CODE) AS Name, SUM(CAST(d.Quantity AS DECIMAL(18,4))) AS Quantity, SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount
     FROM PB_POSD d
     LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE
    WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
-   GROUP BY d.Item_CODE, i.Name
+   GROUP BY d.Item_CODE, i.ItemName
    ORDER BY SUM(CAST(d.Amount AS DECIMAL(18,4))) DESC
    LIMIT Count;
 
@@ -298,7 +296,7 @@ BEGIN
    GROUP BY h.Employee_CODE, e.Name, r.RoleName ORDER BY SalesAmount DESC;
 
   CREATE OR REPLACE TEMPORARY TABLE tmp_Dashboard_Item AS
-  SELECT d.Item_CODE, COALESCE(i.Name, d.Item_CODE) AS ItemName, i.CategoryCode, COALESCE(c.Name, i.CategoryCode) AS CategoryName,
+  SELECT d.Item_CODE, COALESCE(i.ItemName, d.Item_CODE) AS ItemName, i.CategoryCode, COALESCE(c.Name, i.CategoryCode) AS CategoryName,
          CAST(d.Quantity AS DECIMAL(18,4)) AS Qty, CAST(d.Amount AS DECIMAL(18,4)) AS Amt,
          CONCAT(d.POS_CODE, d.HDATE, d.BillType, d.HNO) AS Bill
     FROM PB_POSD d
@@ -322,7 +320,7 @@ END //
 DELIMITER ;
 
 -- Two sales of store 1000's till 01 on 1 June 2026 by the service employee (20_start_seed.sql).
-INSERT IGNORE INTO PB_Item (Item_CODE, Name, CategoryCode) VALUES
+INSERT IGNORE INTO PB_Item (Item_CODE, ItemName, CategoryCode) VALUES
   ('I0001', 'Coffee', '01'),
   ('I0002', 'Sandwich', '01');
 
