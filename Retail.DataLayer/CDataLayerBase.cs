@@ -55,8 +55,8 @@ namespace Retail.DataLayer
 
         /// <summary>
         /// One entity per row: each column goes to the public writable property of the same name
-        /// (any case); columns without such a property are skipped. The entities come back
-        /// Unchanged.
+        /// (any case); columns without such a property are skipped. Dates going to text properties
+        /// are written yyyy-MM-dd HH:mm:ss. The entities come back Unchanged.
         /// </summary>
         public static List<T> FillList<T>(DataTable table) where T : new()
         {
@@ -99,6 +99,7 @@ namespace Retail.DataLayer
             {
                 return type.IsValueType && target == type ? Activator.CreateInstance(type) : null;
             }
+            if (target == typeof(string) && value is DateTime) return DateUtil.Instance.GetFormatString(value, DateUtil.DateTimeFormat.DateTimeFormat1);
             if (target == typeof(string)) return ConvertUtil.Instance.ToString(value);
             if (target == typeof(bool)) return ConvertUtil.Instance.ToBoolean(value);
             if (target == typeof(int)) return ConvertUtil.Instance.ToInt32(value);
