@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Net.NetworkInformation;
 using Retail.Util;
 
 namespace Retail.Object
@@ -29,10 +26,10 @@ namespace Retail.Object
         {
         }
 
-        /// <summary>Folder of the running program, ending with a separator.</summary>
+        /// <summary>Folder of the running program, ending with a separator (mono-service gives it without one).</summary>
         public string AppPath
         {
-            get { string dir = AppDomain.CurrentDomain.BaseDirectory; return dir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? dir : dir + System.IO.Path.DirectorySeparatorChar; }
+            get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, " ").TrimEnd(' '); }
         }
 
         /// <summary>The BackOffice set file (database settings of the BackOffice).</summary>
@@ -78,37 +75,6 @@ namespace Retail.Object
             }
             ConfigFile = AppPath + serverName.ToString() + ".ini";
         }
-
-        /// <summary>SetConfigFile by the program's name (BackOffice, POS).</summary>
-        public void SetConfigFile(string serverName)
-        {
-            SetConfigFile((Constants.ServerName)Enum.Parse(typeof(Constants.ServerName), serverName));
-        }
-
-        /// <summary>Version of the running program (POS or BackOffice), as the program sets it.</summary>
-        public string MainProgramVer { get; set; }
-        /// <summary>Schema version of the till database the running POS expects.</summary>
-        public string POSSchemaVer { get; set; }
-
-        /// <summary>
-        /// The tables the daemon flags as uploaded, by lower-case table name, with their primary
-        /// key columns.
-        /// </summary>
-        public Dictionary<string, List<string>> SyncTablesPrimaryKey { get; set; } = new Dictionary<string, List<string>>();
-
-        /// <summary>MAC address of the first network interface that is up, not the loopback; empty for none.</summary>
-        public string MacAddress
-        {
-            get
-            {
-                NetworkInterface nic = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n =>
-                    n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
-                return nic == null ? string.Empty : nic.GetPhysicalAddress().ToString();
-            }
-        }
-
-        /// <summary>Logger of the running program; cleared at shutdown.</summary>
-        public Log4NetLogger Logger { get; set; }
 
         /// <summary>Takes the program-wide values from the base codes just loaded.</summary>
         public void SetBASValue()
