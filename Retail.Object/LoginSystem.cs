@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.NetworkInformation;
 using Retail.Util;
 
 namespace Retail.Object
@@ -75,6 +78,37 @@ namespace Retail.Object
             }
             ConfigFile = AppPath + serverName.ToString() + ".ini";
         }
+
+        /// <summary>SetConfigFile by the program's name (BackOffice, POS).</summary>
+        public void SetConfigFile(string serverName)
+        {
+            SetConfigFile((Constants.ServerName)Enum.Parse(typeof(Constants.ServerName), serverName));
+        }
+
+        /// <summary>Version of the running program (POS or BackOffice), as the program sets it.</summary>
+        public string MainProgramVer { get; set; }
+        /// <summary>Schema version of the till database the running POS expects.</summary>
+        public string POSSchemaVer { get; set; }
+
+        /// <summary>
+        /// The tables the daemon flags as uploaded, by lower-case table name, with their primary
+        /// key columns.
+        /// </summary>
+        public Dictionary<string, List<string>> SyncTablesPrimaryKey { get; set; } = new Dictionary<string, List<string>>();
+
+        /// <summary>MAC address of the first network interface that is up, not the loopback; empty for none.</summary>
+        public string MacAddress
+        {
+            get
+            {
+                NetworkInterface nic = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n =>
+                    n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
+                return nic == null ? string.Empty : nic.GetPhysicalAddress().ToString();
+            }
+        }
+
+        /// <summary>Logger of the running program; cleared at shutdown.</summary>
+        public Log4NetLogger Logger { get; set; }
 
         /// <summary>Takes the program-wide values from the base codes just loaded.</summary>
         public void SetBASValue()
