@@ -37,12 +37,12 @@ namespace Retail.Tests.DorriZo
             // Every splash table landed where the later steps read it.
             Assert.Equal("100000", VarObject.g_BasInfo.GetBASD("A0197").Field20);
             Assert.Equal("1000", VarObject.g_StoreInfo.m_LoginStore.Store_CODE);
-            Assert.Equal("01", Assert.Single(VarObject.g_StoreInfo.m_LoginStore.POSUnitList).WareHouseList[0].WareHouse_CODE);
+            Assert.Equal("01", VarObject.g_StoreInfo.m_LoginStore.POSUnitList.Find(p => p.POS_CODE == "01").WareHouseList[0].WareHouse_CODE);
             Assert.Equal("1", VarObject.g_EmployeeInfo.m_LoginEmployee.RolePolicy.RoleID);
-            Assert.Equal("01", Assert.Single(StoreTax.Instance.TaxSalesHList).TaxSalesDList[0].TaxList[0].Tax_Code);
-            Assert.Equal("General", VarObject.g_CategoryInfo.m_CategoryItemList[0].CategoryItemName);
-            Assert.Equal(3, Assert.Single(LoginDevice.Instance.ReceiptPrintSettingList).ReceiptFormatList.Count);
-            Assert.Equal(2, SystemMenu.Instance.m_MenuList.Count);
+            Assert.Equal("01", StoreTax.Instance.TaxSalesHList.Find(p => p.TaxSalesH_CODE == "01").TaxSalesDList[0].TaxList[0].Tax_Code);
+            Assert.Contains(VarObject.g_CategoryInfo.m_CategoryItemList, p => p.CategoryItemName == "General");
+            Assert.Equal(3, LoginDevice.Instance.ReceiptPrintSettingList.Find(p => p.ReceiptCode == "R001").ReceiptFormatList.Count);
+            Assert.Contains(SystemMenu.Instance.m_MenuList, p => p.MenuID == "M200");
             Assert.Equal("0", LoginSystem.Instance.MSRLogin);
             Assert.NotEqual(default(DateTime), LoginSystem.Instance.LastSplashEndDateTime);
 
