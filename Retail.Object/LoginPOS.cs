@@ -6,7 +6,7 @@ namespace Retail.Object
     /// <summary>
     /// The session of this till or program: its registration and its database access layers.
     /// </summary>
-    public class LoginPOS
+    public partial class LoginPOS
     {
         public enum E_POSMode
         {

@@ -117,7 +117,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_Customer.</summary>
-    public class Customer : EntityBase
+    public partial class Customer : EntityBase
     {
         public string Customer_CODE { get; set; }
         public string Name { get; set; }

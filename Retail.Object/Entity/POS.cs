@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Retail.Object
 {
     /// <summary>PB_POSH: a bill (sale, return, layaway, ...) of a till.</summary>
-    public class POSH : EntityBase
+    public partial class POSH : EntityBase
     {
         public string Store_CODE { get; set; }
         public string POS_CODE { get; set; }
@@ -30,7 +30,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSD: a line of a bill.</summary>
-    public class POSD : EntityBase
+    public partial class POSD : EntityBase
     {
         /// <summary>What a bill line sells.</summary>
         public enum E_ItemKind
@@ -143,7 +143,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSAC: a payment of a bill.</summary>
-    public class POSAC : EntityBase
+    public partial class POSAC : EntityBase
     {
         public string Store_CODE { get; set; }
         public string POS_CODE { get; set; }
@@ -182,7 +182,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSButton: a key of the till's button panels and what it does.</summary>
-    public class POSButton : EntityBase
+    public partial class POSButton : EntityBase
     {
         public string ButtonCode { get; set; }
         public string CommandCode { get; set; }

@@ -26,7 +26,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_CustomerPolicy: a customer policy of a store or of an employee.</summary>
-    public class CustomerPolicy : EntityBase
+    public partial class CustomerPolicy : EntityBase
     {
         public string Policy_CODE { get; set; }
         public string Store_CODE { get; set; }

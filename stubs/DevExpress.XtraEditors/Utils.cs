@@ -36,3 +36,14 @@ namespace DevExpress.Utils
         }
     }
 }
+
+namespace DevExpress.Utils
+{
+    /// <summary>A setting that is on, off, or left to the default.</summary>
+    public enum DefaultBoolean
+    {
+        True,
+        False,
+        Default,
+    }
+}
