@@ -5,6 +5,7 @@ namespace Retail.BusinessLayer
     using DevExpress.XtraEditors;
     using System.Windows.Forms;
     using Retail.Object;
+    using Object = Retail.Object;
     using Retail.Util;
     using Retail.DataLayer;
     using Retail.Device;

@@ -4,6 +4,7 @@ namespace Retail.BusinessLayer
     using Retail.DataAccess;
     using Retail.DataLayer;
     using Retail.Object;
+    using Object = Retail.Object;
     using Retail.Printing;
     using Retail.Util;
     using System;

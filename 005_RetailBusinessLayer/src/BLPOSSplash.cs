@@ -5,6 +5,7 @@ namespace Retail.BusinessLayer
     using Retail.DataLayer;
 
     using Retail.Object;
+    using Object = Retail.Object;
 
     using Retail.Util;
 

@@ -87,7 +87,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSTAX: the tax of a bill line.</summary>
-    public class POSTAX : EntityBase
+    public partial class POSTAX : EntityBase
     {
         public int SNO { get; set; }
         public string MRATaxType { get; set; }
@@ -114,14 +114,14 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSDiscount: a discount on a bill line.</summary>
-    public class POSDiscount : EntityBase
+    public partial class POSDiscount : EntityBase
     {
         public string SerialNo { get; set; }
         public decimal DiscountApplyAmount { get; set; }
     }
 
     /// <summary>PB_POSDCommission: the commission a bill line earns a customer (agent).</summary>
-    public class POSDCommission : EntityBase
+    public partial class POSDCommission : EntityBase
     {
         public string ManageSection { get; set; }
         public string Customer_CODE { get; set; }
@@ -190,7 +190,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_LOGMODIFY: a logged change to a bill line.</summary>
-    public class LOGMODIFY : EntityBase
+    public partial class LOGMODIFY : EntityBase
     {
     }
 
@@ -223,7 +223,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_VoucherEntry: a voucher issued or redeemed.</summary>
-    public class VoucherEntry : EntityBase
+    public partial class VoucherEntry : EntityBase
     {
         public string Voucher_CODE { get; set; }
         public string VoucherType { get; set; }
@@ -238,7 +238,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_Promotion.</summary>
-    public class Promotion : EntityBase
+    public partial class Promotion : EntityBase
     {
     }
 
