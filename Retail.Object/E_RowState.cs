@@ -2,7 +2,7 @@ namespace Retail.Object
 {
     /// <summary>
     /// State of an entity row against the database. The code names each state under more than
-    /// one word (Added/Add/Insert/Inserted/New, Modified/Modify/Update/Edited, Deleted/Delete, None/Default); each group is
+    /// one word (Added/Add/Insert/Inserted/New, Modified/Modify/Update/Edited, Deleted/Delete, None/Default/OriginalState, Unchanged/Original/Read); each group is
     /// one state, so the data layer saves them alike.
     /// </summary>
     public enum E_RowState
@@ -10,8 +10,10 @@ namespace Retail.Object
         /// <summary>No row stands behind the object.</summary>
         None = 0,
         Default = None,
+        OriginalState = None,
         Unchanged = 1,
         Original = Unchanged,
+        Read = Unchanged,
         Added = 2,
         Add = Added,
         Insert = Added,

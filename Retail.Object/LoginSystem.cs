@@ -10,7 +10,7 @@ namespace Retail.Object
     /// Program-wide settings of the running program: where its settings files are, and the
     /// values the base codes give once the splash data is loaded.
     /// </summary>
-    public class LoginSystem
+    public partial class LoginSystem
     {
         private static LoginSystem m_Instance;
         public static LoginSystem Instance

@@ -5,7 +5,7 @@ namespace Retail.Object
     /// <summary>
     /// The caches the splash data fills and the programs read from then on.
     /// </summary>
-    public static class VarObject
+    public static partial class VarObject
     {
         public static BasInfo g_BasInfo = new BasInfo();
         public static StoreInfo g_StoreInfo = new StoreInfo();
@@ -69,7 +69,7 @@ namespace Retail.Object
         }
     }
 
-    public class CategoryInfo
+    public partial class CategoryInfo
     {
         public List<CategoryItem> m_CategoryItemList = new List<CategoryItem>();
         public List<ItemCategory> m_ItemCategoryList = new List<ItemCategory>();

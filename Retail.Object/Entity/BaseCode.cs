@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Retail.Object
 {
     /// <summary>PB_BASH: a group of base codes.</summary>
-    public class BASH : EntityBase
+    public partial class BASH : EntityBase
     {
         public string BASH_CODE { get; set; }
         public string Name { get; set; }
@@ -24,7 +24,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_BASD: one base code and its setting fields.</summary>
-    public class BASD : EntityBase
+    public partial class BASD : EntityBase
     {
         public string BASH_CODE { get; set; }
         public string BAS_CODE { get; set; }

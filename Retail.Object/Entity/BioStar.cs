@@ -76,7 +76,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_Member: a customer as a member, with the fingerprints scanned for them.</summary>
-    public class Member : EntityBase
+    public partial class Member : EntityBase
     {
         public string Customer_CODE { get; set; }
         public string Name { get; set; }

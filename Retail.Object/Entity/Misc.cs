@@ -51,7 +51,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_MenuManager: a menu of the programs.</summary>
-    public class MenuManager : EntityBase
+    public partial class MenuManager : EntityBase
     {
         public string MenuID { get; set; }
         public string ParentMenuID { get; set; }

@@ -182,7 +182,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSButton: a key of the till's button panels and what it does.</summary>
-    public class POSButton : EntityBase
+    public partial class POSButton : EntityBase
     {
         public string ButtonCode { get; set; }
         public string CommandCode { get; set; }
@@ -195,18 +195,18 @@ namespace Retail.Object
     }
 
     /// <summary>PB_Subscription: an item sold as a subscription.</summary>
-    public class Subscription : EntityBase
+    public partial class Subscription : EntityBase
     {
         public string Item_CODE { get; set; }
     }
 
     /// <summary>PB_LockerH: a locker rented out.</summary>
-    public class LockerH : EntityBase
+    public partial class LockerH : EntityBase
     {
     }
 
     /// <summary>PB_Item.</summary>
-    public class Item : EntityBase
+    public partial class Item : EntityBase
     {
         public string Item_CODE { get; set; }
         public string ItemName { get; set; }
@@ -218,7 +218,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_SubstitutesItem: an item sold in place of another.</summary>
-    public class SubstitutesItem : EntityBase
+    public partial class SubstitutesItem : EntityBase
     {
     }
 
@@ -233,7 +233,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_SerialItemTransaction: a serial-numbered item moved by a bill.</summary>
-    public class SerialItemTransaction : EntityBase
+    public partial class SerialItemTransaction : EntityBase
     {
     }
 

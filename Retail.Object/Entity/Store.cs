@@ -45,7 +45,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSUnit: a till of a store.</summary>
-    public class POSUnit : EntityBase
+    public partial class POSUnit : EntityBase
     {
         public string Store_CODE { get; set; }
         public string POS_CODE { get; set; }
