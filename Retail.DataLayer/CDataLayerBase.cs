@@ -47,6 +47,33 @@ namespace Retail.DataLayer
             AccessLayer.GetDataSetProc(ref commandParameterList);
         }
 
+        public void ExecProc(ref CommandParameter commandParameter)
+        {
+            AccessLayer.ExecProc(ref commandParameter);
+        }
+
+        /// <summary>Runs the commands in one transaction.</summary>
+        public void ExecProc(ref List<CommandParameter> commandParameterList)
+        {
+            AccessLayer.ExecProc(ref commandParameterList);
+        }
+
+        /// <summary>A procedure command with its parameters given as name, value, name, value, ...</summary>
+        public static CommandParameter NewCommand(string procedure, params object[] nameValues)
+        {
+            CommandParameter cm = new CommandParameter(procedure);
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+            {
+                cm.AddParameter((string)nameValues[i], nameValues[i + 1]);
+            }
+            return cm;
+        }
+
+        public object ExecuteScalar(string sql)
+        {
+            return AccessLayer.ExecuteScalar(sql);
+        }
+
         public DataTable GetDataTableProc(CommandParameter commandParameter)
         {
             DataSet ds = GetDataSetProc(ref commandParameter);
@@ -137,6 +164,12 @@ namespace Retail.DataLayer
             return FillData(GetDataTableProc(commandParameter));
         }
 
+        /// <summary>The entities a procedure returns, its parameters given as name, value, ...</summary>
+        protected List<T> GetList(string procedure, params object[] nameValues)
+        {
+            return GetList(NewCommand(procedure, nameValues));
+        }
+
         /// <summary>Adds each child to the list of every parent it matches.</summary>
         protected static void MergeList<P, C>(List<P> parents, List<C> children, Func<P, C, bool> match, Func<P, List<C>> listOf)
         {
@@ -162,6 +195,37 @@ namespace Retail.DataLayer
             addParameters(cm);
             AccessLayer.ExecProc(ref cm);
             entity.RowState = entity.RowState == E_RowState.Deleted ? E_RowState.None : E_RowState.Unchanged;
+        }
+
+        /// <summary>
+        /// Saves one entity, or each entity of a list, by its RowState through
+        /// sp_PB_&lt;table&gt;_Insert / _Update / _Delete, the entity's column properties as the parameters.
+        /// </summary>
+        protected void SaveEntities(object obj, string table)
+        {
+            IEnumerable<EntityBase> entities = obj as IEnumerable<EntityBase> ?? new EntityBase[] { (EntityBase)obj };
+            foreach (EntityBase entity in new List<EntityBase>(entities))
+            {
+                ExecuteSave(entity, "sp_PB_" + table + "_Insert", "sp_PB_" + table + "_Update", "sp_PB_" + table + "_Delete", cm => AddParameters(cm, entity));
+            }
+        }
+
+        /// <summary>
+        /// One parameter per column property of the entity (text, number, date, flag, bytes), named
+        /// after it; RowState and the lists and child objects are left out.
+        /// </summary>
+        public static void AddParameters(CommandParameter cm, object entity)
+        {
+            foreach (PropertyInfo property in entity.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                if (!property.CanRead || property.GetIndexParameters().Length > 0 || property.Name == "RowState" || type.IsEnum
+                    || !(type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(byte[])))
+                {
+                    continue;
+                }
+                cm.AddParameter("@" + property.Name, property.GetValue(entity, null));
+            }
         }
     }
 }

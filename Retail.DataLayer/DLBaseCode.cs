@@ -14,6 +14,11 @@ namespace Retail.DataLayer
             return bashList;
         }
 
+        public void SaveData(object obj)
+        {
+            SaveEntities(obj, "BASH");
+        }
+
         public void Merge(List<BASH> bashList, List<BASF> basfList)
         {
             MergeList(bashList, basfList, (h, f) => h.BASH_CODE == f.BASH_CODE, h => h.m_ListBasF);
@@ -31,6 +36,11 @@ namespace Retail.DataLayer
         {
             return GetList(new CommandParameter("sp_PB_BASF_Get"));
         }
+
+        public void SaveData(BASF basf)
+        {
+            SaveEntities(basf, "BASF");
+        }
     }
 
     public class DLBASD : DLBase<BASD>
@@ -47,6 +57,11 @@ namespace Retail.DataLayer
             cm.AddParameter("@BASH_CODE", bashCode);
             cm.AddParameter("@BAS_CODE", basCode);
             return GetList(cm);
+        }
+
+        public void SaveData(List<BASD> basdList)
+        {
+            basdList.ForEach(SaveData);
         }
 
         public void SaveData(BASD basd)

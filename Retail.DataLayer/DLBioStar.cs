@@ -259,6 +259,61 @@ namespace Retail.DataLayer
             return cm;
         }
 
+        /// <summary>Every member, compact (E_ProcType.C: MemberCompact rows) or in full; hidden ones too when isAll.</summary>
+        public object GetData(E_ProcType procType, bool isAll)
+        {
+            CommandParameter cm = NewCommand("sp_PB_Member_Get", "@ProcType", procType.ToString(), "@Member_CODE", "%", "@IsAll", isAll);
+            if (procType == E_ProcType.C)
+            {
+                return FillList<MemberCompact>(GetDataTableProc(cm));
+            }
+            return GetList(cm);
+        }
+
+        /// <summary>One member in full; null when there is none.</summary>
+        public object GetData(E_ProcType procType, string memberCode)
+        {
+            List<Member> list = GetList("sp_PB_Member_Get", "@ProcType", procType.ToString(), "@Member_CODE", memberCode, "@IsAll", true);
+            return list.Count > 0 ? list[0] : null;
+        }
+
+        /// <summary>The members whose code, name or phone holds the text.</summary>
+        public object GetData(string searchText)
+        {
+            return GetData("%", searchText);
+        }
+
+        /// <summary>The members whose field named by searchWhere (% for code, name or phone) holds the text.</summary>
+        public object GetData(string searchWhere, string searchText)
+        {
+            return GetList("sp_PB_Member_Search", "@SearchWhere", searchWhere, "@SearchText", searchText);
+        }
+
+        /// <summary>Saves the member by its RowState; gives the member back.</summary>
+        public object SaveData(Member member)
+        {
+            SaveEntities(member, "Member");
+            return member;
+        }
+
+        /// <summary>The command reading a member as a store's till sees it.</summary>
+        public CommandParameter sp_Member_GetNew(string storeCode, string memberCode)
+        {
+            return NewCommand("sp_PB_Member_GetNew", "@Store_CODE", storeCode, "@Member_CODE", memberCode);
+        }
+
+        /// <summary>Whether a member has the ID number already.</summary>
+        public bool CheckDuplicateIDNO(string idno)
+        {
+            return GetDataTableProc(NewCommand("sp_PB_Member_CheckDuplicateIDNO", "@IDNO", idno)).Rows.Count > 0;
+        }
+
+        /// <summary>Whether a member other than the one of the code has the phone number already.</summary>
+        public bool CheckDuplicatePhone(string phone, string memberCode)
+        {
+            return GetDataTableProc(NewCommand("sp_PB_Member_CheckDuplicatePhone", "@Phone", phone, "@Member_CODE", memberCode)).Rows.Count > 0;
+        }
+
         /// <summary>The members a run sp_Member_GetList read.</summary>
         public object FillData(CommandParameter commandParameter)
         {

@@ -1,3 +1,4 @@
+using Retail.DataAccess;
 using System.Collections.Generic;
 using Retail.Object;
 
@@ -5,6 +6,36 @@ namespace Retail.DataLayer
 {
     public class DLEmployee : DLBase<Employee>
     {
+        /// <summary>Every employee with sign-in, role, customer policies and work screens.</summary>
+        public object GetData()
+        {
+            List<Employee> employeeList = GetList("sp_PB_Employee_Get");
+            Merge(employeeList, FillList<EmployeeLogin>(GetDataTableProc(NewCommand("sp_PB_EmployeeLogin_Get"))));
+            Merge(employeeList, FillList<RolePolicy>(GetDataTableProc(NewCommand("sp_PB_RolePolicy_Get"))));
+            Merge(employeeList, FillList<CustomerPolicy>(GetDataTableProc(NewCommand("sp_PB_CustomerPolicy_Get"))));
+            Merge(employeeList, FillList<POSWorkDisplay>(GetDataTableProc(NewCommand("sp_PB_POSWorkDisplay_Get"))));
+            return employeeList;
+        }
+
+        /// <summary>The roles and the work screens the employee screen offers.</summary>
+        public void GetComboData(ref List<RolePolicy> rolePolicyList, ref List<POSWorkDisplay> posWorkDisplayList)
+        {
+            rolePolicyList = FillList<RolePolicy>(GetDataTableProc(NewCommand("sp_PB_RolePolicy_Get")));
+            posWorkDisplayList = FillList<POSWorkDisplay>(GetDataTableProc(NewCommand("sp_PB_POSWorkDisplay_Get")));
+        }
+
+        /// <summary>Saves the employee, then its sign-in, customer policies and work screens, each by its RowState.</summary>
+        public void SaveData(Employee employee)
+        {
+            SaveEntities(employee, "Employee");
+            employee.Login.Employee_CODE = employee.Employee_CODE;
+            SaveEntities(employee.Login, "EmployeeLogin");
+            SaveEntities(employee.CustomerPolicyList, "CustomerPolicy");
+            SaveEntities(employee.POSWorkDisplayList, "POSWorkDisplay");
+            employee.CustomerPolicyList.RemoveAll(p => p.RowState == E_RowState.None);
+            employee.POSWorkDisplayList.RemoveAll(p => p.RowState == E_RowState.None);
+        }
+
         public void Merge(List<Employee> employeeList, List<EmployeeLogin> employeeLoginList)
         {
             foreach (Employee employee in employeeList)
@@ -46,6 +77,27 @@ namespace Retail.DataLayer
 
     public class DLRolePolicy : DLBase<RolePolicy>
     {
+        /// <summary>The roles with the menus each controls.</summary>
+        public object GetData()
+        {
+            List<RolePolicy> rolePolicyList = GetList("sp_PB_RolePolicy_Get");
+            MergeList(rolePolicyList, FillList<RoleMenuControl>(GetDataTableProc(NewCommand("sp_PB_RoleMenuControl_Get"))), (r, m) => r.RoleID == m.RoleID, r => r.RoleMenuControlList);
+            return rolePolicyList;
+        }
+
+        /// <summary>
+        /// Saves "RolePolicy" (a role with its menu controls) and "Employee" (the employees whose
+        /// role changed) of the dictionary given, each by its RowState.
+        /// </summary>
+        public void SaveData(object obj)
+        {
+            Dictionary<string, object> saveData = (Dictionary<string, object>)obj;
+            RolePolicy rolePolicy = (RolePolicy)saveData["RolePolicy"];
+            SaveEntities(rolePolicy, "RolePolicy");
+            rolePolicy.RoleMenuControlList.ForEach(m => m.RoleID = rolePolicy.RoleID);
+            SaveEntities(rolePolicy.RoleMenuControlList, "RoleMenuControl");
+            SaveEntities(saveData["Employee"], "Employee");
+        }
     }
 
     public class DLRoleMenuControl : DLBase<RoleMenuControl>

@@ -10,10 +10,45 @@ namespace Retail.DataLayer
 
     public class DLItemCategory : DLBase<ItemCategory>
     {
+        /// <summary>The item categories; the sub-groups (PB_CategoryItem) go into the list given.</summary>
+        public object GetData(ref List<CategoryItem> categoryItemList)
+        {
+            categoryItemList = FillList<CategoryItem>(GetDataTableProc(NewCommand("sp_PB_CategoryItem_Get")));
+            return GetList("sp_PB_ItemCategory_Get");
+        }
+
+        /// <summary>Saves the sub-groups, then the categories, each by its RowState; deleted rows leave the lists.</summary>
+        public void SaveData(List<CategoryItem> categoryItemList, List<ItemCategory> itemCategoryList)
+        {
+            SaveEntities(categoryItemList, "CategoryItem");
+            SaveEntities(itemCategoryList, "ItemCategory");
+            categoryItemList.RemoveAll(p => p.RowState == E_RowState.None);
+            itemCategoryList.RemoveAll(p => p.RowState == E_RowState.None);
+        }
     }
 
     public class DLReceiptPrintSetting : DLBase<ReceiptPrintSetting>
     {
+        public DLReceiptPrintSetting()
+        {
+        }
+
+        public DLReceiptPrintSetting(IAccessLayer accessLayer) : base(accessLayer)
+        {
+        }
+
+        /// <summary>The print settings of a till, with their receipt lines.</summary>
+        public object GetData(string storecode, string poscode)
+        {
+            List<ReceiptPrintSetting> settingList = GetList("sp_PB_ReceiptPrintSetting_Get", "@Store_CODE", storecode, "@POS_CODE", poscode);
+            new DLReceiptFormat { AccessLayer = AccessLayer }.Merge(settingList, FillList<ReceiptFormat>(GetDataTableProc(NewCommand("sp_PB_ReceiptFormat_Get"))));
+            return settingList;
+        }
+
+        public void SaveData(List<ReceiptPrintSetting> settingList)
+        {
+            SaveEntities(settingList, "ReceiptPrintSetting");
+        }
     }
 
     public class DLReceiptFormat : DLBase<ReceiptFormat>
@@ -27,6 +62,36 @@ namespace Retail.DataLayer
 
     public class DLReportFormat : DLBase<ReportFormat>
     {
+        public DLReportFormat()
+        {
+        }
+
+        public DLReportFormat(IAccessLayer accessLayer) : base(accessLayer)
+        {
+        }
+
+        /// <summary>The report layouts of the tills.</summary>
+        public object GetData()
+        {
+            return GetList("sp_PB_ReportFormat_Get");
+        }
+
+        /// <summary>The report layouts of the BackOffice.</summary>
+        public object GetBackOfficeData()
+        {
+            return GetList("sp_PB_BackOfficeReportFormat_Get");
+        }
+
+        public void SaveData(ReportFormat reportFormat)
+        {
+            SaveEntities(reportFormat, "ReportFormat");
+        }
+
+        public void SaveBackOfficeData(ReportFormat reportFormat)
+        {
+            SaveEntities(reportFormat, "BackOfficeReportFormat");
+        }
+
         /// <summary>Gives each print setting the report its ReportCode names.</summary>
         public void Merge(List<ReceiptPrintSetting> settingList, List<ReportFormat> reportList)
         {
@@ -42,6 +107,35 @@ namespace Retail.DataLayer
             CommandParameter cm = new CommandParameter("sp_PB_MenuManager_Select_All");
             cm.AddParameter("@MenuID", menuID);
             return GetList(cm);
+        }
+
+        /// <summary>The menus the form layout screen lists.</summary>
+        public List<MenuManager> GetFormLayoutMenu()
+        {
+            return GetList("sp_PB_MenuManager_GetFormLayout");
+        }
+
+        /// <summary>The menus an employee's role may use.</summary>
+        public List<MenuManager> Select_EmplayeeMenuManager(string employeeCode)
+        {
+            return GetList("sp_PB_MenuManager_Select_Employee", "@Employee_CODE", employeeCode);
+        }
+
+        public void Excute_ManuManager_Insert(MenuManager menuManager)
+        {
+            Excute_MenuManager_Batch(new List<MenuManager> { menuManager });
+        }
+
+        /// <summary>Saves each menu with its form row and title text, each by its RowState.</summary>
+        public void Excute_MenuManager_Batch(List<MenuManager> menuManagerList)
+        {
+            foreach (MenuManager menuManager in menuManagerList)
+            {
+                menuManager.m_MenuFormManager.MenuID = menuManager.MenuID;
+                SaveEntities(menuManager, "MenuManager");
+                SaveEntities(menuManager.m_MenuFormManager, "MenuFormManager");
+                SaveEntities(menuManager.m_LanguagePack, "LanguagePack");
+            }
         }
     }
 }

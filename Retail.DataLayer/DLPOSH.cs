@@ -33,6 +33,15 @@ namespace Retail.DataLayer
             return cm;
         }
 
+        /// <summary>Saves the bill, then its lines, payments and taxes, each by its RowState.</summary>
+        public void SaveData(POSH posh)
+        {
+            SaveEntities(posh, "POSH");
+            SaveEntities(posh.POSDList, "POSD");
+            SaveEntities(posh.POSACList, "POSAC");
+            SaveEntities(posh.POSTAXList, "POSTAX");
+        }
+
         /// <summary>The bill a run spView_POSH_Get read, with its rows merged in; null when none.</summary>
         public object FillData(CommandParameter commandParameter)
         {

@@ -17,6 +17,28 @@ namespace Retail.DataLayer
             return storeList;
         }
 
+        /// <summary>Saves the store, then its warehouses, tills and customer policies, each by its RowState.</summary>
+        public void SaveData(Store store)
+        {
+            SaveEntities(store, "Store");
+            SaveEntities(store.WareHouseList, "WareHouse");
+            SaveEntities(store.POSUnitList, "POSUnit");
+            SaveEntities(store.CustomerPolicyList, "CustomerPolicy");
+            store.WareHouseList.RemoveAll(p => p.RowState == E_RowState.None);
+            store.POSUnitList.RemoveAll(p => p.RowState == E_RowState.None);
+            store.CustomerPolicyList.RemoveAll(p => p.RowState == E_RowState.None);
+        }
+
+        /// <summary>Saves the store row and its logo.</summary>
+        public void SaveBase(Store store)
+        {
+            E_RowState state = store.RowState;
+            SaveEntities(store, "Store");
+            store.m_StoreLogo.Store_CODE = store.Store_CODE;
+            store.m_StoreLogo.RowState = state;
+            SaveEntities(store.m_StoreLogo, "StoreLogo");
+        }
+
         public void Merge(List<Store> storeList, List<CustomerPolicy> customerPolicyList)
         {
             MergeList(storeList, customerPolicyList, (s, c) => s.Store_CODE == c.Store_CODE, s => s.CustomerPolicyList);
@@ -52,6 +74,12 @@ namespace Retail.DataLayer
             return GetList(new CommandParameter("sp_PB_POSUnit_Get"));
         }
 
+        /// <summary>Saves a till through the access layer given.</summary>
+        public void SaveData(POSUnit posUnit, IAccessLayer accessLayer)
+        {
+            new DLPOSUnit { AccessLayer = accessLayer }.SaveEntities(posUnit, "POSUnit");
+        }
+
         /// <summary>Gives each till the warehouse it draws from.</summary>
         public void Merge(List<POSUnit> posUnitList, List<WareHouse> wareHouseList)
         {
@@ -61,5 +89,14 @@ namespace Retail.DataLayer
 
     public class DLStoreLogo : DLBase<StoreLogo>
     {
+        public object GetData()
+        {
+            return GetList("sp_PB_StoreLogo_Get");
+        }
+
+        public void SaveData(StoreLogo storeLogo)
+        {
+            SaveEntities(storeLogo, "StoreLogo");
+        }
     }
 }

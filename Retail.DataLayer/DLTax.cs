@@ -124,6 +124,23 @@ namespace Retail.DataLayer
 
     public class DLTaxLocation : DLBase<TaxLocation>
     {
+        /// <summary>The tax locations with their other names.</summary>
+        public object GetData()
+        {
+            List<TaxLocation> taxLocationList = GetList("sp_PB_TaxLocation_Get");
+            Merge(taxLocationList, FillList<TaxLocationAlias>(GetDataTableProc(NewCommand("sp_PB_TaxLocationAlias_Get"))));
+            return taxLocationList;
+        }
+
+        /// <summary>Saves the tax location, then its other names, each by its RowState.</summary>
+        public void SaveData(TaxLocation taxLocation)
+        {
+            SaveEntities(taxLocation, "TaxLocation");
+            taxLocation.TaxLocationAliasList.ForEach(a => a.TaxLocation_CODE = taxLocation.TaxLocation_CODE);
+            SaveEntities(taxLocation.TaxLocationAliasList, "TaxLocationAlias");
+            taxLocation.TaxLocationAliasList.RemoveAll(p => p.RowState == E_RowState.None);
+        }
+
         public void Merge(List<TaxLocation> taxLocationList, List<TaxLocationAlias> taxLocationAliasList)
         {
             MergeList(taxLocationList, taxLocationAliasList, (l, a) => l.TaxLocation_CODE == a.TaxLocation_CODE, l => l.TaxLocationAliasList);
