@@ -4,19 +4,28 @@ namespace Retail.Object
 {
     public static partial class POSMessageBox
     {
-        /// <summary>The buttons of a till message box.</summary>
+        /// <summary>The kind of a till message box: its buttons and icon.</summary>
         public enum E_MessageType
         {
             OK,
             YESNO,
             YesNoCancel1,
+            Normal,
+            Error,
+            ERROR = Error,
+            Information,
+            Infomation = Information,
+            QUESTION1,
         }
 
         public static DialogResult Shows(string message, string title, E_MessageType messageType)
         {
-            MessageBoxButtons buttons = messageType == E_MessageType.YESNO ? MessageBoxButtons.YesNo
+            MessageBoxButtons buttons = messageType == E_MessageType.YESNO || messageType == E_MessageType.QUESTION1 ? MessageBoxButtons.YesNo
                 : messageType == E_MessageType.YesNoCancel1 ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.OK;
-            return MessageBox.Show(message, title, buttons, buttons == MessageBoxButtons.OK ? MessageBoxIcon.Information : MessageBoxIcon.Question);
+            MessageBoxIcon icon = messageType == E_MessageType.Error ? MessageBoxIcon.Error
+                : messageType == E_MessageType.Normal ? MessageBoxIcon.None
+                : buttons == MessageBoxButtons.OK ? MessageBoxIcon.Information : MessageBoxIcon.Question;
+            return MessageBox.Show(message, title, buttons, icon);
         }
 
         /// <summary>Shows the text of a language-pack code as an error.</summary>

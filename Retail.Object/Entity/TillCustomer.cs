@@ -28,7 +28,6 @@ namespace Retail.Object
     /// <summary>PB_POSButton: the value a key carries to the screen that acts on it.</summary>
     public partial class POSButton
     {
-        public string ButtonText { get; set; }
         public string ButtonValue { get; set; }
         public string ButtonValueExtend { get; set; }
         public object ButtonObject { get; set; }
