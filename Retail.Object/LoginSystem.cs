@@ -59,6 +59,8 @@ namespace Retail.Object
         public string GeneralMemberCode { get; set; }
         /// <summary>Base code of the default currency (base code A0102, Field1).</summary>
         public string DefaultCurrencyBAS { get; set; }
+        /// <summary>Decimal places of amounts.</summary>
+        public int AmountPointCount { get; set; } = 2;
 
         /// <summary>
         /// Names the settings files of a program of the suite: its set file (database settings)

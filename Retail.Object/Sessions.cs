@@ -70,29 +70,6 @@ namespace Retail.Object
         public List<Tax> TaxList { get; set; } = new List<Tax>();
     }
 
-    /// <summary>The devices of this till and what they print.</summary>
-    public class LoginDevice
-    {
-        private static LoginDevice m_Instance;
-        public static LoginDevice Instance
-        {
-            get
-            {
-                if (m_Instance == null)
-                {
-                    m_Instance = new LoginDevice();
-                }
-                return m_Instance;
-            }
-        }
-
-        private LoginDevice()
-        {
-        }
-
-        public List<ReceiptPrintSetting> ReceiptPrintSettingList { get; set; } = new List<ReceiptPrintSetting>();
-    }
-
     /// <summary>The menus of the programs and those the signed-in role may use.</summary>
     public class SystemMenu
     {

@@ -1,6 +1,5 @@
 using Retail.DataLayer;
 using Retail.Object;
-using Retail.Object.CatTerminal;
 using Retail.Util;
 using System;
 using System.Runtime.InteropServices;

@@ -1,7 +1,6 @@
 using Retail.DataAccess;
 using Retail.DataLayer;
 using Retail.Object;
-using Retail.Object.Base;
 using System;
 using System.Collections.Generic;
 using System.Data;

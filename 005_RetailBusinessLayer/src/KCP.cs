@@ -8,6 +8,7 @@ using Retail.Object.Commons;
 using Retail.Util;
 
 namespace Retail.BusinessLayer {
+    using Util = Retail.BusinessLayer.Korean.Util;
     /// <summary>
     /// Drives one terminal transaction through the native library: init a message type, set request
     /// fields, run the exchange, then read result fields. The library holds the request state, so

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Retail.DataLayer;
 using Retail.Object;
 using Newtonsoft.Json;
-using Retail.Daemon;
 using Retail.BusinessLayer;
 
 namespace Retail.BusinessLayer

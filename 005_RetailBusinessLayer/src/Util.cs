@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace Retail.BusinessLayer
+namespace Retail.BusinessLayer.Korean
 {
     public class Util
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using PrinoLix.CreditCard;
 using Retail.DataAccess;
 using PrinoLix.Cayan;
 using PrinoLix.App_Code;

@@ -1,8 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using PrinoLix.CreditCard;
 using Retail.DataAccess;
-using PrinoLix.BL;
 using PrinoLix.App_Code;
 using System.Windows.Forms;
 
