@@ -35,7 +35,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_ReceiptFormat: a line of a receipt layout.</summary>
-    public class ReceiptFormat : EntityBase
+    public partial class ReceiptFormat : EntityBase
     {
         public string ReceiptCode { get; set; }
         public int SNO { get; set; }
