@@ -5,7 +5,7 @@ namespace Retail.Object
     /// <summary>
     /// The programs' message box: texts are given as language-pack codes.
     /// </summary>
-    public static class POSMessageBox
+    public static partial class POSMessageBox
     {
         /// <summary>Asks a yes/no question; true for yes.</summary>
         public static bool ShowsQuestion(string messageCode, string titleCode)

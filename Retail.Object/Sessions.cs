@@ -71,7 +71,7 @@ namespace Retail.Object
     }
 
     /// <summary>The devices of this till and what they print.</summary>
-    public class LoginDevice
+    public partial class LoginDevice
     {
         private static LoginDevice m_Instance;
         public static LoginDevice Instance
