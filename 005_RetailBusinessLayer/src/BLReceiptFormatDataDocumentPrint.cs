@@ -2,7 +2,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using Retail.Device;
 using Retail.Object;
-using Retail.Object.ReceiptFormat;
+using static Retail.Object.ReceiptFormat;
 
 namespace Retail.BusinessLayer
 {

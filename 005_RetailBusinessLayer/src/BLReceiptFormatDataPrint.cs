@@ -4,7 +4,7 @@ using System.Linq;
 using Retail.Object;
 using Retail.Device;
 using Retail.Util;
-using Retail.Object.ReceiptFormat;
+using static Retail.Object.ReceiptFormat;
 
 namespace Retail.BusinessLayer
 {
