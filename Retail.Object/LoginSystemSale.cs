@@ -16,11 +16,9 @@ namespace Retail.Object
             RoundDown = 2,
         }
 
-        public int AmountPointCount { get; set; } = 2;
         public int QuantityPointCount { get; set; } = 2;
         public int CommissionPointCount { get; set; } = 2;
         public int MemberPointCount { get; set; } = 0;
-        public E_RoundType RountType1 { get; set; } = E_RoundType.Round;
 
         /// <summary>The rate of the default currency (DefaultCurrencyBAS).</summary>
         public decimal DefaultCurrencyRate { get; set; } = 1m;

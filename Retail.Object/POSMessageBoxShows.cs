@@ -10,11 +10,6 @@ namespace Retail.Object
             return Shows(LoginLanguage.Instance.GetValue(messageCode), LoginLanguage.Instance.GetValue(titleCode), messageType);
         }
 
-        public static void ShowsInfomation(string messageCode, string titleCode)
-        {
-            ShowsCode(messageCode, titleCode, E_MessageType.Information);
-        }
-
         /// <summary>Asks yes/no/cancel: 0 for yes, 1 for no, 2 for cancel.</summary>
         public static int ShowsQuestion1(string messageCode, string titleCode)
         {

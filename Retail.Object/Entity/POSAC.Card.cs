@@ -8,10 +8,10 @@ namespace Retail.Object
         public string Amount { get; set; }
         public string Tax { get; set; }
         /// <summary>The approved amount.</summary>
-        public string AppAmount { get; set; }
+        public string AppAmount { get; set; } = string.Empty;
         public string AppDate { get; set; }
         /// <summary>The approval number.</summary>
-        public string Appno { get; set; }
+        public string Appno { get; set; } = string.Empty;
         public string AppType { get; set; }
         public string CardName { get; set; }
         public string CardCompanyCode { get; set; }
@@ -33,8 +33,8 @@ namespace Retail.Object
         /// <summary>The acquirer's code and name.</summary>
         public string IN_CODE { get; set; }
         public string IN_Name { get; set; }
-        public string SignImage { get; set; }
-        public string CurrencyBAS { get; set; }
+        public string SignImage { get; set; } = string.Empty;
+        public string CurrencyBAS { get; set; } = string.Empty;
         public string CurrencyAmount { get; set; }
         public string ApplyCurrencyRate { get; set; }
     }

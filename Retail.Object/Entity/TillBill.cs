@@ -133,25 +133,12 @@ namespace Retail.Object
         public SerialItemTransaction serialItemTransaction { get; set; }
     }
 
-    /// <summary>PB_POSAC: what the till's payment screens keep on a payment.</summary>
+    /// <summary>PB_POSAC: the line number and state of a payment.</summary>
     public partial class POSAC
     {
         public int SNO { get; set; }
-        public string ACCOUNT_CODE { get; set; }
-        public string CurrencyBAS { get; set; } = string.Empty;
-        public string CurrencyAmount { get; set; }
-        public string ApplyCurrencyRate { get; set; }
-        /// <summary>The approval of a card or cash-receipt terminal: its number, date, type and amount.</summary>
-        public string Appno { get; set; } = string.Empty;
-        public string AppDate { get; set; }
-        public string AppType { get; set; }
-        public string AppAmount { get; set; } = string.Empty;
-        public string IDNo { get; set; }
-        public string CardCustomerName { get; set; }
-        public string CardSwipeMethod { get; set; }
         public string CancelCHK { get; set; }
         public string IsPaid { get; set; }
-        public string SignImage { get; set; } = string.Empty;
     }
 
     /// <summary>PB_POSTAX: the keys and sums of a bill's tax line.</summary>
