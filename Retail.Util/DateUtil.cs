@@ -56,6 +56,12 @@ namespace Retail.Util
             return GetFormatString(DateTime.Now, format);
         }
 
+        /// <summary>A date (DateTime or text such as yyyyMMddHHmmss) as yyyy-MM-dd HH:mm:ss; empty when it is none.</summary>
+        public string GetFormatString(object value)
+        {
+            return GetFormatString(value, DateTimeFormat.DateTimeFormat1);
+        }
+
         /// <summary>A date (DateTime or text that parses) in the given format; empty when it is empty or does not parse.</summary>
         public string GetFormatString(object value, DateTimeFormat format)
         {

@@ -5,7 +5,6 @@ namespace Retail.BusinessLayer
     using Retail.DataLayer;
     using Retail.Object;
     using Object = Retail.Object;
-    using Retail.Printing;
     using Retail.Util;
     using System;
     using System.Collections.Generic;

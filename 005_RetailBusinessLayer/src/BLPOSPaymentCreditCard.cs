@@ -4,7 +4,6 @@ using System.Collections;
 
 using Retail.Util;
 using Retail.Object;
-using Retail.Printing;
 using Retail.DataAccess;
 
 using Jalvania.AddIn.Tender;

@@ -1,7 +1,6 @@
 using System;
 using Retail.Object;
 using Retail.Util;
-using Retail.Printing;
 using Retail.Device;
 
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using Retail.Object;
-using Retail.Printing;
 using Retail.Device;
 using Retail.Util;
 
