@@ -9,6 +9,8 @@ namespace Retail.DataAccess
     public class ParameterItem
     {
         public string Name { get; set; }
+        /// <summary>The parameter's name, as the callers that look parameters up by key read it.</summary>
+        public string Key { get { return Name; } }
         public object Value { get; set; }
         public ParameterDirection Direction { get; set; } = ParameterDirection.Input;
         /// <summary>The SQL Server type, when the caller gives one; null lets the value decide.</summary>
@@ -37,6 +39,9 @@ namespace Retail.DataAccess
         public string CommandText { get; set; }
 
         public List<ParameterItem> Parameters { get; set; } = new List<ParameterItem>();
+
+        /// <summary>The parameters, as the callers reading them by key name them.</summary>
+        public List<ParameterItem> SqlParamList { get { return Parameters; } }
 
         /// <summary>What GetDataSetProc / GetDataSetSql returned (GetProc / GetSqlParam set it too).</summary>
         public DataSet DataSet { get; set; }

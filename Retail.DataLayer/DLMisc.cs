@@ -152,6 +152,33 @@ namespace Retail.DataLayer
         public DLPOSMain(Retail.DataAccess.IAccessLayer accessLayer) : base(accessLayer)
         {
         }
+
+        /// <summary>Writes the changes made to bill lines (PB_LOGMODIFY), one sp_PB_LOGMODIFY_Insert each.</summary>
+        public void SaveLogModify(System.Collections.Generic.List<LOGMODIFY> logModifyList)
+        {
+            System.Collections.Generic.List<Retail.DataAccess.CommandParameter> list = new System.Collections.Generic.List<Retail.DataAccess.CommandParameter>();
+            foreach (LOGMODIFY log in logModifyList)
+            {
+                Retail.DataAccess.CommandParameter cm = new Retail.DataAccess.CommandParameter("sp_PB_LOGMODIFY_Insert");
+                cm.AddParameter("@Store_CODE", log.Store_CODE);
+                cm.AddParameter("@POS_CODE", log.POS_CODE);
+                cm.AddParameter("@HDATE", log.HDATE);
+                cm.AddParameter("@SNO", log.SNO);
+                cm.AddParameter("@Item_CODE", log.Item_CODE);
+                cm.AddParameter("@ProcessType", log.ProcessType);
+                cm.AddParameter("@OriginalQuantity", log.OriginalQuantity);
+                cm.AddParameter("@ModifyQuantity", log.ModifyQuantity);
+                cm.AddParameter("@OriginalPrice", log.OriginalPrice);
+                cm.AddParameter("@ModifyPrice", log.ModifyPrice);
+                cm.AddParameter("@BatchNumber", log.BatchNumber);
+                cm.AddParameter("@Reg_Employee", log.Reg_Employee);
+                list.Add(cm);
+            }
+            if (list.Count > 0)
+            {
+                ExecProc(ref list);
+            }
+        }
     }
 }
 

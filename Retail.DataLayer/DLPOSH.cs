@@ -6,7 +6,7 @@ using Retail.Object;
 namespace Retail.DataLayer
 {
     /// <summary>The bills (PB_POSH) with their lines, payments, taxes and e-invoice row.</summary>
-    public class DLPOSH : DLBase<POSH>
+    public partial class DLPOSH : DLBase<POSH>
     {
         public DLPOSH()
         {

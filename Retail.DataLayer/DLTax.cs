@@ -78,6 +78,12 @@ namespace Retail.DataLayer
             MergeList(taxList, taxSheetList, (t, s) => t.Tax_Code == s.Tax_Code, t => t.TaxSheetList);
         }
 
+        /// <summary>Every tax, with its brackets.</summary>
+        public object GetData()
+        {
+            return GetData("%");
+        }
+
         /// <summary>The taxes whose code matches the pattern, with their tax sheets.</summary>
         public object GetData(string taxCode)
         {

@@ -26,8 +26,11 @@ namespace Retail.Object
         /// <summary>The character between the values of a setting held in one text field.</summary>
         public char SpliterChar { get; set; } = ',';
 
-        /// <summary>Mails of bills carry the receipt as an image.</summary>
-        public bool SendMailImage { get; set; }
+        /// <summary>The folder the receipt images mailed with bills are kept in (ends with a separator).</summary>
+        public string SendMailImage { get; set; } = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SendMailImage") + System.IO.Path.DirectorySeparatorChar;
+
+        /// <summary>The code of the general voucher (a voucher sold at any amount).</summary>
+        public string GeneralVoucherCode { get; set; }
 
         /// <summary>Appends a bill as it was saved to today's sales log (SalesLog\yyyyMMdd.log beside the program).</summary>
         public void WriteSalesLog(POSH posh, string text)

@@ -5,6 +5,11 @@ namespace Retail.Object
     /// <summary>The till's message box shown from language-pack codes.</summary>
     public static partial class POSMessageBox
     {
+        public static DialogResult Shows(string text, string caption)
+        {
+            return Shows(text, caption, E_MessageType.OK);
+        }
+
         public static DialogResult ShowsCode(string messageCode, string titleCode, E_MessageType messageType)
         {
             return Shows(LoginLanguage.Instance.GetValue(messageCode), LoginLanguage.Instance.GetValue(titleCode), messageType);
@@ -19,6 +24,22 @@ namespace Retail.Object
                 case DialogResult.No: return 1;
                 default: return 2;
             }
+        }
+    }
+
+    /// <summary>The programs' message box for errors and for questions given as language-pack codes.</summary>
+    public static partial class UMessageBox
+    {
+        /// <summary>Shows the message of an error.</summary>
+        public static DialogResult Shows(System.Exception ex)
+        {
+            return MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>Asks a yes/no question; true for yes.</summary>
+        public static bool QuestionMessage(string messageCode, string titleCode)
+        {
+            return MessageBox.Show(LoginLanguage.Instance.GetValue(messageCode), LoginLanguage.Instance.GetValue(titleCode), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
     }
 }

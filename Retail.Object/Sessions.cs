@@ -5,7 +5,7 @@ using Retail.Util;
 namespace Retail.Object
 {
     /// <summary>The employee signed in: an Employee filled from the login and the splash data.</summary>
-    public class LoginEmployee : Employee
+    public partial class LoginEmployee : Employee
     {
         private static LoginEmployee m_Instance;
         public static LoginEmployee Instance
@@ -47,7 +47,7 @@ namespace Retail.Object
     }
 
     /// <summary>The taxes of the store signed in to.</summary>
-    public class StoreTax
+    public partial class StoreTax
     {
         private static StoreTax m_Instance;
         public static StoreTax Instance
@@ -71,7 +71,7 @@ namespace Retail.Object
     }
 
     /// <summary>The menus of the programs and those the signed-in role may use.</summary>
-    public class SystemMenu
+    public partial class SystemMenu
     {
         private static SystemMenu m_Instance;
         public static SystemMenu Instance

@@ -13,7 +13,6 @@ namespace Retail.BusinessLayer
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using Retail.DataLayer.MenuData;
     using Retail.Daemon;
     using Retail.BusinessLayer.Models;
 

@@ -117,7 +117,7 @@ namespace Retail.Object
     public partial class POSDiscount : EntityBase
     {
         public string SerialNo { get; set; }
-        public decimal DiscountApplyAmount { get; set; }
+        public string DiscountApplyAmount { get; set; }
     }
 
     /// <summary>PB_POSDCommission: the commission a bill line earns a customer (agent).</summary>

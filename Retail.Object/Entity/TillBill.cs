@@ -149,8 +149,10 @@ namespace Retail.Object
         public string HDATE { get; set; }
         public string BillType { get; set; }
         public string HNO { get; set; }
-        public int INO { get; set; }
+        public string INO { get; set; }
         public string Tax_Code { get; set; }
+        /// <summary>The tax of the code on the line.</summary>
+        public string Tax { get; set; }
         public string Rate { get; set; }
         public string ItemAmountSum { get; set; }
     }

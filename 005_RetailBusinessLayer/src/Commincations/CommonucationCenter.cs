@@ -204,7 +204,7 @@ namespace Retail.BusinessLayer.Commincations
             catch { }
         }
 
-        public async void SendNotification(BusinessLayer.Models.POPsManagemntNotification.POPsManagemntNotificationType notifyType, object parameters)
+        public async void SendNotification(BusinessLayer.Models.POPsManagemntNotification.POPsManagemntNotificationType notifyType, params object[] parameters)
         {
             try
             {
