@@ -1,4 +1,3 @@
-using Retail.BusinessLayer.BLArch;
 using Retail.BusinessLayer.Commincations;
 using Retail.BusinessLayer.Models;
 using Retail.DataAccess;

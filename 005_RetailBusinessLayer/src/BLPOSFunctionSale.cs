@@ -1,4 +1,3 @@
-using Retail.BusinessLayer.BLArch;
 using Retail.Object;
 using Retail.Util;
 using System;

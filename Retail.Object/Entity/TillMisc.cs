@@ -52,7 +52,7 @@ namespace Retail.Object
     /// <summary>
     /// The promotions of the store and the discounts they put on a bill's lines.
     /// </summary>
-    public class LoginPromotion
+    public partial class LoginPromotion
     {
         private static LoginPromotion m_Instance;
         public static LoginPromotion Instance
