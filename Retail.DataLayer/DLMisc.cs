@@ -143,7 +143,7 @@ namespace Retail.DataLayer
 namespace Retail.DataLayer
 {
     /// <summary>The bills of a till (PB_POSH and its lines and payments).</summary>
-    public class DLPOSMain : CDataLayerBase
+    public partial class DLPOSMain : CDataLayerBase
     {
         public DLPOSMain()
         {

@@ -107,7 +107,7 @@ namespace Retail.Object
     /// <summary>
     /// The language pack of the language the signed-in employee uses: text by language code.
     /// </summary>
-    public class LoginLanguage
+    public partial class LoginLanguage
     {
         private static LoginLanguage m_Instance;
         public static LoginLanguage Instance

@@ -116,7 +116,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSShortCut: a panel of the till's keys (ShortCutSection: "D" departments, "F" functions, "M" menus/items).</summary>
-    public class POSShortCut : EntityBase
+    public partial class POSShortCut : EntityBase
     {
         public string ShortCutCode { get; set; }
         public string ShortCutSection { get; set; }

@@ -12,6 +12,9 @@ namespace Retail.Object
         /// <summary>"1": the item earns points, at PointRate percent.</summary>
         public string PointUse { get; set; }
         public string PointRate { get; set; }
+        /// <summary>The sales tax codes (TaxSalesH) of the item's sale and purchase.</summary>
+        public string OutRateBracket { get; set; }
+        public string InRateBracket { get; set; }
     }
 
     /// <summary>PB_LOGMODIFY: a change to a bill line (cancel, price or quantity change) before the bill is saved.</summary>

@@ -250,6 +250,10 @@ namespace Retail.Object
         Fuction,
         POSButton,
         POSMenu,
+        /// <summary>A hotkey that runs a function key with its parameter.</summary>
+        功能过账,
+        /// <summary>A hotkey that looks up an item code.</summary>
+        查询条码,
     }
 
     /// <summary>How a screen control of the till is being used.</summary>

@@ -1,4 +1,4 @@
-// Stands in for DevExpress XtraEditors' label, progress bars and form as plain WinForms controls: the label
+// Stands in for DevExpress XtraEditors' label, text box, progress bars and form as plain WinForms controls: the label
 // draws its appearance's image and text, the progress bars are WinForms progress bars set through their
 // Properties, the form takes its appearance's font.
 using System;
@@ -13,6 +13,11 @@ namespace DevExpress.XtraEditors
     {
         None,
         Horizontal,
+    }
+
+    /// <summary>A one-line text box.</summary>
+    public class TextEdit : TextBox
+    {
     }
 
     public class LabelControl : Label
