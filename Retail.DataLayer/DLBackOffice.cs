@@ -116,9 +116,10 @@ namespace Retail.DataLayer
             return GetList("sp_PB_POSShortCut_Get", "@ShortCutCode", shortCutCode, "@ShortCutSection", shortCutSection);
         }
 
-        public void SaveData(POSShortCut posShortCut)
+        /// <summary>A panel, or a list of them, each saved by its RowState.</summary>
+        public void SaveData(object obj)
         {
-            SaveEntities(posShortCut, "POSShortCut");
+            SaveEntities(obj, "POSShortCut");
         }
     }
 

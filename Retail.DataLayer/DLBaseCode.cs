@@ -45,9 +45,10 @@ namespace Retail.DataLayer
 
     public class DLBASD : DLBase<BASD>
     {
-        public List<BASD> GetData()
+        /// <summary>Every base-code group with its fields and codes (what the option screen loads).</summary>
+        public object GetData()
         {
-            return GetData("%", "%");
+            return new DLBASH { AccessLayer = AccessLayer }.GetData();
         }
 
         /// <summary>The base codes whose group and code match the patterns (% for any).</summary>

@@ -7,7 +7,7 @@ namespace Retail.BusinessLayer
     /// Holds a DLInventory, but GetData below reads shortages through a separate
     /// DLInventoryShortage instead.
     /// </summary>
-    public class BLInventory : IBizLayer
+    public class BLInventory
     {
         private DLInventory m_DLInventory;
 

@@ -59,7 +59,7 @@ namespace Retail.BusinessLayer
         /// "12". Rows in any other state are skipped. Two modified rows give 26 records, and an
         /// empty list gives none. An argument of any other type becomes null and throws.
         /// </summary>
-        public List<ItemMonthStock> ChangeObject(Object obj, string storeCode)
+        public List<ItemMonthStock> ChangeObject(object obj, string storeCode)
         {
             try
             {

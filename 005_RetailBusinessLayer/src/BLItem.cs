@@ -30,7 +30,7 @@ namespace Retail.BusinessLayer
 
         public List<Item> ItemList { get; private set; }        
 
-        public Dictionary<String, Object> GetInitData()
+        public Dictionary<String, object> GetInitData()
         {
              try
              {

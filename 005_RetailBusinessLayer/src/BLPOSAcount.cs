@@ -88,6 +88,11 @@ namespace Retail.BusinessLayer
             }
         }
 
+        public object GetData()
+        {
+            return m_POSAcountList;
+        }
+
         public List<POSAcount> GetPOSAcountList()
         {
             return (List<POSAcount>)GetData();

@@ -3,7 +3,7 @@ using Retail.Object;
 using Retail.DataLayer;
 namespace Retail.BusinessLayer
 {
-    public class BLReceiptPrintSetting : IBizLayer
+    public class BLReceiptPrintSetting
     {
         private DLReceiptPrintSetting m_DLReceiptPrintSetting;
         private List<ReceiptPrintSetting> ReceiptPrintSettingList { get; set; }

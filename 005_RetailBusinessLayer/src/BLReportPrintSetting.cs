@@ -10,7 +10,7 @@ namespace Retail.BusinessLayer
     /// Caches the settings last loaded for one store so GetDataByType can filter them without
     /// another query.
     /// </summary>
-    public class BLReportPrintSetting : IBizLayer
+    public class BLReportPrintSetting
     {
         private DLReportPrintSetting m_DLReportPrintSetting;
 

@@ -4,7 +4,7 @@ using Retail.Object;
 
 namespace Retail.BusinessLayer
 {
-    public class BLShippingAddress : IBizLayer
+    public class BLShippingAddress
     {
         private DLShippingAddress m_DLShippingAddress;
 

@@ -8,7 +8,7 @@ namespace Retail.BusinessLayer
     /// Business-layer wrapper over DLStoreItem; it adds no filtering or validation of its own, so
     /// every rule lives in the data layer.
     /// </summary>
-    public class BLStoreItem : IBizLayer
+    public class BLStoreItem
     {
         private DLStoreItem m_DLStoreItem;
 
