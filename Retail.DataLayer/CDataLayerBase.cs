@@ -199,10 +199,15 @@ namespace Retail.DataLayer
 
         /// <summary>
         /// Saves one entity, or each entity of a list, by its RowState through
-        /// sp_PB_&lt;table&gt;_Insert / _Update / _Delete, the entity's column properties as the parameters.
+        /// sp_PB_&lt;table&gt;_Insert / _Update / _Delete, the entity's column properties as the parameters;
+        /// null saves nothing.
         /// </summary>
         protected void SaveEntities(object obj, string table)
         {
+            if (obj == null)
+            {
+                return;
+            }
             IEnumerable<EntityBase> entities = obj as IEnumerable<EntityBase> ?? new EntityBase[] { (EntityBase)obj };
             foreach (EntityBase entity in new List<EntityBase>(entities))
             {
