@@ -2,11 +2,10 @@ using System.Collections.Generic;
 
 namespace Retail.Object
 {
-    /// <summary>Which result a member procedure returns: C the compact list (code, name, phones), F the full rows.</summary>
+    /// <summary>Which result a member procedure returns: C the compact list (code, name, phones); other kinds the full rows.</summary>
     public enum E_ProcType
     {
         C,
-        F,
     }
 
     public partial class Member
