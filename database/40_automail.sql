@@ -127,6 +127,17 @@ BEGIN
    ORDER BY w.EndTime;
 END //
 
+-- The stand-in non-generic report: sales per till over the cashier-outs in the date range.
+CREATE OR REPLACE PROCEDURE sp_PB_WorkChange_TillSales(IN Store_CODE varchar(10), IN StartDate varchar(10), IN EndDate varchar(10))
+BEGIN
+  SELECT w.POS_CODE, COUNT(*) AS CashierOuts, SUM(w.SalesAmount) AS SalesAmount
+    FROM PB_WorkChange w
+   WHERE w.Store_CODE = Store_CODE AND w.ProcessType = '1'
+     AND w.EndTime >= StartDate AND w.EndTime < DATE_ADD(EndDate, INTERVAL 1 DAY)
+   GROUP BY w.POS_CODE
+   ORDER BY w.POS_CODE;
+END //
+
 DELIMITER ;
 
 -- The mail server (a local SMTP server, started with tests/AutoMail/smtp_sink.py) and sender.
@@ -143,12 +154,14 @@ INSERT IGNORE INTO PB_EmployeeLogin (Employee_CODE, LoginID, LoginPassword) VALU
 -- Texts of the sender's balloon tips and of the report menu.
 INSERT INTO PB_LanguagePack (LanguageCode, English) VALUES
   ('7816', 'Auto mail sender'), ('6241', 'Waiting for reports to send'), ('6242', 'Auto mail error'),
-  ('4968', 'Sent reports'), ('7368', 'Failed reports'), ('7007', 'Sending'), ('R9001', 'Cashier-out report')
+  ('4968', 'Sent reports'), ('7368', 'Failed reports'), ('7007', 'Sending'), ('R9001', 'Cashier-out report'), ('R9002', 'Till sales')
   ON DUPLICATE KEY UPDATE English = VALUES(English);
 
--- The BackOffice report the groups mail (stubs/Retail.Main.BackOffice), a generic report form.
+-- The BackOffice reports the groups mail (stubs/Retail.Main.BackOffice): a generic report form
+-- and one that builds its own mail (IAutoSendMail).
 INSERT INTO PB_MenuManager (MenuID, ParentMenuID, TitleName, LanguageID, UIClass, AutoMailSendStrategy) VALUES
-  ('R9001', 'R9000', 'Cashier-out report', 'R9001', 'Retail.Main.BackOffice.Reports.frmCashierOutReport', '1')
+  ('R9001', 'R9000', 'Cashier-out report', 'R9001', 'Retail.Main.BackOffice.Reports.frmCashierOutReport', '1'),
+  ('R9002', 'R9000', 'Till sales', 'R9002', 'Retail.Main.BackOffice.Reports.frmTillSalesMail', '2')
   ON DUPLICATE KEY UPDATE UIClass = VALUES(UIClass), LanguageID = VALUES(LanguageID), AutoMailSendStrategy = VALUES(AutoMailSendStrategy);
 REPLACE INTO PB_MenuFormManager (MenuID, FormParameter, AutoMailControls) VALUES
   ('R9001', '', 'ControlInIt=Control_Init;RefreshData=RefreshData;ucDateBetween=ucDate;ucCommandBarExt=ucCommandBar;UGridView=gvReport');
@@ -174,4 +187,5 @@ INSERT INTO PB_AutoMailLayoutOptionsGroup (Group_Code, GName, OptionsGroup_Code,
 
 REPLACE INTO PB_AutoMailLayoutOptions (Group_Code, MenuID, AutoMailFailCounter, AutoSucessSentCounter, LastFailTime, LastSendedTime) VALUES
   ('DAILY', 'R9001', 0, 0, NULL, NOW() - INTERVAL 25 HOUR),
+  ('DAILY', 'R9002', 0, 0, NULL, NOW() - INTERVAL 25 HOUR),
   ('SENT', 'R9001', 0, 0, NULL, NOW() - INTERVAL 90 MINUTE);
