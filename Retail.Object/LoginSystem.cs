@@ -26,10 +26,10 @@ namespace Retail.Object
         {
         }
 
-        /// <summary>Folder of the running program, ending with a separator.</summary>
+        /// <summary>Folder of the running program, ending with a separator (mono-service gives it without one).</summary>
         public string AppPath
         {
-            get { string dir = AppDomain.CurrentDomain.BaseDirectory; return dir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? dir : dir + System.IO.Path.DirectorySeparatorChar; }
+            get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, " ").TrimEnd(' '); }
         }
 
         /// <summary>The BackOffice set file (database settings of the BackOffice).</summary>
@@ -38,6 +38,9 @@ namespace Retail.Object
         public string POSSetFile { get; private set; }
         /// <summary>The INI file of the program named last in SetConfigFile.</summary>
         public string ConfigFile { get; private set; }
+
+        /// <summary>The '|'-separated branches management notifications go to; null for none.</summary>
+        public string ManagementBranches { get; set; }
 
         /// <summary>The country edition the programs run as.</summary>
         public E_Language National { get; set; }

@@ -15,7 +15,7 @@ using Retail.DataAccess;
 using System.Threading;
 using Retail.BusinessLayer;
 using Retail.Util;
-using Retail.Object.StoreSetting;
+using VelveTro.Base;
 using Retail.Util.ExceptionCore;
 using DorriZo;
 
@@ -279,7 +279,7 @@ namespace DorriZo
             {
                 CommonucationCenter.Instance.InitSignalRFlag = false;
             }
-            CommonucationCenter.Instance.InitAsync(createNew: true);
+            CommonucationCenter.Instance.InitAsync(canListen: true, mainSocketPort: Retail.BusinessLayer.Commincations.Constants.SERVICE_PORT);
         }
 
         protected override void OnStop()
