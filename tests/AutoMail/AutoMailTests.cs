@@ -78,7 +78,7 @@ namespace Retail.Tests.AutoMail
             {
                 try
                 {
-                    smtp.StandardOutput.ReadLine();
+                    Assert.NotNull(smtp.StandardOutput.ReadLine()); // the server is listening
                     Program.GetField("TestSend_GroupCode").SetValue(null, "DAILY");
                     Program.GetMethod("StartJustInCase_ShutDown_timer").Invoke(null, null);
 
@@ -103,7 +103,7 @@ namespace Retail.Tests.AutoMail
                 {
                     ((System.Timers.Timer)Program.GetProperty("JustInCase_ShutDown_timer").GetValue(null, null))?.Stop();
                     Program.GetField("TestSend_GroupCode").SetValue(null, null);
-                    smtp.Kill();
+                    if (!smtp.HasExited) smtp.Kill();
                 }
             }
         }
