@@ -32,13 +32,12 @@ namespace Retail.Tests.AutoMail
             lock (Sync)
             {
                 if (started) return;
-                string port = Environment.GetEnvironmentVariable("RETAIL_DB_PORT");
-                string server = string.IsNullOrEmpty(port) || port == "3306" ? "127.0.0.1" : "127.0.0.1," + port;
                 LoginSystem.Instance.SetConfigFile("BackOffice");
-                File.WriteAllText(LoginSystem.Instance.BackofficeSetFile,
-                    "[Database]\r\nServer=" + server + "\r\nDatabase=retail\r\nUser=retail\r\nPassword=retail\r\nIsServer=1\r\n");
                 SystemUtil.Instance.SetDomainCulture("en-US");
                 VarDataLayer.ReadInfomationFile();
+                string port = Environment.GetEnvironmentVariable("RETAIL_DB_PORT");
+                if (!string.IsNullOrEmpty(port))
+                    VarDataLayer.BackofficeDatabaseInfo.Server = "127.0.0.1," + port; // a MariaDB of database/start.sh on another port
                 VarDataLayer.AccessBackoffice = VarDataLayer.CreateBackofficeLayer();
                 LoginPOS.Instance.BackofficeAccessLayer = VarDataLayer.AccessBackoffice;
                 Assert.True(VarDataLayer.AccessBackoffice.CheckConnection());
