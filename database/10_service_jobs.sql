@@ -1,26 +1,7 @@
--- Tables and procedures DorriZo's jobs read once the licence check lets them start (issue 4:
--- they compile and have their storage; the jobs themselves are the next issue's): the mailed
--- report groups, the shift ends (cashier outs) they follow, and the bills with their e-invoice
--- rows. Columns inside procedures carry their table alias (a bare name is the parameter).
+-- Tables and procedures DorriZo's jobs read once the licence check lets them start: the shift
+-- ends (cashier outs) the mailed report groups follow (those groups: 40_automail.sql), and the
+-- bills with their e-invoice rows. Columns inside procedures carry their table alias (a bare name is the parameter).
 USE retail;
-
-CREATE TABLE IF NOT EXISTS PB_AutoMailExportOptionsGroup (
-  OptionsGroup_Code varchar(10) NOT NULL PRIMARY KEY,
-  Name varchar(100),
-  ExportFormat varchar(20),
-  MailTo varchar(500),
-  HIDE char(1) NOT NULL DEFAULT '0'
-);
-
-CREATE TABLE IF NOT EXISTS PB_AutoMailLayoutOptionsGroup (
-  Group_Code varchar(10) NOT NULL PRIMARY KEY,
-  GroupName varchar(100),
-  OptionsGroup_Code varchar(10),
-  DaysBefore varchar(10),
-  DaysAfter varchar(10),
-  LastSendDate varchar(30),
-  HIDE char(1) NOT NULL DEFAULT '0'
-);
 
 -- Shift changes; ProcessType '1' is a cashier out.
 CREATE TABLE IF NOT EXISTS PB_WorkChange (
@@ -74,43 +55,6 @@ CREATE TABLE IF NOT EXISTS PB_POSH_EINVOICE (
 );
 
 DELIMITER //
-
-CREATE OR REPLACE PROCEDURE sp_PB_AutoMailLayoutOptionsGroup_Get(IN Group_Code varchar(10))
-BEGIN
-  SELECT g.* FROM PB_AutoMailLayoutOptionsGroup g WHERE g.Group_Code LIKE Group_Code ORDER BY g.Group_Code;
-END //
-
-CREATE OR REPLACE PROCEDURE sp_PB_AutoMailLayoutOptionsGroup_Save(IN Group_Code varchar(10), IN GroupName varchar(100), IN OptionsGroup_Code varchar(10),
-  IN DaysBefore varchar(10), IN DaysAfter varchar(10), IN LastSendDate varchar(30), IN HIDE char(1))
-BEGIN
-  INSERT INTO PB_AutoMailLayoutOptionsGroup (Group_Code, GroupName, OptionsGroup_Code, DaysBefore, DaysAfter, LastSendDate, HIDE)
-  VALUES (Group_Code, GroupName, OptionsGroup_Code, DaysBefore, DaysAfter, LastSendDate, COALESCE(HIDE, '0'))
-  ON DUPLICATE KEY UPDATE GroupName = VALUES(GroupName), OptionsGroup_Code = VALUES(OptionsGroup_Code),
-    DaysBefore = VALUES(DaysBefore), DaysAfter = VALUES(DaysAfter), LastSendDate = VALUES(LastSendDate), HIDE = VALUES(HIDE);
-END //
-
-CREATE OR REPLACE PROCEDURE sp_PB_AutoMailLayoutOptionsGroup_Delete(IN Group_Code varchar(10))
-BEGIN
-  DELETE g FROM PB_AutoMailLayoutOptionsGroup g WHERE g.Group_Code = Group_Code;
-END //
-
-CREATE OR REPLACE PROCEDURE sp_PB_AutoMailExportOptionsGroup_Get(IN OptionsGroup_Code varchar(10))
-BEGIN
-  SELECT g.* FROM PB_AutoMailExportOptionsGroup g WHERE g.OptionsGroup_Code LIKE OptionsGroup_Code ORDER BY g.OptionsGroup_Code;
-END //
-
-CREATE OR REPLACE PROCEDURE sp_PB_AutoMailExportOptionsGroup_Save(IN OptionsGroup_Code varchar(10), IN Name varchar(100), IN ExportFormat varchar(20),
-  IN MailTo varchar(500), IN HIDE char(1))
-BEGIN
-  INSERT INTO PB_AutoMailExportOptionsGroup (OptionsGroup_Code, Name, ExportFormat, MailTo, HIDE)
-  VALUES (OptionsGroup_Code, Name, ExportFormat, MailTo, COALESCE(HIDE, '0'))
-  ON DUPLICATE KEY UPDATE Name = VALUES(Name), ExportFormat = VALUES(ExportFormat), MailTo = VALUES(MailTo), HIDE = VALUES(HIDE);
-END //
-
-CREATE OR REPLACE PROCEDURE sp_PB_AutoMailExportOptionsGroup_Delete(IN OptionsGroup_Code varchar(10))
-BEGIN
-  DELETE g FROM PB_AutoMailExportOptionsGroup g WHERE g.OptionsGroup_Code = OptionsGroup_Code;
-END //
 
 -- One bill, as DLPOSH.FillData reads it: POSH, POSD, POSAC, POSTAX, POSH_EINVOICE. The bill is
 -- named by its bill number when one is given, else by its keys.

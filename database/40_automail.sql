@@ -29,30 +29,28 @@ ALTER TABLE PB_MenuFormManager ADD COLUMN IF NOT EXISTS AutoMailControls varchar
 
 CREATE TABLE IF NOT EXISTS PB_AutoMailExportOptionsGroup (
   OptionsGroup_Code varchar(10) NOT NULL PRIMARY KEY,
-  Name varchar(100)
+  Name varchar(100),
+  EmailRecipients varchar(1000),
+  Title varchar(200),
+  Body varchar(4000),
+  ExportOptionsBase varchar(20)
 );
-ALTER TABLE PB_AutoMailExportOptionsGroup
-  ADD COLUMN IF NOT EXISTS EmailRecipients varchar(1000),
-  ADD COLUMN IF NOT EXISTS Title varchar(200),
-  ADD COLUMN IF NOT EXISTS Body varchar(4000),
-  ADD COLUMN IF NOT EXISTS ExportOptionsBase varchar(20);
 
 CREATE TABLE IF NOT EXISTS PB_AutoMailLayoutOptionsGroup (
   Group_Code varchar(10) NOT NULL PRIMARY KEY,
   OptionsGroup_Code varchar(10),
-  HIDE char(1) NOT NULL DEFAULT '0'
+  HIDE char(1) NOT NULL DEFAULT '0',
+  GName varchar(100),
+  Store_Code varchar(10),
+  POS_CODE varchar(10),
+  Employee_Code varchar(20),
+  Customer_CODE varchar(20),
+  Vendor_Code varchar(20),
+  DaysBefore varchar(10),
+  DaysAfter varchar(10),
+  TimeOutMinuts varchar(10),
+  LastSendedTime datetime NULL
 );
-ALTER TABLE PB_AutoMailLayoutOptionsGroup
-  ADD COLUMN IF NOT EXISTS GName varchar(100),
-  ADD COLUMN IF NOT EXISTS Store_Code varchar(10),
-  ADD COLUMN IF NOT EXISTS POS_CODE varchar(10),
-  ADD COLUMN IF NOT EXISTS Employee_Code varchar(20),
-  ADD COLUMN IF NOT EXISTS Customer_CODE varchar(20),
-  ADD COLUMN IF NOT EXISTS Vendor_Code varchar(20),
-  ADD COLUMN IF NOT EXISTS DaysBefore varchar(10),
-  ADD COLUMN IF NOT EXISTS DaysAfter varchar(10),
-  ADD COLUMN IF NOT EXISTS TimeOutMinuts varchar(10),
-  ADD COLUMN IF NOT EXISTS LastSendedTime datetime NULL;
 
 CREATE TABLE IF NOT EXISTS PB_AutoMailLayoutOptions (
   Group_Code varchar(10) NOT NULL,
