@@ -130,35 +130,45 @@ namespace Retail.Tests.DorriZoJobs
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoMailSenderApp.exe");
             string marker = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoMailSenderApp.started");
             File.Delete(marker);
-            var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(
-                new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe },
-                "class P { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"AutoMailSenderApp.started\"), \"started\"); System.Threading.Thread.Sleep(5000); } }");
-            Assert.False(compiled.Errors.HasErrors);
-            // One left from an earlier run would hold the launch back until it ends.
-            for (int i = 0; i < 40 && !SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1); i++) Thread.Sleep(250);
-
-            // The service runs as its own program, whose base folder ends with a separator as its
-            // path joins expect; the test host's folder has none, so the job runs in a domain that
-            // has the service's form.
-            AppDomain domain = AppDomain.CreateDomain("DorriZo", null, new AppDomainSetup
-            {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar,
-                ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile,
-            });
+            // The built sender (019, which the auto mail tests load) is set aside while the stand-in takes its name.
+            string built = exe + ".built";
+            if (File.Exists(exe) && !File.Exists(built)) File.Move(exe, built);
             try
             {
-                var launcher = (MailSenderLauncher)domain.CreateInstanceAndUnwrap(typeof(MailSenderLauncher).Assembly.FullName, typeof(MailSenderLauncher).FullName);
-                launcher.RunOneTick();
+                var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(
+                    new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe },
+                    "class P { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"AutoMailSenderApp.started\"), \"started\"); System.Threading.Thread.Sleep(5000); } }");
+                Assert.False(compiled.Errors.HasErrors);
+                // One left from an earlier run would hold the launch back until it ends.
+                for (int i = 0; i < 40 && !SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1); i++) Thread.Sleep(250);
+
+                // The service runs as its own program, whose base folder ends with a separator as its
+                // path joins expect; the test host's folder has none, so the job runs in a domain that
+                // has the service's form.
+                AppDomain domain = AppDomain.CreateDomain("DorriZo", null, new AppDomainSetup
+                {
+                    ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar,
+                    ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile,
+                });
+                try
+                {
+                    var launcher = (MailSenderLauncher)domain.CreateInstanceAndUnwrap(typeof(MailSenderLauncher).Assembly.FullName, typeof(MailSenderLauncher).FullName);
+                    launcher.RunOneTick();
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+
+                for (int i = 0; i < 40 && !File.Exists(marker); i++) Thread.Sleep(250);
+                Assert.True(File.Exists(marker));
+                // While it runs, the next tick starts no second one.
+                Assert.False(SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1));
             }
             finally
             {
-                AppDomain.Unload(domain);
+                if (File.Exists(built)) { File.Delete(exe); File.Move(built, exe); }
             }
-
-            for (int i = 0; i < 40 && !File.Exists(marker); i++) Thread.Sleep(250);
-            Assert.True(File.Exists(marker));
-            // While it runs, the next tick starts no second one.
-            Assert.False(SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1));
         }
     }
 
