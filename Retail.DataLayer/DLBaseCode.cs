@@ -14,6 +14,11 @@ namespace Retail.DataLayer
             return bashList;
         }
 
+        public void SaveData(object obj)
+        {
+            SaveEntities(obj, "BASH");
+        }
+
         public void Merge(List<BASH> bashList, List<BASF> basfList)
         {
             MergeList(bashList, basfList, (h, f) => h.BASH_CODE == f.BASH_CODE, h => h.m_ListBasF);
@@ -31,13 +36,19 @@ namespace Retail.DataLayer
         {
             return GetList(new CommandParameter("sp_PB_BASF_Get"));
         }
+
+        public void SaveData(BASF basf)
+        {
+            SaveEntities(basf, "BASF");
+        }
     }
 
     public class DLBASD : DLBase<BASD>
     {
-        public List<BASD> GetData()
+        /// <summary>Every base-code group with its fields and codes (what the option screen loads).</summary>
+        public object GetData()
         {
-            return GetData("%", "%");
+            return new DLBASH { AccessLayer = AccessLayer }.GetData();
         }
 
         /// <summary>The base codes whose group and code match the patterns (% for any).</summary>
@@ -47,6 +58,11 @@ namespace Retail.DataLayer
             cm.AddParameter("@BASH_CODE", bashCode);
             cm.AddParameter("@BAS_CODE", basCode);
             return GetList(cm);
+        }
+
+        public void SaveData(List<BASD> basdList)
+        {
+            basdList.ForEach(SaveData);
         }
 
         public void SaveData(BASD basd)
