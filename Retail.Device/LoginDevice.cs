@@ -1,10 +1,9 @@
 using System.Collections.Generic;
-using Retail.Device;
 
 namespace Retail.Object
 {
     /// <summary>The devices of this till and what they print.</summary>
-    public class LoginDevice
+    public partial class LoginDevice
     {
         private static LoginDevice m_Instance;
         public static LoginDevice Instance
@@ -27,8 +26,5 @@ namespace Retail.Object
 
         /// <summary>The card terminal of this till; null when none is set up.</summary>
         public VANBase VANBase { get; set; }
-
-        /// <summary>The receipt printer of this till; null when none is set up.</summary>
-        public IThermalPrinter DeviceThermalPrinter { get; set; }
     }
 }
