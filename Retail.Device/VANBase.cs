@@ -72,10 +72,15 @@ namespace Retail.Object
         public virtual void Open()
         {
             this.ClassType = null;
-            if (string.IsNullOrEmpty(this.DllPath) || string.IsNullOrEmpty(this.ClassName) || File.Exists(this.DllPath) == false)
+            if (string.IsNullOrEmpty(this.DllPath) || string.IsNullOrEmpty(this.ClassName))
                 return;
 
-            Assembly assembly = Assembly.LoadFrom(this.DllPath);
+            // The drivers join the folder and the file with a backslash.
+            string dllPath = this.DllPath.Replace('\\', Path.DirectorySeparatorChar);
+            if (File.Exists(dllPath) == false)
+                return;
+
+            Assembly assembly = Assembly.LoadFrom(dllPath);
             this.ClassType = assembly.GetType(this.ClassName, false);
         }
 
