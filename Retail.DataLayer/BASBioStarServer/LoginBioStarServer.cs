@@ -7,23 +7,23 @@ namespace Retail.DataLayer
 {
     /// <summary>
     /// The BioStar server session of the BackOffice database: its client and its sync options, read from the base
-    /// codes (BioStarServerBAS) the first time they are asked for.
+    /// codes (BioStarServerBAS) each time they are asked for, so a change made in the BackOffice reaches a running
+    /// service (the client logs in again when the server settings changed).
     /// </summary>
     public partial class LoginBioStarServer
     {
         private static LoginBioStarServer m_Instance;
-        private static SalesSyncOptions m_SalesSyncOptions;
-        private static CustomersSyncOptions m_CustomersSyncOptions;
 
         public static LoginBioStarServer Instance
         {
             get
             {
+                BioStarServerSettings server = BioStarServerBAS.ReadServer(GetBASD(BioStarServerBAS.ServerCode));
                 if (m_Instance == null)
                 {
-                    BioStarServerSettings server = BioStarServerBAS.ReadServer(GetBASD(BioStarServerBAS.ServerCode));
                     m_Instance = new LoginBioStarServer { API = new BioStarService(server.LoginID, server.Password, server.BaseAddress) };
                 }
+                m_Instance.API.Config(server.LoginID, server.Password, server.BaseAddress);
                 return m_Instance;
             }
         }
@@ -32,12 +32,12 @@ namespace Retail.DataLayer
 
         public static SalesSyncOptions SalesSyncOptions
         {
-            get { return m_SalesSyncOptions ?? (m_SalesSyncOptions = new SalesSyncOptions(GetBASD(BioStarServerBAS.SalesSyncCode))); }
+            get { return new SalesSyncOptions(GetBASD(BioStarServerBAS.SalesSyncCode)); }
         }
 
         public static CustomersSyncOptions CustomersSyncOptions
         {
-            get { return m_CustomersSyncOptions ?? (m_CustomersSyncOptions = new CustomersSyncOptions(GetBASD(BioStarServerBAS.CustomersSyncCode))); }
+            get { return new CustomersSyncOptions(GetBASD(BioStarServerBAS.CustomersSyncCode)); }
         }
 
         private static BASD GetBASD(string basCode)

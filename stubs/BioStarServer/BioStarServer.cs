@@ -115,7 +115,7 @@ namespace BioStarServer
             {
                 string body;
                 using (var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = reader.ReadToEnd();
-                string path = ctx.Request.Url.AbsolutePath.Trim('/').ToLowerInvariant();
+                string path = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath.Trim('/'));
                 string method = ctx.Request.HttpMethod.ToUpperInvariant();
                 session = ctx.Request.Headers["bs-session-id"];
                 lock (m_Lock)
@@ -124,7 +124,7 @@ namespace BioStarServer
                     JObject json = string.IsNullOrWhiteSpace(body) ? new JObject()
                         : JsonConvert.DeserializeObject<JObject>(body, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
 
-                    if (method == "POST" && path == "api/login")
+                    if (method == "POST" && path.ToLowerInvariant() == "api/login")
                         reply = Login(json, ctx.Response, ref status);
                     else if (session == null || !m_Sessions.Contains(session))
                         reply = Error(401, "401", "Login required", ref status);
@@ -176,9 +176,10 @@ namespace BioStarServer
             return Success(new JObject { ["User"] = new JObject { ["user_id"] = "1", ["name"] = m_LoginId, ["login_id"] = m_LoginId } });
         }
 
-        private JToken Route(string method, string path, JObject json, ref int status)
+        private JToken Route(string method, string rawPath, JObject json, ref int status)
         {
-            string[] parts = path.Split('/');
+            string[] parts = rawPath.Split('/');
+            string path = rawPath.ToLowerInvariant();
             if (method == "GET" && path == "api/user_groups")
                 return Success(new JObject { ["UserGroupCollection"] = Collection(m_UserGroups) });
             if (method == "GET" && path == "api/access_groups")
@@ -189,7 +190,7 @@ namespace BioStarServer
                 return Success(new JObject { ["UserCollection"] = Collection(Search(json)) });
             if (method == "POST" && path == "api/users")
                 return CreateUser(Prop(json, "User") as JObject, ref status);
-            if (parts.Length == 3 && parts[0] == "api" && parts[1] == "users")
+            if (parts.Length == 3 && path.StartsWith("api/users/"))
             {
                 string id = parts[2];
                 if (!m_Users.TryGetValue(id, out var user))
@@ -200,9 +201,9 @@ namespace BioStarServer
             }
             if (method == "GET" && path == "api/devices")
                 return Success(new JObject { ["DeviceCollection"] = Collection(m_Devices) });
-            if (method == "POST" && parts.Length == 4 && parts[1] == "devices" && parts[3] == "scan_fingerprint")
+            if (method == "POST" && parts.Length == 4 && path.StartsWith("api/devices/") && path.EndsWith("/scan_fingerprint"))
                 return ScanFingerprint(parts[2], Prop(json, "ScanFingerprintOption") as JObject, ref status);
-            if (method == "POST" && parts.Length == 4 && parts[1] == "devices" && parts[3] == "verify_fingerprint")
+            if (method == "POST" && parts.Length == 4 && path.StartsWith("api/devices/") && path.EndsWith("/verify_fingerprint"))
                 return VerifyFingerprint(parts[2], Prop(json, "FingerprintTemplate") as JObject, ref status);
             if (method == "POST" && path == "api/server_matching/identify_finger")
                 return IdentifyFinger((string)Prop(Prop(json, "ServerMatching") as JObject, "template"));
