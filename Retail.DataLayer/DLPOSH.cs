@@ -44,6 +44,11 @@ namespace Retail.DataLayer
             }
             POSH posh = poshList[0];
             posh.POSDList = FillList<POSD>(ds.Tables[1]);
+            List<Item> items = FillList<Item>(ds.Tables[1]);
+            for (int i = 0; i < items.Count; i++)
+            {
+                posh.POSDList[i].Item = items[i];
+            }
             posh.POSACList = FillList<POSAC>(ds.Tables[2]);
             posh.POSTAXList = FillList<POSTAX>(ds.Tables[3]);
             List<POSH_EINVOICE> einvoice = FillList<POSH_EINVOICE>(ds.Tables[4]);

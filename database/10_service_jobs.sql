@@ -112,7 +112,7 @@ BEGIN
   DELETE g FROM PB_AutoMailExportOptionsGroup g WHERE g.OptionsGroup_Code = OptionsGroup_Code;
 END //
 
--- One bill, as DLPOSH.FillData reads it: POSH, POSD, POSAC, POSTAX, POSH_EINVOICE. The bill is
+-- One bill, as DLPOSH.FillData reads it: POSH, POSD (with each line's item), POSAC, POSTAX, POSH_EINVOICE. The bill is
 -- named by its bill number when one is given, else by its keys.
 CREATE OR REPLACE PROCEDURE spView_POSH_Get(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN HNO varchar(10), IN BillNumber varchar(40))
@@ -124,7 +124,8 @@ BEGIN
             AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = HNO)
      LIMIT 1;
   SELECT h.* FROM PB_POSH h JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO);
-  SELECT d.* FROM PB_POSD d JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO) ORDER BY d.SNO;
+  SELECT d.*, i.ItemName, i.IsService FROM PB_POSD d JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO)
+    LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE ORDER BY d.SNO;
   SELECT a.* FROM PB_POSAC a JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO) ORDER BY a.SNO;
   SELECT t.* FROM PB_POSTAX t JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO) ORDER BY t.SNO;
   SELECT e.* FROM PB_POSH_EINVOICE e JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO);

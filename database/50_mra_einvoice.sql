@@ -22,3 +22,10 @@ CREATE TABLE IF NOT EXISTS PB_POS_MRA (
 -- `mono bin/MRAServer.exe 5071 EBS-1000-01 pos01 pos01 mra-public-key.xml`; its public key goes into PublicKey.
 INSERT IGNORE INTO PB_POS_MRA (Store_CODE, POS_CODE, MRA_URL, MRA_ID, UserName, Password, AreaCode) VALUES
   ('1000', '01', 'http://127.0.0.1:5071/', 'EBS-1000-01', 'pos01', 'pos01', '100');
+
+-- Currencies (base code group CA: Field3 the rate, Field6 the ISO code). BLPOSH_EINVOICE reads the default
+-- currency (A0102 names its code) and the rupee's rate, by which amounts are turned into MUR.
+INSERT IGNORE INTO PB_BASH (BASH_CODE, Name) VALUES ('CA', 'Currency');
+INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Field3, Field6) VALUES
+  ('CA', 'USD', 'US Dollar', '1', 'USD'),
+  ('CA', 'MUR', 'Mauritian Rupee', '0.022', 'MUR');
