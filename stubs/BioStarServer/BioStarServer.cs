@@ -102,7 +102,7 @@ namespace BioStarServer
                 HttpListenerContext ctx;
                 try { ctx = m_Listener.GetContext(); }
                 catch { return; }
-                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+                new Thread(() => Handle(ctx)) { IsBackground = true }.Start(); // its own thread: a busy thread pool does not hold up the answer
             }
         }
 

@@ -87,7 +87,7 @@ namespace MRAServer
                 HttpListenerContext ctx;
                 try { ctx = m_Listener.GetContext(); }
                 catch { return; }
-                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+                new Thread(() => Handle(ctx)) { IsBackground = true }.Start(); // its own thread: a busy thread pool does not hold up the answer
             }
         }
 

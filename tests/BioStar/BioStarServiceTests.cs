@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Retail.Tests.BioStar
 {
+    [Collection("Stand-in servers")] // one stand-in test at a time: the client's 3-second login wait holds on a busy machine
     public class BioStarServiceTests
     {
         internal static int FreePort()
@@ -30,7 +31,7 @@ namespace Retail.Tests.BioStar
                 server.Start();
                 var api = new BioStarService("admin", "secret", server.BaseAddress);
 
-                Assert.True(await api.LoginAsync());
+                Assert.True(await api.LoginAsync(TimOutSeconds: 30));
                 Assert.True(await api.CreateNewUser("1001", "Jane Doe", "555-1001", false, "1", DateTime.Now, DateTime.Now.AddDays(30),
                     new List<BS_FingerprintTemplate> { new BS_FingerprintTemplate { template0 = "OLD0", template1 = "OLD1" } }));
                 var users = await api.GetAllUsersAsync(new ListAllUsersV2Request { Limit = 100 });

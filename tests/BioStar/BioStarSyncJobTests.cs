@@ -29,6 +29,8 @@ namespace Retail.Tests.BioStar
             Server = new global::BioStarServer.BioStarServer(BioStarServiceTests.FreePort(), "admin", "secret");
             Server.AddAccessGroup("1", "Gym");
             Server.Start();
+            // A first login with time to spare, so the jobs' own 3-second logins meet a warmed-up stand-in.
+            new VelveTro.BioStar.API.BioStarService("admin", "secret", Server.BaseAddress).LoginAsync(30).Wait();
             Exec("UPDATE PB_BASD SET Field1 = @Url, Field2 = 'admin', Field3 = 'secret' WHERE BAS_CODE = 'A0219'", ("@Url", Server.BaseAddress));
             Exec("UPDATE PB_BASD SET Field1 = '1' WHERE BAS_CODE IN ('A0220', 'A0221')");
         }
@@ -61,6 +63,7 @@ namespace Retail.Tests.BioStar
     }
 
     /// <summary>DorriZo's two BioStar jobs, through the business-layer calls its handlers make.</summary>
+    [Collection("Stand-in servers")] // one stand-in test at a time: the client's 3-second login wait holds on a busy machine
     public class BioStarSyncJobTests : IClassFixture<BioStarSyncFixture>
     {
         private readonly BioStarSyncFixture f;

@@ -14,6 +14,7 @@ namespace Retail.Tests.MRA
     /// DorriZo's e-invoicing job (its timer's handler) on a bill of an MRA-enabled till, against the MRA stand-in:
     /// the bill converted, sent, and its status, IRN and QR code saved.
     /// </summary>
+    [Collection("Stand-in servers")] // one stand-in test at a time: the client's 3-second login wait holds on a busy machine
     public class MRAInvoiceJobTests
     {
         private static DataTable Exec(IAccessLayer db, string sql, params (string Name, object Value)[] values)

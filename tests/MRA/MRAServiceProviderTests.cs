@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Retail.Tests.MRA
 {
+    [Collection("Stand-in servers")] // one stand-in test at a time: the client's 3-second login wait holds on a busy machine
     public class MRAServiceProviderTests
     {
         /// <summary>The local MariaDB's store database, through the provider App.config names.</summary>
