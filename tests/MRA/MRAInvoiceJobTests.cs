@@ -77,6 +77,8 @@ namespace Retail.Tests.MRA
                 Assert.False(string.IsNullOrEmpty(row["QR"].ToString()));
                 Assert.Equal("Apple|G", (string)server.Invoices[0]["itemList"][0]["itemDesc"] + "|" + (string)server.Invoices[0]["itemList"][0]["nature"]);
             }
+            // The test till stops being an MRA till, so no later run of the service sends for it.
+            Exec(db, "DELETE FROM PB_POSUnit WHERE Store_CODE = @S AND POS_CODE = @P", key);
         }
     }
 }
