@@ -154,6 +154,12 @@ namespace Retail.DataLayer
             return GetList("sp_PB_ReportPrintSetting_Get", "@Store_CODE", storecode);
         }
 
+        /// <summary>The store's settings for a bill or document type; isBackOffice: the BackOffice documents' settings.</summary>
+        public object GetData(string storecode, string billtype, bool isBackOffice)
+        {
+            return GetList("sp_PB_ReportPrintSetting_Get", "@Store_CODE", storecode, "@BillType", billtype, "@IsBackOffice", isBackOffice ? "1" : "0");
+        }
+
         public void SaveData(List<ReportPrintSetting> reportPrintSettingList)
         {
             SaveEntities(reportPrintSettingList, "ReportPrintSetting");

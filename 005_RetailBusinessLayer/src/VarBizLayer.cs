@@ -1,4 +1,3 @@
-using Retail.BusinessLayer.BusinessModels;
 
 namespace Retail.BusinessLayer
 {

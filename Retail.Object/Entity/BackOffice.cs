@@ -158,6 +158,9 @@ namespace Retail.Object
         public string BillType { get; set; }
         public string INO { get; set; }
         public string ReportCode { get; set; }
+        /// <summary>The report format printed (PB_ReportFormat.ReceiptCode) and its copies.</summary>
+        public string ReceiptCode { get; set; }
+        public string PrintCount { get; set; }
     }
 
     /// <summary>PB_Reservation: an item that is booked ahead.</summary>
