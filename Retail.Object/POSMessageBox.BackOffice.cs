@@ -8,6 +8,7 @@ namespace Retail.Object
         public enum E_MessageType
         {
             OK,
+            Error,
             YESNO,
             YesNoCancel1,
         }
@@ -16,7 +17,7 @@ namespace Retail.Object
         {
             MessageBoxButtons buttons = messageType == E_MessageType.YESNO ? MessageBoxButtons.YesNo
                 : messageType == E_MessageType.YesNoCancel1 ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.OK;
-            return MessageBox.Show(message, title, buttons, buttons == MessageBoxButtons.OK ? MessageBoxIcon.Information : MessageBoxIcon.Question);
+            return MessageBox.Show(message, title, buttons, messageType == E_MessageType.Error ? MessageBoxIcon.Error : buttons == MessageBoxButtons.OK ? MessageBoxIcon.Information : MessageBoxIcon.Question);
         }
 
         /// <summary>Shows the text of a language-pack code as an error.</summary>
