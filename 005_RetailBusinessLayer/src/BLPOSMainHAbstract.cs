@@ -4,7 +4,7 @@ namespace Retail.BusinessLayer
     using Retail.DataAccess;
     using Retail.DataLayer;
     using Retail.Object;
-    using Retail.Printing;
+    using Object = Retail.Object;
     using Retail.Util;
     using System;
     using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Retail.Object
 {
     /// <summary>PB_POSH: a bill (sale, return, layaway, ...) of a till.</summary>
-    public class POSH : EntityBase
+    public partial class POSH : EntityBase
     {
         public string Store_CODE { get; set; }
         public string POS_CODE { get; set; }
@@ -30,7 +30,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSD: a line of a bill.</summary>
-    public class POSD : EntityBase
+    public partial class POSD : EntityBase
     {
         /// <summary>What a bill line sells.</summary>
         public enum E_ItemKind
@@ -87,7 +87,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSTAX: the tax of a bill line.</summary>
-    public class POSTAX : EntityBase
+    public partial class POSTAX : EntityBase
     {
         public int SNO { get; set; }
         public string MRATaxType { get; set; }
@@ -114,14 +114,14 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSDiscount: a discount on a bill line.</summary>
-    public class POSDiscount : EntityBase
+    public partial class POSDiscount : EntityBase
     {
         public string SerialNo { get; set; }
         public decimal DiscountApplyAmount { get; set; }
     }
 
     /// <summary>PB_POSDCommission: the commission a bill line earns a customer (agent).</summary>
-    public class POSDCommission : EntityBase
+    public partial class POSDCommission : EntityBase
     {
         public string ManageSection { get; set; }
         public string Customer_CODE { get; set; }
@@ -143,7 +143,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_POSAC: a payment of a bill.</summary>
-    public class POSAC : EntityBase
+    public partial class POSAC : EntityBase
     {
         public string Store_CODE { get; set; }
         public string POS_CODE { get; set; }
@@ -152,40 +152,6 @@ namespace Retail.Object
         public string HNO { get; set; }
         public string PaymentType { get; set; }
         public string PayAmount { get; set; }
-        public string ACCOUNT_CODE { get; set; }
-        /// <summary>The bill's amount and tax as a card terminal was given them.</summary>
-        public string Amount { get; set; }
-        public string Tax { get; set; }
-        /// <summary>The approved amount.</summary>
-        public string AppAmount { get; set; }
-        public string AppDate { get; set; }
-        /// <summary>The approval number.</summary>
-        public string Appno { get; set; }
-        public string AppType { get; set; }
-        public string CardName { get; set; }
-        public string CardCompanyCode { get; set; }
-        public string CardCompanyName { get; set; }
-        public string CardCompanyNo { get; set; }
-        public string CardCustomerName { get; set; }
-        public string CardFullNumber { get; set; }
-        /// <summary>How the card was read (swiped, manual, ...).</summary>
-        public string CardSwipeMethod { get; set; }
-        public string CardTransactionID { get; set; }
-        public string TerminalID { get; set; }
-        public string ExpDate { get; set; }
-        /// <summary>The card or ID number (a phone, resident or business number for a cash receipt).</summary>
-        public string IDNo { get; set; }
-        /// <summary>The ID number a refunded cash receipt is reported under.</summary>
-        public string IDNoForRefundCashApproval { get; set; }
-        /// <summary>Instalment months.</summary>
-        public string InMM { get; set; }
-        /// <summary>The acquirer's code and name.</summary>
-        public string IN_CODE { get; set; }
-        public string IN_Name { get; set; }
-        public string SignImage { get; set; }
-        public string CurrencyBAS { get; set; }
-        public string CurrencyAmount { get; set; }
-        public string ApplyCurrencyRate { get; set; }
 
         /// <summary>A payment type and the code PB_POSAC.PaymentType holds for it.</summary>
         public sealed class PaymentTypeCode
@@ -224,7 +190,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_LOGMODIFY: a logged change to a bill line.</summary>
-    public class LOGMODIFY : EntityBase
+    public partial class LOGMODIFY : EntityBase
     {
     }
 
@@ -257,7 +223,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_VoucherEntry: a voucher issued or redeemed.</summary>
-    public class VoucherEntry : EntityBase
+    public partial class VoucherEntry : EntityBase
     {
         public string Voucher_CODE { get; set; }
         public string VoucherType { get; set; }
@@ -272,7 +238,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_Promotion.</summary>
-    public class Promotion : EntityBase
+    public partial class Promotion : EntityBase
     {
     }
 
