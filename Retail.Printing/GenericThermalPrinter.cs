@@ -12,14 +12,16 @@ namespace Retail.Device
     /// An ESC/POS receipt printer. The lines added are kept with the printer's commands and sent
     /// as they are when printed: to a port or file when PrinterName is a path (COM1, LPT1,
     /// /dev/usb/lp0, a file), else to the named printer as plain text through System.Drawing.Printing.
-    /// Graphics documents (PrintGDI) go through a PrintDocument; with a path they are saved as
-    /// images instead (path, path-2.png, ...).
+    /// Graphics documents (PrintGDI) go through a PrintDocument; with a path their pages are
+    /// drawn into images saved there instead (path, path-2.png, ...).
     /// </summary>
     public class GenericThermalPrinter : IThermalPrinter
     {
         private const char ESC = '\x1b';
         private const char GS = '\x1d';
         private const char FS = '\x1c';
+        /// <summary>Pages saved at most for one document written to a file.</summary>
+        private const int MAX_SAVED_PAGES = 100;
 
         private readonly StringBuilder m_Buffer = new StringBuilder();
 
@@ -95,6 +97,11 @@ namespace Retail.Device
         {
             for (int i = 0; i < Math.Max(1, printCount); i++)
             {
+                if (IsPath(PrinterName))
+                {
+                    SavePages(writer);
+                    continue;
+                }
                 using (PrintDocument document = new PrintDocument())
                 {
                     if (writer.Width > 0 && writer.Height > 0)
@@ -103,17 +110,10 @@ namespace Retail.Device
                     if (writer.BeginPrintEventHandler != null)
                         document.BeginPrint += writer.BeginPrintEventHandler;
                     document.PrintPage += writer.PrintPageEventHandler;
-                    if (IsPath(PrinterName))
-                    {
-                        SavePages(document);
-                    }
-                    else
-                    {
-                        if (!string.IsNullOrEmpty(PrinterName))
-                            document.PrinterSettings.PrinterName = PrinterName;
-                        document.PrintController = new StandardPrintController();
-                        document.Print();
-                    }
+                    if (!string.IsNullOrEmpty(PrinterName))
+                        document.PrinterSettings.PrinterName = PrinterName;
+                    document.PrintController = new StandardPrintController();
+                    document.Print();
                 }
             }
         }
@@ -259,18 +259,30 @@ namespace Retail.Device
             }
         }
 
-        /// <summary>Draws the document's pages into images saved at PrinterName (PNG).</summary>
-        private void SavePages(PrintDocument document)
+        /// <summary>
+        /// Draws the writer's pages into images saved at PrinterName (PNG), a page of the writer's
+        /// size (hundredths of an inch, drawn at 100 dots per inch; 3.15 x 11 inches where none is given).
+        /// </summary>
+        private void SavePages(IDocumentPrinterGDIWriter writer)
         {
-            PreviewPrintController controller = new PreviewPrintController();
-            document.PrintController = controller;
-            document.Print();
-            PreviewPageInfo[] pages = controller.GetPreviewPageInfo();
-            for (int i = 0; i < pages.Length; i++)
+            int width = writer.Width > 0 ? (int)writer.Width : 315;
+            int height = writer.Height > 0 ? (int)writer.Height : 1100;
+            writer.BeginPrintEventHandler?.Invoke(this, new PrintEventArgs());
+            bool morePages = true;
+            for (int page = 0; morePages && page < MAX_SAVED_PAGES; page++)
             {
-                string file = i == 0 ? PrinterName : Path.Combine(Path.GetDirectoryName(PrinterName) ?? string.Empty,
-                    Path.GetFileNameWithoutExtension(PrinterName) + "-" + (i + 1) + ".png");
-                pages[i].Image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                using (Bitmap image = new Bitmap(width, height))
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    graphics.Clear(Color.White);
+                    Rectangle bounds = new Rectangle(0, 0, width, height);
+                    PrintPageEventArgs e = new PrintPageEventArgs(graphics, bounds, bounds, null);
+                    writer.PrintPageEventHandler(this, e);
+                    morePages = e.HasMorePages;
+                    string file = page == 0 ? PrinterName : Path.Combine(Path.GetDirectoryName(PrinterName) ?? string.Empty,
+                        Path.GetFileNameWithoutExtension(PrinterName) + "-" + (page + 1) + ".png");
+                    image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                }
             }
         }
     }
