@@ -25,16 +25,16 @@ namespace Retail.Object
             public string Value { get; }
         }
 
-        /// <summary>The bill types: the till's mode that made the bill.</summary>
+        /// <summary>The bill types: "10" a sale, "12" a held (reserved) sale, "20" a purchase; the other modes' bills after them.</summary>
         public static class UnitCodeBillType
         {
-            public static readonly BillTypeCode SaleBasic = new BillTypeCode("S");
-            public static readonly BillTypeCode LayAway = new BillTypeCode("L");
-            public static readonly BillTypeCode Order = new BillTypeCode("O");
-            public static readonly BillTypeCode Orderlist = new BillTypeCode("W");
-            public static readonly BillTypeCode Rental = new BillTypeCode("R");
-            public static readonly BillTypeCode Reserve = new BillTypeCode("V");
-            public static readonly BillTypeCode Purchase = new BillTypeCode("P");
+            public static readonly BillTypeCode SaleBasic = new BillTypeCode("10");
+            public static readonly BillTypeCode Reserve = new BillTypeCode("12");
+            public static readonly BillTypeCode LayAway = new BillTypeCode("13");
+            public static readonly BillTypeCode Order = new BillTypeCode("14");
+            public static readonly BillTypeCode Orderlist = new BillTypeCode("15");
+            public static readonly BillTypeCode Rental = new BillTypeCode("16");
+            public static readonly BillTypeCode Purchase = new BillTypeCode("20");
         }
 
         /// <summary>The member named on the bill and how to reach them.</summary>
