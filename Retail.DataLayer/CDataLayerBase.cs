@@ -42,6 +42,12 @@ namespace Retail.DataLayer
             return AccessLayer.GetProc(ref commandParameter);
         }
 
+        /// <summary>The result sets of the procedures, in order, in one DataSet.</summary>
+        public DataSet GetProc(ref List<CommandParameter> commandParameterList)
+        {
+            return AccessLayer.GetProc(ref commandParameterList);
+        }
+
         public void GetDataSetProc(ref List<CommandParameter> commandParameterList)
         {
             AccessLayer.GetDataSetProc(ref commandParameterList);

@@ -123,7 +123,7 @@ namespace Retail.DataLayer
     }
 
     /// <summary>Items' settings by store (PB_StoreItem).</summary>
-    public class DLStoreItem : DLBase<StoreItem>
+    public partial class DLStoreItem : DLBase<StoreItem>
     {
         public object GetData(string storecode, string itemcode, string itemgroup, string largecategory, string middlecategory, string smallcategory,
             string manufacture, string quicksearchfield, string quicksearchtext)

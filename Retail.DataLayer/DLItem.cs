@@ -7,7 +7,7 @@ using Retail.Object;
 namespace Retail.DataLayer
 {
     /// <summary>Items (PB_Item) as the BackOffice maintains them.</summary>
-    public class DLItem : DLBase<Item>
+    public partial class DLItem : DLBase<Item>
     {
         /// <summary>The tables the item screen starts from (its code lists), by table name.</summary>
         public Dictionary<string, object> GetInitData()

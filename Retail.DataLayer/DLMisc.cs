@@ -185,7 +185,7 @@ namespace Retail.DataLayer
 namespace Retail.DataLayer
 {
     /// <summary>Runs SQL text given by the business layer.</summary>
-    public class DLSqlExcute : CDataLayerBase
+    public partial class DLSqlExcute : CDataLayerBase
     {
         public DLSqlExcute(Retail.DataAccess.IAccessLayer accessLayer) : base(accessLayer)
         {

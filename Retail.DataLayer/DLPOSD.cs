@@ -4,7 +4,7 @@ using Retail.Object;
 namespace Retail.DataLayer
 {
     /// <summary>The lines of the bills (PB_POSD).</summary>
-    public class DLPOSD : DLBase<POSD>
+    public partial class DLPOSD : DLBase<POSD>
     {
         public DLPOSD()
         {

@@ -5,7 +5,7 @@ using Retail.Object;
 namespace Retail.DataLayer
 {
     /// <summary>The promotions of the stores (PB_Promotion).</summary>
-    public class DLPromotion : DLBase<Promotion>
+    public partial class DLPromotion : DLBase<Promotion>
     {
         public DLPromotion()
         {

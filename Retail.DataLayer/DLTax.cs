@@ -4,7 +4,7 @@ using Retail.Object;
 
 namespace Retail.DataLayer
 {
-    public class DLTaxSalesH : DLBase<TaxSalesH>
+    public partial class DLTaxSalesH : DLBase<TaxSalesH>
     {
         public void Merge(List<TaxSalesH> taxSalesHList, List<TaxSalesD> taxSalesDList)
         {

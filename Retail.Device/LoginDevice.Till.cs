@@ -12,6 +12,9 @@ namespace Retail.Object
     {
         public List<POSDevice> POSDeviceList { get; set; } = new List<POSDevice>();
 
+        /// <summary>The scale (an OPOSDevice naming the scale's driver setting).</summary>
+        public object DeviceScale { get; set; }
+
         public ISecondDisplay SecondDisplay { get; set; }
         public ILineDisplay LineDisplay { get; set; }
         public ICashDrawer CashDrawer { get; set; }
@@ -77,6 +80,17 @@ namespace Retail.Device
         void DisplayDefault();
 
         void DisplayPayment(decimal total, decimal change);
+    }
+
+    /// <summary>A device driven through an OPOS (or its maker's) driver, by the name of its setting.</summary>
+    public class OPOSDevice
+    {
+        public OPOSDevice(string opOSName)
+        {
+            OPOSName = opOSName;
+        }
+
+        public string OPOSName { get; }
     }
 
     /// <summary>The cash drawer.</summary>

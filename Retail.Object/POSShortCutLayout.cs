@@ -96,10 +96,10 @@ namespace Retail.Object
         /// The number is short enough to be an amount typed on the till, not a code: at most
         /// AmountDigitLength digits; pointCount above 0 also allows at most that many decimals.
         /// </summary>
-        public bool CheckDigitLength(string value, int pointCount)
+        public bool CheckDigitLength(object value, int pointCount)
         {
-            if (string.IsNullOrEmpty(value)) return false;
-            string number = value.Trim().TrimStart('-', '+');
+            string number = Retail.Util.ConvertUtil.Instance.ToString(value).Trim().TrimStart('-', '+');
+            if (number.Length == 0) return false;
             int point = number.IndexOf('.');
             int digits = number.Length - (point >= 0 ? 1 : 0);
             if (digits > AmountDigitLength) return false;

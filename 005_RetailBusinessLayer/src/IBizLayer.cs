@@ -410,7 +410,7 @@ namespace Retail.BusinessLayer
         #region Payment
 
         #region Numeric Pad
-        decimal NumericPad(string title, string beforevalue, object defaultvalue, E_NumericPoint numericpoint, bool checkvalue);
+        decimal NumericPad(string title, string beforevalue, object defaultvalue, E_NumericPoint numericpoint, bool checkvalue = false);
         #endregion
 
         #region CreditCard

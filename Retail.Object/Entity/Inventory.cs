@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Retail.Object
@@ -73,8 +74,8 @@ namespace Retail.Object
     {
         public string Store_CODE { get; set; }
         public string Item_CODE { get; set; }
-        public string BatchNo { get; set; }
-        public string ExpiryDate { get; set; }
+        public int BatchNo { get; set; }
+        public DateTime ExpiryDate { get; set; }
         public string Qty { get; set; }
     }
 
@@ -113,5 +114,7 @@ namespace Retail.Object
     {
         public string Store_CODE { get; set; }
         public string Item_CODE { get; set; }
+        /// <summary>The store's own out price of the item.</summary>
+        public string OutPrice { get; set; }
     }
 }

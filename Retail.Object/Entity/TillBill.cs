@@ -126,7 +126,8 @@ namespace Retail.Object
         public string NoTAXReasonCode { get; set; }
         public bool IsVATCheck { get; set; }
         public string ShippingStatus { get; set; }
-        public string BatchNoS { get; set; }
+        /// <summary>The batch (PB_BatchExpiry.BatchNo) the line sells from; null or 0 for none.</summary>
+        public int? BatchNoS { get; set; }
 
         public Rental Rental { get; set; }
         public VoucherEntry VoucherEntry { get; set; }
@@ -199,7 +200,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_Rental: a bill line rented out, and when it goes and comes back.</summary>
-    public class Rental : EntityBase
+    public partial class Rental : EntityBase
     {
         public string HNO { get; set; }
         public int SNO { get; set; }
