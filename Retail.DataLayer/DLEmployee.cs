@@ -75,7 +75,7 @@ namespace Retail.DataLayer
     {
     }
 
-    public class DLRolePolicy : DLBase<RolePolicy>
+    public partial class DLRolePolicy : DLBase<RolePolicy>
     {
         /// <summary>The roles with the menus each controls.</summary>
         public object GetData()

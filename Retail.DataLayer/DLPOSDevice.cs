@@ -5,7 +5,7 @@ using Retail.Object;
 namespace Retail.DataLayer
 {
     /// <summary>The devices of the tills (PB_POSDevice).</summary>
-    public class DLPOSDevice : DLBase<POSDevice>
+    public partial class DLPOSDevice : DLBase<POSDevice>
     {
         /// <summary>The device of a till for a setting type (V00 card terminal, B00 printer, ...); null when none.</summary>
         public object GetData(string store_CODE, string pos_CODE, string settingType)

@@ -4,7 +4,7 @@ using Retail.Object;
 
 namespace Retail.DataLayer
 {
-    public class DLStore : DLBase<Store>
+    public partial class DLStore : DLBase<Store>
     {
         /// <summary>Every store with its warehouses and tills.</summary>
         public List<Store> GetData()

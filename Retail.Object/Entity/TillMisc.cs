@@ -94,3 +94,18 @@ namespace Retail.Object
         }
     }
 }
+
+namespace Retail.Object
+{
+    /// <summary>The devices set up on a till (PB_POSDevice).</summary>
+    public partial class POSUnit
+    {
+        public List<POSDevice> POSDeviceList { get; set; } = new List<POSDevice>();
+    }
+
+    public static partial class VarObject
+    {
+        /// <summary>The company running the store (PB_Company).</summary>
+        public static Company g_company { get; set; }
+    }
+}
