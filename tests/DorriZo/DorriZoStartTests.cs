@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Retail.DataLayer;
@@ -56,7 +57,7 @@ namespace Retail.Tests.DorriZo
             for (int i = 0; i < 100 && !written.Contains("key is not active"); i++)
             {
                 Thread.Sleep(100);
-                written = File.Exists(log) ? File.ReadAllText(log).Substring((int)Math.Min(logLength, new FileInfo(log).Length)) : string.Empty;
+                written = File.Exists(log) ? System.Text.Encoding.UTF8.GetString(File.ReadAllBytes(log).Skip((int)logLength).ToArray()) : string.Empty;
             }
             Assert.Contains("Cannot begin service work; key is not active", written);
         }
