@@ -32,6 +32,8 @@ namespace Jalvania.AddIn.Tender
         PreAuthorization,
         PrepaidReturn,
         DebitPurchase,
-        Tip
+        Tip,
+        CreditVoid,
+        DebitVoid
     }
 }
