@@ -7,6 +7,7 @@ namespace ZENMETOR.Util
     using System.Windows.Forms;
 
     using ZENMETOR.Util.BASE;
+    using UChargePaymentAddIn.Controls;
 
     #endregion Using
 

@@ -11,5 +11,6 @@ namespace C1.Win.C1Input
     public class C1Button : Button
     {
         public VisualStyle VisualStyle { get; set; }
+        public VisualStyle VisualStyleBaseStyle { get; set; }
     }
 }
