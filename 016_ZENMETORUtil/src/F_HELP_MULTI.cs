@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using System.Data;
-using ZENMETOR.Classes;
 
 
 namespace ZENMETOR.Util

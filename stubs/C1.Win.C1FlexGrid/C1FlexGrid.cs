@@ -46,6 +46,10 @@ namespace C1.Win.C1FlexGrid
 
         public bool AllowEditing { get; set; } = true;
 
+        public EditFlags EditOptions { get; set; }
+
+        public Util.BaseControls.BorderStyleEnum BorderStyle { get; set; }
+
         public bool ExtendLastCol { get; set; }
 
         public FocusRectEnum FocusRect { get; set; }

@@ -23,6 +23,8 @@ namespace C1.Win.C1FlexGrid
 
     public enum NodeTypeEnum { Parent }
 
+    public enum EditFlags { None }
+
     [Flags]
     public enum FileFlags
     {
@@ -31,4 +33,9 @@ namespace C1.Win.C1FlexGrid
         VisibleOnly = 2,
         SaveMergedRanges = 4
     }
+}
+
+namespace C1.Win.C1FlexGrid.Util.BaseControls
+{
+    public enum BorderStyleEnum { XpThemes }
 }

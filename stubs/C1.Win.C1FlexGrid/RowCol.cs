@@ -37,6 +37,8 @@ namespace C1.Win.C1FlexGrid
 
         public bool Visible { get; set; } = true;
 
+        public bool AllowEditing { get; set; } = true;
+
         /// <summary>Width in pixels; a negative value means the default width.</summary>
         public int Width { get; set; } = -1;
 
@@ -91,6 +93,9 @@ namespace C1.Win.C1FlexGrid
             get { return fixedCount; }
             set { fixedCount = value; if (cols.Count < value) Count = value; }
         }
+
+        /// <summary>The number of scrollable columns kept in view beside the fixed ones.</summary>
+        public int Frozen { get; set; }
 
         public Column this[int index] => cols[index];
 
