@@ -3,6 +3,7 @@ namespace PSCharge
 {
     public enum FileType
     {
-        TTYPE_INP
+        TTYPE_INP,
+        PCC320
     }
 }
