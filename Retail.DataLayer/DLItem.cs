@@ -126,7 +126,7 @@ namespace Retail.DataLayer
         }
 
         /// <summary>The prices of the items a search text (code, name or barcode) finds.</summary>
-        public object GetDataList(string storeCode, string customerCode, string itemparam, string language)
+        public List<CustomerPrice> GetDataList(string storeCode, string customerCode, string itemparam, string language)
         {
             return GetList("sp_PB_CustomerPrice_GetList", "@Store_CODE", storeCode, "@Customer_CODE", customerCode, "@ItemParam", itemparam, "@Language", language);
         }

@@ -25,7 +25,7 @@ namespace Retail.DataLayer
     }
 
     /// <summary>Goods receipts from vendors (PB_PurchaseBill).</summary>
-    public class DLPurchaseBill : DLBase<PurchaseBill>
+    public partial class DLPurchaseBill : DLBase<PurchaseBill>
     {
         public void SaveData(PurchaseBill purchaseBill)
         {

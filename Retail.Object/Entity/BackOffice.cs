@@ -45,7 +45,7 @@ namespace Retail.Object
     }
 
     /// <summary>PB_PurchaseBill: a goods receipt from a vendor.</summary>
-    public class PurchaseBill : EntityBase
+    public partial class PurchaseBill : EntityBase
     {
         public string Store_CODE { get; set; }
         public string HDATE { get; set; }

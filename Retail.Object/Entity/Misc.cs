@@ -127,6 +127,8 @@ namespace Retail.Object
         public string TaxID { get; set; }
         public string Type { get; set; }
         public string Address { get; set; }
+        /// <summary>The customer's account balance as of the date asked: what was sold to it less what it paid.</summary>
+        public string BalanceOutIn { get; set; }
 
         /// <summary>The commission the customer earns as an agent (its ItemCommission row).</summary>
         public ItemCommission CommissionManager { get; set; } = new ItemCommission();
