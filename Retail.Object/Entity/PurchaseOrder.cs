@@ -34,6 +34,7 @@ namespace Retail.Object
         public string HNO { get; set; }
         public string INO { get; set; }
         public string Item_CODE { get; set; }
+        public string ItemType { get; set; }
         public string OrderQuantity { get; set; }
         public string InQty { get; set; }
     }
