@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using Retail.DataAccess;
 using Retail.Object;
@@ -219,6 +220,21 @@ namespace Retail.DataLayer
             {
                 ExecuteSave(entity, "sp_PB_" + table + "_Insert", "sp_PB_" + table + "_Update", "sp_PB_" + table + "_Delete", cm => AddParameters(cm, entity));
             }
+        }
+
+        /// <summary>
+        /// Saves one entity or a list in one transaction, each by the command commandOf makes for its
+        /// RowState (null saves nothing); then they are all Unchanged.
+        /// </summary>
+        protected void SaveBatch<E>(object obj, Func<E, CommandParameter> commandOf) where E : EntityBase
+        {
+            List<E> list = obj as List<E> ?? new List<E> { (E)obj };
+            List<CommandParameter> paramList = list.Select(commandOf).Where(cm => cm != null).ToList();
+            if (paramList.Count > 0)
+            {
+                AccessLayer.ExecProc(ref paramList);
+            }
+            list.ForEach(p => p.RowState = E_RowState.Unchanged);
         }
 
         /// <summary>

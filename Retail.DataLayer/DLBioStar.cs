@@ -47,9 +47,7 @@ namespace Retail.DataLayer
         /// <summary>Saves one log or a list of logs in one transaction.</summary>
         public void SaveData(object obj)
         {
-            List<BioStarAccess> logs = obj as List<BioStarAccess> ?? new List<BioStarAccess> { (BioStarAccess)obj };
-            List<CommandParameter> paramList = new List<CommandParameter>();
-            foreach (BioStarAccess log in logs)
+            SaveBatch<BioStarAccess>(obj, log =>
             {
                 CommandParameter cm = new CommandParameter(log.RowState == E_RowState.Added ? "sp_PB_BioStarAccess_Insert" : "sp_PB_BioStarAccess_Update");
                 if (log.RowState == E_RowState.Added)
@@ -84,15 +82,10 @@ namespace Retail.DataLayer
                 }
                 else
                 {
-                    continue;
+                    return null;
                 }
-                paramList.Add(cm);
-            }
-            if (paramList.Count > 0)
-            {
-                AccessLayer.ExecProc(ref paramList);
-            }
-            logs.ForEach(p => p.RowState = E_RowState.Unchanged);
+                return cm;
+            });
         }
 
         /// <summary>Table 0: the subscription lines of a bill with the access groups their items give.</summary>
@@ -184,9 +177,7 @@ namespace Retail.DataLayer
 
         public void SaveData(object obj)
         {
-            List<BioStarUserSync> logs = obj as List<BioStarUserSync> ?? new List<BioStarUserSync> { (BioStarUserSync)obj };
-            List<CommandParameter> paramList = new List<CommandParameter>();
-            foreach (BioStarUserSync log in logs)
+            SaveBatch<BioStarUserSync>(obj, log =>
             {
                 CommandParameter cm;
                 if (log.RowState == E_RowState.Added)
@@ -209,15 +200,10 @@ namespace Retail.DataLayer
                 }
                 else
                 {
-                    continue;
+                    return null;
                 }
-                paramList.Add(cm);
-            }
-            if (paramList.Count > 0)
-            {
-                AccessLayer.ExecProc(ref paramList);
-            }
-            logs.ForEach(p => p.RowState = E_RowState.Unchanged);
+                return cm;
+            });
         }
 
         /// <summary>The queued users not yet finished.</summary>
