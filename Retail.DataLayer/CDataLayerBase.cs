@@ -177,6 +177,22 @@ namespace Retail.DataLayer
             return GetList(NewCommand(procedure, nameValues));
         }
 
+        /// <summary>
+        /// The first entity of the procedure's table 0, given its lines read from table 1 by setLines;
+        /// the given entity when none is stored.
+        /// </summary>
+        protected T GetWithLines<D>(CommandParameter cm, T given, Action<T, List<D>> setLines) where D : new()
+        {
+            DataSet ds = GetDataSetProc(ref cm);
+            List<T> list = FillData(ds.Tables.Count > 0 ? ds.Tables[0] : null);
+            if (list.Count == 0)
+            {
+                return given;
+            }
+            setLines(list[0], FillList<D>(ds.Tables.Count > 1 ? ds.Tables[1] : null));
+            return list[0];
+        }
+
         /// <summary>Adds each child to the list of every parent it matches.</summary>
         protected static void MergeList<P, C>(List<P> parents, List<C> children, Func<P, C, bool> match, Func<P, List<C>> listOf)
         {

@@ -27,14 +27,7 @@ namespace Retail.DataLayer
         public InventoryTrans GetData(InventoryTrans inventoryTrans)
         {
             CommandParameter cm = NewCommand("sp_PB_InventoryTrans_Get", "@Store_CODE", inventoryTrans.Store_CODE, "@HDATE", inventoryTrans.HDATE, "@HNO", inventoryTrans.HNO);
-            DataSet ds = GetDataSetProc(ref cm);
-            List<InventoryTrans> list = FillData(ds.Tables.Count > 0 ? ds.Tables[0] : null);
-            if (list.Count == 0)
-            {
-                return inventoryTrans;
-            }
-            list[0].InventoryTransDetailList = FillList<InventoryTransDetail>(ds.Tables.Count > 1 ? ds.Tables[1] : null);
-            return list[0];
+            return GetWithLines<InventoryTransDetail>(cm, inventoryTrans, (h, lines) => h.InventoryTransDetailList = lines);
         }
 
         /// <summary>Saves the move, then its lines and their serial numbers, each by its RowState.</summary>

@@ -15,14 +15,7 @@ namespace Retail.DataLayer
         public PurchaseBill GetData(PurchaseBill purchaseBill)
         {
             CommandParameter cm = NewCommand("sp_PB_PurchaseBill_Get", "@Store_CODE", purchaseBill.Store_CODE, "@HDATE", purchaseBill.HDATE, "@HNO", purchaseBill.HNO);
-            DataSet ds = GetDataSetProc(ref cm);
-            List<PurchaseBill> list = FillData(ds.Tables.Count > 0 ? ds.Tables[0] : null);
-            if (list.Count == 0)
-            {
-                return purchaseBill;
-            }
-            list[0].PurchaseBillDetailList = FillList<PurchaseBillDetail>(ds.Tables.Count > 1 ? ds.Tables[1] : null);
-            return list[0];
+            return GetWithLines<PurchaseBillDetail>(cm, purchaseBill, (h, lines) => h.PurchaseBillDetailList = lines);
         }
 
         /// <summary>
