@@ -33,7 +33,6 @@ namespace Retail.DataLayer
                 UnitName = item.UnitCodeName,
                 ItemKind = POSD.E_ItemKind.Item,
                 Quantity = "1",
-                FirstQuantity = "1",
                 DefaultPrice = item.OutPrice,
                 SalesPrice = item.OutPrice,
                 SalesFullPrice = item.OutPrice,

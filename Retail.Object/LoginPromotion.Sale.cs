@@ -128,11 +128,11 @@ namespace Retail.Object
             };
         }
 
-        /// <summary>The line's discounts follow a new quantity: each takes off as much per unit as before.</summary>
+        /// <summary>The line follows a new quantity: its amount, and each of its discounts takes off as much per unit as before.</summary>
         public void ChangedDiscountPriceByQuantity(POSD posd, decimal quantity)
         {
             decimal oldQuantity = ConvertUtil.Instance.ToDecimal(posd.Quantity);
-            if (oldQuantity == 0m || posd.POSDiscountList.Count == 0)
+            if (oldQuantity == 0m)
             {
                 return;
             }

@@ -66,7 +66,7 @@ INSERT IGNORE INTO PB_ItemCategory (CategoryCode, Name, ViewSection) VALUES
   ('01', 'General', '1');
 
 INSERT IGNORE INTO PB_ReceiptPrintSetting (Store_CODE, POS_CODE, BillType, INO, ReceiptCode, ReportCode, HIDE) VALUES
-  ('1000', '01', '1', '1', 'R001', 'R001', '0');
+  ('1000', '01', '10', '1', 'R001', 'R001', '0');
 
 INSERT IGNORE INTO PB_ReceiptFormat (ReceiptCode, SNO, FormatText) VALUES
   ('R001', 1, '{StoreName}'),
