@@ -33,6 +33,7 @@ namespace Retail.DataLayer
                 UnitName = item.UnitCodeName,
                 ItemKind = POSD.E_ItemKind.Item,
                 Quantity = "1",
+                Rental = new Rental(),
                 DefaultPrice = item.OutPrice,
                 SalesPrice = item.OutPrice,
                 SalesFullPrice = item.OutPrice,

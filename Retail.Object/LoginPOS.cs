@@ -18,7 +18,7 @@ namespace Retail.Object
             Quotation = Quote,
             Rental,
             WorkOrder,
-            Order,
+            Order = WorkOrder,
             Order_Item,
             Hold,
             PickUp,

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
 using Retail.BusinessLayer;
 using Retail.DataAccess;
 using Retail.DataLayer;
@@ -47,6 +49,8 @@ namespace Retail.Tests.POS
                 "INSERT IGNORE INTO PB_TaxSalesD (TaxSalesH_CODE, Tax_Code, TaxLocation_CODE) VALUES ('T13', 'T13', '01');" +
                 "INSERT IGNORE INTO PB_Item (Item_CODE, ItemName, ItemType, Barcode, OutPrice, InPrice, OutRateBracket) VALUES" +
                 " ('T13-A', 'Milk', 'I0100', '130000000001', '1.99', '1.00', 'T13'), ('T13-B', 'Bread', 'I0100', '130000000002', '2.49', '1.50', '');" +
+                "INSERT IGNORE INTO PB_Item (Item_CODE, ItemName, ItemType, Barcode, OutPrice, InPrice, OutRateBracket, RentalSection) VALUES" +
+                " ('T13-R', 'Ladder', 'I0100', '130000000003', '5.00', '0', '', '1');" +
                 "INSERT IGNORE INTO PB_POSUnit (Store_CODE, POS_CODE, Name, WareHouse_CODE) VALUES (@Store, @Till, 'POS 13', '01');" +
                 "INSERT IGNORE INTO PB_ReceiptPrintSetting (Store_CODE, POS_CODE, BillType, INO, ReceiptCode, ReportCode, HIDE)" +
                 " SELECT r.Store_CODE, @Till, r.BillType, r.INO, r.ReceiptCode, r.ReportCode, r.HIDE FROM PB_ReceiptPrintSetting r WHERE r.Store_CODE = @Store AND r.POS_CODE = '01';");
@@ -69,15 +73,9 @@ namespace Retail.Tests.POS
             string port = Path.GetTempFileName();
             try
             {
-                StartTill(LoginPOS.E_POSMode.Sale);
+                TillForm form = new TillForm();
+                BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "130000000001", "130000000001", "130000000002");
                 LoginDevice.Instance.DeviceThermalPrinter = new GenericThermalPrinter(port);
-                Form form = new Form();
-                BLPOSMainAbstract till = BLPOSMainAbstract.GetBLPOSMain(form.Till);
-                till.POSExpansion = new BLPOSExpansion();
-
-                Assert.True(till.IPOSItemBiz.SearchBarcode("130000000001"));
-                Assert.True(till.IPOSItemBiz.SearchBarcode("130000000001"));
-                Assert.True(till.IPOSItemBiz.SearchBarcode("130000000002"));
                 POSH bill = till.IPOSMainHBiz.POSH;
                 Assert.Equal(6.87m, ConvertUtil.Instance.ToDecimal(bill.Total));
 
@@ -104,6 +102,147 @@ namespace Retail.Tests.POS
             }
         }
 
+        [Fact]
+        public void QuantityChange_MovesTheLineAndTheTotal()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000001", "130000000001", "130000000002");
+            Assert.Equal(6.87m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
+
+            till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemQuantity, ButtonObject = 3m });
+
+            POSD bread = till.IPOSMainHBiz.POSH.POSDList.Single(d => d.Item_CODE == "T13-B");
+            Assert.Equal(7.47m, ConvertUtil.Instance.ToDecimal(bread.Amount));
+            Assert.Equal(11.85m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
+        }
+
+        [Fact]
+        public void Quote_IsSavedForItsCustomer_AndReadBack()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Quote, new TillForm(), "130000000001", "130000000002");
+            POSH bill = till.IPOSMainHBiz.POSH;
+            bill.MemberName = "T13 customer";
+
+            Assert.True(till.IPOSMainHBiz.SaveQuoteBill());
+
+            AssertSaved(bill, "", 4.68m);
+        }
+
+        [Fact]
+        public void Rental_IsSavedWithItsDeposit_AndReadBack()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Rental, new TillForm(), "130000000003");
+            POSH bill = till.IPOSMainHBiz.POSH;
+            bill.MemberName = "T13 customer";
+
+            till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "1" });
+
+            POSH saved = AssertSaved(bill, "16", 5m);
+            Assert.Equal(1m, ConvertUtil.Instance.ToDecimal(saved.Deposit));
+        }
+
+        [Fact]
+        public void WorkOrder_IsSavedForItsCustomer_AndReadBack()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.WorkOrder, new TillForm(), "130000000001");
+            POSH bill = till.IPOSMainHBiz.POSH;
+            bill.MemberName = "T13 customer";
+
+            Assert.True(till.IPOSMainHBiz.SaveWorkOrderBill());
+
+            AssertSaved(bill, "14", 2.19m);
+        }
+
+        [Fact]
+        public void Layaway_IsSavedForItsCustomer_AndReadBack()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Layaway, new TillForm(), "130000000002");
+            POSH bill = till.IPOSMainHBiz.POSH;
+            bill.MemberName = "T13 customer";
+
+            Assert.True(till.IPOSMainHBiz.SaveLayawayBill());
+
+            AssertSaved(bill, "13", 2.49m);
+        }
+
+        [Fact]
+        public void HeldSale_IsSavedAsAReservedBill_AndReadBack()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000002");
+            POSH bill = till.IPOSMainHBiz.POSH;
+
+            string asked = Answer(DialogResult.Yes, () => Assert.True(till.IPOSMainHBiz.HoldBill()));
+
+            Assert.Equal("3073", asked);
+            AssertSaved(bill, "12", 2.49m);
+        }
+
+        [Fact]
+        public void WorkOrderWithoutLines_IsRefusedAndNotSaved()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.WorkOrder, new TillForm());
+            POSH bill = till.IPOSMainHBiz.POSH;
+            bill.MemberName = "T13 customer";
+
+            string shown = Answer(DialogResult.OK, () => Assert.False(till.IPOSMainHBiz.SaveWorkOrderBill()));
+
+            Assert.Equal("4574", shown);
+            Assert.True(string.IsNullOrEmpty(bill.BillNumber));
+        }
+
+        /// <summary>A started till of the mode (with the program's expansion) that has scanned the barcodes.</summary>
+        private static BLPOSMainAbstract Scan(LoginPOS.E_POSMode mode, TillForm form, params string[] barcodes)
+        {
+            StartTill(mode);
+            BLPOSMainAbstract till = BLPOSMainAbstract.GetBLPOSMain(form.Till);
+            till.POSExpansion = new BLPOSExpansion();
+            foreach (string barcode in barcodes)
+            {
+                Assert.True(till.IPOSItemBiz.SearchBarcode(barcode));
+            }
+            return till;
+        }
+
+        /// <summary>The bill as saved, read back: its bill type and total, and the bill's lines.</summary>
+        private static POSH AssertSaved(POSH bill, string billType, decimal total)
+        {
+            Assert.False(string.IsNullOrEmpty(bill.BillNumber));
+            POSH saved = ReadBill(bill.BillNumber);
+            Assert.Equal(billType, saved.BillType);
+            Assert.Equal(total, ConvertUtil.Instance.ToDecimal(saved.Total));
+            Assert.Equal(bill.POSDList.Select(d => d.Item_CODE), saved.POSDList.Select(d => d.Item_CODE));
+            return saved;
+        }
+
+        /// <summary>Runs the till's step, answering the message box it shows as the user would; the box's caption.</summary>
+        private static string Answer(DialogResult answer, Action step)
+        {
+            string caption = null;
+            bool done = false;
+            Thread user = new Thread(() =>
+            {
+                while (!done && caption == null)
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (box != null)
+                    {
+                        box.Invoke(new Action(() => { caption = box.Text; box.DialogResult = answer; }));
+                    }
+                    Thread.Sleep(100);
+                }
+            });
+            user.Start();
+            try
+            {
+                step();
+            }
+            finally
+            {
+                done = true;
+                user.Join();
+            }
+            return caption;
+        }
+
         private static POSH ReadBill(string billNumber)
         {
             DLPOSH dl = new DLPOSH(VarDataLayer.AccessPOS);
@@ -116,9 +255,9 @@ namespace Retail.Tests.POS
         /// The till's form as far as these jobs ask it: a barcode is looked up in the store's items,
         /// a check tender is the one set beforehand; anything else asked of it gives nothing.
         /// </summary>
-        private class Form : RealProxy
+        private class TillForm : RealProxy
         {
-            public Form() : base(typeof(IPOSMainFormBiz))
+            public TillForm() : base(typeof(IPOSMainFormBiz))
             {
             }
 
