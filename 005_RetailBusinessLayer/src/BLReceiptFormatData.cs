@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Retail.Device;
 using Retail.Object;
 using Retail.Util;
 
@@ -43,13 +44,16 @@ namespace Retail.BusinessLayer
         }
 
         /// <summary>
-        /// Makes the receipt of ValuePOSH by the format of billType and, with isPrint, prints it
-        /// printCount times (0: as many as the format's report says, at least once). Returns the
-        /// receipt layout, null where the bill type has no receipt format.
+        /// Makes the receipt of ValuePOSH by the format of billType (of ReceiptType where a
+        /// document's type is set) and, with isPrint, prints it printCount times (0: as many as
+        /// the format's report says, at least once) on the till's receipt printer, or on
+        /// PrinterName where one is set. Returns the receipt layout, null where the type has no
+        /// receipt format.
         /// </summary>
         public object MakeReceiptWithData(string billType, bool isPrint, bool isReprint, bool isMakeOnly, int printCount)
         {
-            ReceiptPrintSetting setting = LoginDevice.Instance.ReceiptPrintSettingList.Find(s => s.BillType == billType && s.HIDE != "1");
+            string receiptType = string.IsNullOrEmpty(ReceiptType) ? billType : ReceiptType;
+            ReceiptPrintSetting setting = LoginDevice.Instance.ReceiptPrintSettingList.Find(s => s.BillType == receiptType && s.HIDE != "1");
             if (setting == null || setting.ReceiptFormatList.Count == 0)
                 return null;
 
@@ -80,7 +84,17 @@ namespace Retail.BusinessLayer
             {
                 if (printCount <= 0)
                     printCount = System.Math.Max(1, setting.ReportFormatList.Select(r => r.PrintCount).FirstOrDefault());
-                m_BLReceiptFormatDataPrint.ConvertAndPrint(layout, printCount);
+                IThermalPrinter tillPrinter = LoginDevice.Instance.DeviceThermalPrinter;
+                if (!string.IsNullOrEmpty(PrinterName))
+                    LoginDevice.Instance.DeviceThermalPrinter = new GenericThermalPrinter(PrinterName);
+                try
+                {
+                    m_BLReceiptFormatDataPrint.ConvertAndPrint(layout, printCount);
+                }
+                finally
+                {
+                    LoginDevice.Instance.DeviceThermalPrinter = tillPrinter;
+                }
             }
             return layout;
         }

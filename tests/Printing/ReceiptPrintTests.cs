@@ -50,5 +50,40 @@ namespace Retail.Tests.Printing
                 File.Delete(port);
             }
         }
+
+        /// <summary>
+        /// A BackOffice document (BackOfficeDocuments.GetReceiptFormatData) is made in its own
+        /// document type's format and goes to the printer chosen for it, not to the till's.
+        /// </summary>
+        [Fact]
+        public void DocumentIsPrintedInItsTypesFormatOnItsOwnPrinter()
+        {
+            string till = Path.GetTempFileName();
+            string office = Path.GetTempFileName();
+            try
+            {
+                LoginDevice.Instance.DeviceThermalPrinter = new GenericThermalPrinter(till);
+                ReceiptPrintSetting sale = new ReceiptPrintSetting() { BillType = "92", ReceiptCode = "T902", HIDE = "0" };
+                sale.ReceiptFormatList.Add(new ReceiptFormat() { ReceiptCode = "T902", SNO = 1, FormatText = "Sale {BillNumber}" });
+                ReceiptPrintSetting order = new ReceiptPrintSetting() { BillType = BackOfficeDocuments.PurchaseOrder, ReceiptCode = "T903", HIDE = "0" };
+                order.ReceiptFormatList.Add(new ReceiptFormat() { ReceiptCode = "T903", SNO = 1, FormatText = "Purchase order {BillNumber}" });
+                LoginDevice.Instance.ReceiptPrintSettingList.Add(sale);
+                LoginDevice.Instance.ReceiptPrintSettingList.Add(order);
+
+                BLReceiptFormatData document = BackOfficeDocuments.GetReceiptFormatData(BackOfficeDocuments.PurchaseOrder);
+                document.PrinterName = office;
+                document.ValuePOSH = new POSH() { BillType = "92", BillNumber = "P0001" };
+                document.MakeReceiptWithData("92", true, false, false, 1);
+
+                Assert.Equal("Purchase order P0001", GenericThermalPrinter.PlainText(File.ReadAllText(office, System.Text.Encoding.GetEncoding(28591))).Trim());
+                Assert.Equal(0, new FileInfo(till).Length);
+            }
+            finally
+            {
+                LoginDevice.Instance.DeviceThermalPrinter = null;
+                File.Delete(till);
+                File.Delete(office);
+            }
+        }
     }
 }
