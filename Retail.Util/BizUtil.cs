@@ -29,8 +29,8 @@ namespace Retail.Util
         }
 
         /// <summary>
-        /// Profit rate in percent, rounded to 2 places. basis "1": on the cost (price);
-        /// otherwise on the sale price. 0 when the base is 0.
+        /// Profit rate as a fraction (0.2 is 20 %), the caller rounds it. basis "1": on the cost
+        /// (price); otherwise on the sale price. 0 when the base is 0.
         /// </summary>
         public decimal ProfitRate(object price, object salePrice, object basis)
         {
@@ -38,7 +38,7 @@ namespace Retail.Util
             decimal sale = ConvertUtil.Instance.ToDecimal(salePrice);
             decimal baseValue = ConvertUtil.Instance.ToString(basis).Trim() == "1" ? cost : sale;
             if (baseValue == 0m) return 0m;
-            return Math.Round((sale - cost) / baseValue * 100m, 2, MidpointRounding.AwayFromZero);
+            return (sale - cost) / baseValue;
         }
     }
 }
