@@ -33,9 +33,40 @@ namespace Retail.DataLayer
             return groups;
         }
 
-        /// <summary>Saves when the group and each of its reports were sent or failed, in one transaction.</summary>
+        /// <summary>
+        /// Saves the group by its RowState as the export groups do, with the reports it mails
+        /// (sp_PB_AutoMailLayoutOptionsGroup_Insert / _Update / _Delete); a group read and not
+        /// changed (as the sender saves it after a send) saves when it and each of its reports were
+        /// sent or failed, in one transaction.
+        /// </summary>
         public void SaveData(AutoMailLayoutOptionsGroup group)
         {
+            if (group.RowState == E_RowState.Added || group.RowState == E_RowState.Modified || group.RowState == E_RowState.Deleted)
+            {
+                ExecuteSave(group, "sp_PB_AutoMailLayoutOptionsGroup_Insert", "sp_PB_AutoMailLayoutOptionsGroup_Update", "sp_PB_AutoMailLayoutOptionsGroup_Delete", c =>
+                {
+                    c.AddParameter("@Group_Code", group.Group_Code);
+                    if (group.RowState == E_RowState.Deleted)
+                    {
+                        return;
+                    }
+                    c.AddParameter("@GName", group.GName);
+                    c.AddParameter("@OptionsGroup_Code", group.OptionsGroup_Code);
+                    c.AddParameter("@Store_Code", group.Store_Code);
+                    c.AddParameter("@POS_CODE", group.POS_CODE);
+                    c.AddParameter("@Employee_Code", group.Employee_Code);
+                    c.AddParameter("@Customer_CODE", group.Customer_CODE);
+                    c.AddParameter("@Vendor_Code", group.Vendor_Code);
+                    c.AddParameter("@DaysBefore", group.DaysBefore);
+                    c.AddParameter("@DaysAfter", group.DaysAfter);
+                    c.AddParameter("@TimeOutMinuts", group.TimeOutMinuts);
+                    c.AddParameter("@LastSendedTime", ToDbDate(group.LastSendedTime));
+                    c.AddParameter("@HIDE", string.IsNullOrEmpty(group.HIDE) ? "0" : group.HIDE);
+                    c.AddParameter("@MenuIDs", string.Join(",", group.MenuManagers.ConvertAll(m => m.MenuID)));
+                });
+                return;
+            }
+
             List<CommandParameter> list = new List<CommandParameter>();
 
             CommandParameter cm = new CommandParameter("sp_PB_AutoMailLayoutOptionsGroup_SaveSendState");

@@ -224,8 +224,27 @@ namespace Retail.BusinessLayer
             catch { throw; }
         }
 
+        /// <summary>
+        /// Sends the request to the terminal and, when it is approved, writes the approval into the
+        /// result POSAC: its number, date and amount, the ID and how it was given, and the type
+        /// ("1" an approval, "2" the approval of a refund). A refusal leaves its message in ErrorMSG.
+        /// </summary>
         private void SetPOSACAfterApproval(string[] approvalparams)
         {
+            try
+            {
+                Hashtable ht = this.GetHashAfterApproval(approvalparams);
+                if (ht == null) { return; }
+
+                ReturnPOSAC.Appno = ConvertUtil.Instance.ToString(ht["rApp_Num"]);
+                ReturnPOSAC.AppDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                ReturnPOSAC.AppAmount = approvalparams[4];
+                ReturnPOSAC.CardSwipeMethod = approvalparams[1];
+                ReturnPOSAC.IDNo = approvalparams[2];
+                ReturnPOSAC.InMM = approvalparams[3];
+                ReturnPOSAC.AppType = (ApprovalCode == "04" ? "2" : "1");
+            }
+            catch { throw; }
         }
 
         private Hashtable GetHashAfterApproval(string[] approvalparams)
