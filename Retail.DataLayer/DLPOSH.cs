@@ -17,9 +17,9 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// The command reading one bill (by its keys, or by its bill number when given) as five
-        /// tables: POSH, POSD, POSAC, POSTAX, POSH_EINVOICE. Run it with GetDataSetProc, then
-        /// FillData.
+        /// The command reading one bill (by its keys, or by its bill number when given) as six
+        /// tables: POSH, POSD, POSAC, POSTAX, POSH_EINVOICE, the bill's customer. Run it with
+        /// GetDataSetProc, then FillData.
         /// </summary>
         public CommandParameter spView_POSH_Get(string store_CODE, string pos_CODE, string hDATE, string billType, string hNO, string billNumber)
         {
@@ -64,6 +64,11 @@ namespace Retail.DataLayer
             if (einvoice.Count > 0)
             {
                 posh.POSH_EINVOICE = einvoice[0];
+            }
+            List<Customer> customer = FillList<Customer>(ds.Tables[5]);
+            if (customer.Count > 0)
+            {
+                posh.Customer = customer[0];
             }
             return posh;
         }

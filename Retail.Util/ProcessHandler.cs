@@ -5,19 +5,19 @@ using System.IO;
 namespace Retail.Util
 {
     /// <summary>
-    /// Starts a program for the signed-in user from a service. Here the program is started in the
-    /// service's own session; a .NET program (.exe) is started through mono where the system is not Windows.
+    /// Makes a program's process for the signed-in user from a service, and starts it when asked (start);
+    /// otherwise the caller starts it. Here the program runs in the service's own session; a .NET program
+    /// (.exe) is run through mono where the system is not Windows.
     /// </summary>
     public static class ProcessHandler
     {
-        public static Process CreateProcessAsUser(string path, string arguments, bool visible = false)
+        public static Process CreateProcessAsUser(string path, string arguments, bool start = false)
         {
             string file = FileUtil.LocalPath(path);
             var info = new ProcessStartInfo
             {
                 UseShellExecute = false,
                 WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(file)),
-                CreateNoWindow = !visible,
             };
             if (Path.DirectorySeparatorChar != '\\' && file.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
             {
@@ -29,7 +29,11 @@ namespace Retail.Util
                 info.FileName = file;
                 info.Arguments = arguments ?? string.Empty;
             }
-            return Process.Start(info);
+            if (start)
+            {
+                return Process.Start(info);
+            }
+            return new Process { StartInfo = info };
         }
     }
 }

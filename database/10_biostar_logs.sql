@@ -84,14 +84,14 @@ BEGIN
 END //
 
 -- Marks a table changed in base code A0217 (Field4 access log, Field5 user queue) unless its
--- sync trigger is off.
+-- sync trigger is off; to the microsecond, as the daemon's last-run time it is compared with.
 CREATE OR REPLACE PROCEDURE sp_PB_SyncTrigger_Mark(IN TableName varchar(64))
 BEGIN
   IF COALESCE((SELECT t.Enabled FROM PB_SyncTrigger t WHERE t.TableName = TableName), 1) = 1 THEN
     IF TableName = 'PB_BioStarAccess' THEN
-      UPDATE PB_BASD d SET d.Field4 = DATE_FORMAT(NOW(), '%Y-%m-%d %H:%i:%s') WHERE d.BAS_CODE = 'A0217';
+      UPDATE PB_BASD d SET d.Field4 = DATE_FORMAT(NOW(6), '%Y-%m-%d %H:%i:%s.%f') WHERE d.BAS_CODE = 'A0217';
     ELSE
-      UPDATE PB_BASD d SET d.Field5 = DATE_FORMAT(NOW(), '%Y-%m-%d %H:%i:%s') WHERE d.BAS_CODE = 'A0217';
+      UPDATE PB_BASD d SET d.Field5 = DATE_FORMAT(NOW(6), '%Y-%m-%d %H:%i:%s.%f') WHERE d.BAS_CODE = 'A0217';
     END IF;
   END IF;
 END //

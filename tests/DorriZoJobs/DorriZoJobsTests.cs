@@ -123,13 +123,14 @@ namespace Retail.Tests.DorriZoJobs
         }
 
         [Fact]
-        public void TheMailSenderBesideTheServiceIsStartedWhenNoneRuns()
+        public void EachLaunchTickStartsOneMailSenderWhenNoneRuns()
         {
-            // A program standing for AutoMailSenderApp.exe beside the service: it notes that it ran
-            // and stays up a while, as the sender does.
+            // A program standing for AutoMailSenderApp.exe beside the service: each process notes that it
+            // ran in a file of its own and stays up a while, as the sender does.
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoMailSenderApp.exe");
-            string marker = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoMailSenderApp.started");
-            File.Delete(marker);
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            Func<int> started = () => Directory.GetFiles(folder, "AutoMailSenderApp.started.*").Length;
+            foreach (string old in Directory.GetFiles(folder, "AutoMailSenderApp.started.*")) File.Delete(old);
             // The built sender (019, which the auto mail tests load) is set aside while the stand-in takes its name.
             string built = exe + ".built";
             if (File.Exists(exe) && !File.Exists(built)) File.Move(exe, built);
@@ -137,10 +138,11 @@ namespace Retail.Tests.DorriZoJobs
             {
                 var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(
                     new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe },
-                    "class P { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"AutoMailSenderApp.started\"), \"started\"); System.Threading.Thread.Sleep(5000); } }");
+                    "class P { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"AutoMailSenderApp.started.\" + System.Guid.NewGuid()), \"started\"); System.Threading.Thread.Sleep(3000); } }");
                 Assert.False(compiled.Errors.HasErrors);
+                Action waitTillNoneRuns = () => { for (int i = 0; i < 80 && !SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1); i++) Thread.Sleep(250); };
                 // One left from an earlier run would hold the launch back until it ends.
-                for (int i = 0; i < 40 && !SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1); i++) Thread.Sleep(250);
+                waitTillNoneRuns();
 
                 // The service runs as its own program, whose base folder ends with a separator as its
                 // path joins expect; the test host's folder has none, so the job runs in a domain that
@@ -153,40 +155,61 @@ namespace Retail.Tests.DorriZoJobs
                 try
                 {
                     var launcher = (MailSenderLauncher)domain.CreateInstanceAndUnwrap(typeof(MailSenderLauncher).Assembly.FullName, typeof(MailSenderLauncher).FullName);
-                    launcher.RunOneTick();
+                    launcher.Start();
+                    // The ticks go through the three ways of starting the sender (plain, created for the
+                    // user, started for the user); each starts one.
+                    for (int tick = 1; tick <= 3; tick++)
+                    {
+                        launcher.RunOneTick();
+                        for (int i = 0; i < 80 && started() < tick; i++) Thread.Sleep(250);
+                        Assert.True(started() >= tick, "tick " + tick + " started no sender");
+                        if (tick == 1)
+                        {
+                            // While it runs, the next tick starts no second one.
+                            Assert.False(SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1));
+                        }
+                        waitTillNoneRuns();
+                        Assert.Equal(tick, started());
+                    }
                 }
                 finally
                 {
                     AppDomain.Unload(domain);
                 }
-
-                for (int i = 0; i < 40 && !File.Exists(marker); i++) Thread.Sleep(250);
-                Assert.True(File.Exists(marker));
-                // While it runs, the next tick starts no second one.
-                Assert.False(SystemUtil.Instance.CheckProcess("AutoMailSenderApp", 1));
             }
             finally
             {
+                foreach (string old in Directory.GetFiles(folder, "AutoMailSenderApp.started.*")) File.Delete(old);
                 if (File.Exists(built)) { File.Delete(exe); File.Move(built, exe); }
             }
         }
     }
 
-    /// <summary>Starts the mail sender's launcher as BeginServiceWork does and runs its first tick.</summary>
+    /// <summary>Starts the mail sender's launcher as BeginServiceWork does and runs its ticks.</summary>
     public class MailSenderLauncher : MarshalByRefObject
     {
-        public void RunOneTick()
+        private global::DorriZo.DorriZo service;
+
+        public void Start()
         {
-            var service = new global::DorriZo.DorriZo();
+            service = new global::DorriZo.DorriZo();
             Type type = typeof(global::DorriZo.DorriZo);
             type.GetMethod("RunSendEmails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, null);
-            var timer = (System.Timers.Timer)type.GetField("timer2", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
-            Assert.NotNull(timer);
-            timer.Stop();
+            Assert.NotNull(Timer());
+            Timer().Stop();
             // The first tick's extra two-minute wait is skipped.
             type.GetField("isFirst", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, false);
-            type.GetMethod("OnTimedEvent2Async", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, null);
-            timer.Stop();
+        }
+
+        public void RunOneTick()
+        {
+            typeof(global::DorriZo.DorriZo).GetMethod("OnTimedEvent2Async", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, null);
+            Timer().Stop();
+        }
+
+        private System.Timers.Timer Timer()
+        {
+            return (System.Timers.Timer)typeof(global::DorriZo.DorriZo).GetField("timer2", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
         }
     }
 }

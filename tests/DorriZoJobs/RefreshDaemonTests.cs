@@ -64,6 +64,23 @@ namespace Retail.Tests.DorriZoJobs
                 Assert.Equal(new[] { "0|2025-01-01 00:00:00", "1|2025-02-01 00:00:00" },
                     Exec(db, "SELECT OperationType, OperationScheduledDate FROM PB_BioStarAccess WHERE BillNumber = 'RFDTEST9901' ORDER BY ID").Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
                 Assert.Equal(1, Exec(db, "SELECT ID FROM PB_BioStarUserSync WHERE Customer_Code = 'RFD001' AND ID > " + lastUser).Rows.Count);
+
+                // The service's handler has just taken the access logs up to now; a log the till writes right
+                // after is synced on the next pass, not held back until the 5-minute fallback.
+                daemon.LastSucceessful_BioAccessTableChanged_Invoke = DateTime.Now;
+                new DLBioStarAccess(db).SaveData(new BioStarAccess { Store_CODE = "1000", POS_CODE = "01", HDATE = "20250101", BillType = "10", HNO = "9901", SNO = 1, Item_Code = "SUB1", Customer_Code = "RFD001", BillNumber = "RFDTEST9901", GenerationType = "0", OperationType = "0", TransactionType = "0", OperationScheduledDate = "2025-03-01 00:00:00", RowState = E_RowState.Added });
+                int raised = 0;
+                EventHandler sync = (sender, e) => raised++;
+                daemon.AfterBioAccessTableChanged += sync;
+                try
+                {
+                    typeof(global::DorriZo.ServiceRefreshDataDeamon).GetMethod("DeamonProcess", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(daemon, null);
+                }
+                finally
+                {
+                    daemon.AfterBioAccessTableChanged -= sync;
+                }
+                Assert.Equal(1, raised);
             }
             finally
             {

@@ -33,7 +33,7 @@ namespace Retail.Tests.MRA
             VarObject.g_BasInfo.m_BASHList = new DLBASH { AccessLayer = db }.GetData();
             LoginSystem.Instance.SetBASValue();
 
-            // Store 9100 with one MRA till, M9, and one cash bill of one item waiting for the service.
+            // Store 9100 with one MRA till, M9, and one cash bill of one item, sold to a customer, waiting for the service.
             var key = new (string, object)[] { ("@S", "9100"), ("@P", "M9") };
             foreach (string table in new[] { "PB_POSH", "PB_POSD", "PB_POSAC", "PB_POSTAX", "PB_POSH_EINVOICE", "PB_POSUnit" })
                 Exec(db, "DELETE FROM " + table + " WHERE Store_CODE = @S AND POS_CODE = @P", key);
@@ -41,9 +41,10 @@ namespace Retail.Tests.MRA
             Exec(db, "INSERT INTO PB_Store (Store_CODE, Name, CEOName, TaxID, Phone, Address1, MRA_BRN) VALUES (@S, 'Port Shop', 'A. Owner', 'T2001', '2301234', '1 Quay St', 'C0701')", key);
             Exec(db, "INSERT INTO PB_POSUnit (Store_CODE, POS_CODE, Name, MRA_Enabled) VALUES (@S, @P, 'MRA till', 1)", key);
             Exec(db, "INSERT INTO PB_Item (Item_CODE, ItemName, IsService) VALUES ('MRA-APPLE', 'Apple', 0) ON DUPLICATE KEY UPDATE ItemName = 'Apple', IsService = 0");
+            Exec(db, "INSERT INTO PB_Customer (Customer_CODE, Name, TaxID, Address) VALUES ('MRA-C9100', 'Harbour Traders', 'T9100', '2 Dock Rd') ON DUPLICATE KEY UPDATE Name = 'Harbour Traders', TaxID = 'T9100', Address = '2 Dock Rd'");
             string bill = "(@S, @P, '20261213', '10', '0001'";
             Exec(db, "INSERT INTO PB_POSH (Store_CODE, POS_CODE, HDATE, BillType, HNO, BillNumber, Customer_CODE, SaleDate, Reg_Employee, Amount, Tax, Total, DiscountAmount) VALUES "
-                + bill + ", '9100M920261213100001', @G, '2026-12-13 10:00:00', 'SERVICE', '100.00', '15.00', '115.00', '0')", key[0], key[1], ("@G", LoginSystem.Instance.GeneralMemberCode));
+                + bill + ", '9100M920261213100001', 'MRA-C9100', '2026-12-13 10:00:00', 'SERVICE', '100.00', '15.00', '115.00', '0')", key);
             Exec(db, "INSERT INTO PB_POSD (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, Item_CODE, Quantity, DefaultPrice, SalesFullPrice, Amount, Tax, DiscountAmount) VALUES "
                 + bill + ", '1', 'MRA-APPLE', '1', '100.00', '115.00', '100.00', '15.00', '0')", key);
             Exec(db, "INSERT INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount) VALUES " + bill + ", '1', 'Cash', '115.00')", key);
@@ -76,6 +77,7 @@ namespace Retail.Tests.MRA
                 Assert.Equal((string)server.Invoices[0]["irn"], row["IRN"]);
                 Assert.False(string.IsNullOrEmpty(row["QR"].ToString()));
                 Assert.Equal("Apple|G", (string)server.Invoices[0]["itemList"][0]["itemDesc"] + "|" + (string)server.Invoices[0]["itemList"][0]["nature"]);
+                Assert.Equal("Harbour Traders|T9100|2 Dock Rd", server.Invoices[0]["buyer"]["name"] + "|" + server.Invoices[0]["buyer"]["tan"] + "|" + server.Invoices[0]["buyer"]["businessAddr"]);
             }
             // The test till stops being an MRA till, so no later run of the service sends for it.
             Exec(db, "DELETE FROM PB_POSUnit WHERE Store_CODE = @S AND POS_CODE = @P", key);
