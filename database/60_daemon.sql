@@ -2,7 +2,7 @@
 -- beside the BackOffice's retail, the till's sync dates in both (PB_StorePOSSetting), and the
 -- procedures DemonProcess.ApplyUpload calls: sp_PB_Demon_Upload2 on the till (the rows not yet
 -- uploaded, then the manifest), sp_PB_Demon_Apply on the BackOffice (a table's rows as XML) and
--- sp_PB_StorePOSSetting_Update on both. Re-runnable.
+-- sp_PB_StorePOSSetting_Update on both. The other jobs: 61_daemon_sync.sql. Re-runnable.
 CREATE DATABASE IF NOT EXISTS retail_pos CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
 
 USE retail;
@@ -37,11 +37,11 @@ BEGIN
 END //
 
 -- Applies a table's rows sent as XML (<DataSet><DataTable><Column>value</Column>...</DataTable>...),
--- as the daemon writes them: each row replaces the row of the same key. The columns are those of
--- the table that the XML holds; a column a row leaves out (a NULL) is NULL. ExtractValue leaves
--- the XML escapes as they are: they are turned back here. ExcuteType and
--- TriggerStop are taken; every type is applied this way here.
-CREATE OR REPLACE PROCEDURE sp_PB_Demon_Apply(IN TableName varchar(128), IN ExcuteType varchar(10), IN TriggerStop int, IN XmlData longtext)
+-- as the daemon writes them, to the table of that name in database Db: each row replaces the row of
+-- the same key. The columns are those of the table that the XML holds; a column a row leaves out (a
+-- NULL) is NULL. ExtractValue leaves the XML escapes as they are: they are turned back here; a date
+-- column takes the XML's date and time without its offset. Each database's sp_PB_Demon_Apply calls it.
+CREATE OR REPLACE PROCEDURE sp_PB_Demon_ApplyTo(IN Db varchar(64), IN TableName varchar(128), IN XmlData longtext)
 BEGIN
   DECLARE n int;
   DECLARE i int DEFAULT 1;
@@ -50,21 +50,30 @@ BEGIN
   SET SESSION group_concat_max_len = 1000000;
   SELECT GROUP_CONCAT(CONCAT('`', c.COLUMN_NAME, '`') ORDER BY c.ORDINAL_POSITION),
          GROUP_CONCAT(CONCAT('IF(ExtractValue(@demon_xml, ''count(/DataSet/DataTable[#]/', c.COLUMN_NAME, ')'') = 0, NULL, ',
+           IF(c.DATA_TYPE IN ('datetime', 'timestamp', 'date'), 'REPLACE(REGEXP_SUBSTR(', ''),
            'REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(ExtractValue(@demon_xml, ''/DataSet/DataTable[#]/', c.COLUMN_NAME, '''), ',
-           '''&lt;'', ''<''), ''&gt;'', ''>''), ''&quot;'', ''"''), ''&apos;'', ''''''''), ''&amp;'', ''&''))') ORDER BY c.ORDINAL_POSITION)
+           '''&lt;'', ''<''), ''&gt;'', ''>''), ''&quot;'', ''"''), ''&apos;'', ''''''''), ''&amp;'', ''&'')',
+           IF(c.DATA_TYPE IN ('datetime', 'timestamp', 'date'), ', ''^[0-9-]+(T[0-9:.]+)?''), ''T'', '' '')', ''), ')') ORDER BY c.ORDINAL_POSITION)
     INTO cols, vals
     FROM information_schema.COLUMNS c
-   WHERE c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = TableName
+   WHERE c.TABLE_SCHEMA = Db AND c.TABLE_NAME = TableName
      AND (LOCATE(CONCAT('<', c.COLUMN_NAME, '>'), XmlData) > 0 OR LOCATE(CONCAT('<', c.COLUMN_NAME, ' />'), XmlData) > 0);
   SET @demon_xml = XmlData;
   SET n = ExtractValue(XmlData, 'count(/DataSet/DataTable)');
   WHILE i <= n DO
-    SET @demon_sql = CONCAT('REPLACE INTO `', TableName, '` (', cols, ') VALUES (', REPLACE(vals, '#', i), ')');
+    SET @demon_sql = CONCAT('REPLACE INTO `', Db, '`.`', TableName, '` (', cols, ') VALUES (', REPLACE(vals, '#', i), ')');
     PREPARE demon_stmt FROM @demon_sql;
     EXECUTE demon_stmt;
     DEALLOCATE PREPARE demon_stmt;
     SET i = i + 1;
   END WHILE;
+END //
+
+-- A table's rows sent as XML, applied here. ExcuteType and TriggerStop are taken; every type is
+-- applied this way here.
+CREATE OR REPLACE PROCEDURE sp_PB_Demon_Apply(IN TableName varchar(128), IN ExcuteType varchar(10), IN TriggerStop int, IN XmlData longtext)
+BEGIN
+  CALL retail.sp_PB_Demon_ApplyTo(DATABASE(), TableName, XmlData);
 END //
 
 DELIMITER ;
