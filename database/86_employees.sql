@@ -29,6 +29,12 @@ CREATE TABLE IF NOT EXISTS PB_ReasonCodeManage (
 INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Field1) VALUES
   ('A01', 'A0179', 'Work display location', '0');
 
+-- Needed here; owned by stores: the columns an employee's customer policies save.
+ALTER TABLE PB_CustomerPolicy
+  ADD COLUMN IF NOT EXISTS ContractType varchar(10),
+  ADD COLUMN IF NOT EXISTS ContractLevel varchar(10),
+  ADD COLUMN IF NOT EXISTS CreditLimit varchar(30);
+
 DELIMITER //
 
 CREATE OR REPLACE PROCEDURE sp_PB_Employee_Get()
@@ -85,10 +91,31 @@ BEGIN
   DELETE l FROM PB_EmployeeLogin l WHERE l.Employee_CODE = Employee_CODE;
 END //
 
--- Needed here; owned by stores: the customer policies of the stores and employees.
+-- Needed here; owned by stores: the customer policies of the stores and employees, and their saves.
 CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Get()
 BEGIN
   SELECT c.* FROM PB_CustomerPolicy c ORDER BY c.Policy_CODE;
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Insert(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100),
+  IN PolicyValue varchar(100), IN ContractType varchar(10), IN ContractTypeName varchar(100), IN ContractLevel varchar(10), IN ContractLevelName varchar(100), IN CreditLimit varchar(30))
+BEGIN
+  INSERT INTO PB_CustomerPolicy (Policy_CODE, Store_CODE, Employee_CODE, Name, PolicyValue, ContractType, ContractLevel, CreditLimit)
+  VALUES (Policy_CODE, Store_CODE, Employee_CODE, Name, PolicyValue, ContractType, ContractLevel, CreditLimit);
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Update(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100),
+  IN PolicyValue varchar(100), IN ContractType varchar(10), IN ContractTypeName varchar(100), IN ContractLevel varchar(10), IN ContractLevelName varchar(100), IN CreditLimit varchar(30))
+BEGIN
+  UPDATE PB_CustomerPolicy c
+     SET c.Name = Name, c.PolicyValue = PolicyValue, c.ContractType = ContractType, c.ContractLevel = ContractLevel, c.CreditLimit = CreditLimit
+   WHERE c.Policy_CODE = Policy_CODE AND c.Store_CODE <=> Store_CODE AND c.Employee_CODE <=> Employee_CODE;
+END //
+
+CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Delete(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100),
+  IN PolicyValue varchar(100), IN ContractType varchar(10), IN ContractTypeName varchar(100), IN ContractLevel varchar(10), IN ContractLevelName varchar(100), IN CreditLimit varchar(30))
+BEGIN
+  DELETE c FROM PB_CustomerPolicy c WHERE c.Policy_CODE = Policy_CODE AND c.Store_CODE <=> Store_CODE AND c.Employee_CODE <=> Employee_CODE;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_PB_POSWorkDisplay_Get()

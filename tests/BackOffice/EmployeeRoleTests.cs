@@ -20,6 +20,7 @@ namespace Retail.Tests.BackOffice
             BackOfficeLogin.Start();
             BackOfficeLogin.Sql("DELETE FROM PB_Employee WHERE Employee_CODE LIKE 'T12E%'");
             BackOfficeLogin.Sql("DELETE FROM PB_EmployeeLogin WHERE Employee_CODE LIKE 'T12E%'");
+            BackOfficeLogin.Sql("DELETE FROM PB_CustomerPolicy WHERE Employee_CODE LIKE 'T12E%'");
             var bl = new BLEmployee();
             foreach (var (code, name) in new[] { ("T12E1", "Carol"), ("T12E2", "Dave") })
             {
@@ -29,6 +30,7 @@ namespace Retail.Tests.BackOffice
                 employee.Name = name;
                 employee.RoleID = "1";
                 employee.Login = new EmployeeLogin { LoginID = code.ToLower(), LoginPassword = "pw", RowState = E_RowState.Added };
+                employee.CustomerPolicyList.Add(new CustomerPolicy { Policy_CODE = "01", Employee_CODE = code, Name = "Discount", PolicyValue = "10", RowState = E_RowState.Added });
                 bl.SaveData(employee);
             }
 
@@ -36,6 +38,7 @@ namespace Retail.Tests.BackOffice
             Assert.Equal(new[] { "Carol", "Dave" }, found.Select(e => e.Name));
             Assert.Equal("t12e1", found[0].Login.LoginID);
             Assert.Equal("Administrator", found[0].RolePolicy.RoleName);
+            Assert.Equal("10", found[0].CustomerPolicyList.Single().PolicyValue);
             Assert.Equal("0", found[0].WorkDisplayLocation);
             Assert.Equal("E", found[0].Type);
             found[0].Name = "Caroline";
