@@ -36,11 +36,6 @@ CREATE TABLE IF NOT EXISTS PB_CustomerSaleTotal (
   CreditAmount decimal(18,2) NOT NULL DEFAULT 0
 );
 
--- A0114 Field1: '0' lets a store's till find the members of every store by code
--- (BLMember.GetMemberInfoByCode). Needed here; owned by base codes and options.
-INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Field1) VALUES
-  ('A01', 'A0114', 'Members of every store', '0');
-
 DELIMITER //
 
 -- Members by code (% for all); ProcType 'C' the compact rows of the till's lists, else the
