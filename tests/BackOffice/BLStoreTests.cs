@@ -114,7 +114,7 @@ namespace Retail.Tests.BackOffice
                 bl.SaveData(logo);
             }
             var screen = new BLStoreLogo();
-            List<StoreLogo> logos = ((List<StoreLogo>)screen.GetData()).FindAll(l => l.Store_CODE.StartsWith("T12"));
+            List<StoreLogo> logos = ((List<StoreLogo>)screen.GetData()).FindAll(l => l.Store_CODE == "T124" || l.Store_CODE == "T125");
             Assert.Equal(new byte[] { 0x89, 0x50, (byte)'5' }, logos.Single(l => l.Store_CODE == "T125").StoreImage);
 
             logos[0].StoreImage = new byte[] { 7 };
@@ -123,7 +123,7 @@ namespace Retail.Tests.BackOffice
             logos[1].RowState = E_RowState.Deleted;
             screen.SaveData(logos[1]);
 
-            List<StoreLogo> stored = ((List<StoreLogo>)new BLStoreLogo().GetData()).FindAll(l => l.Store_CODE.StartsWith("T12"));
+            List<StoreLogo> stored = ((List<StoreLogo>)new BLStoreLogo().GetData()).FindAll(l => l.Store_CODE == "T124" || l.Store_CODE == "T125");
             Assert.Equal(new byte[] { 7 }, stored.Single().StoreImage);
         }
 
