@@ -1,7 +1,7 @@
 -- Items and what hangs on them (BLItem, BLItemCategory, BLPLU, BLStoreItem, BLCustomerPrice,
 -- BLBatchExpiry, BLSerialItem, BLItemLocation, BLItemMessage, BLInventory). The save procedures
 -- (DLBase.SaveEntities) take every column of the entity as a parameter; the searches take "%" for
--- any. An item's stock is the sum of its PB_Inventory rows, its price in a store the store's
+-- any. An item's stock is the sum of its PB_Inventory rows (Qty), its price in a store the store's
 -- PB_StoreItem price, else the item's own.
 USE retail;
 
@@ -91,7 +91,7 @@ CREATE TABLE IF NOT EXISTS PB_BatchExpiry (
 );
 ALTER TABLE PB_BatchExpiry
   ADD COLUMN IF NOT EXISTS ExpiryDate datetime,
-  ADD COLUMN IF NOT EXISTS Qty decimal(18,3) NOT NULL DEFAULT 0;
+  ADD COLUMN IF NOT EXISTS Qty decimal(18,4) NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS PB_SerialItem (
   Store_CODE varchar(10) NOT NULL,
@@ -115,21 +115,21 @@ CREATE TABLE IF NOT EXISTS PB_ItemMessage (
 
 CREATE TABLE IF NOT EXISTS PB_Inventory (
   Store_CODE varchar(10) NOT NULL,
-  Warehouse_CODE varchar(10) NOT NULL,
+  Warehouse_CODE varchar(10) NOT NULL DEFAULT '',
   Item_CODE varchar(30) NOT NULL,
   PRIMARY KEY (Store_CODE, Warehouse_CODE, Item_CODE)
 );
-ALTER TABLE PB_Inventory ADD COLUMN IF NOT EXISTS InventoryQty decimal(18,3) NOT NULL DEFAULT 0;
+ALTER TABLE PB_Inventory ADD COLUMN IF NOT EXISTS Qty decimal(18,4) NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS PB_ItemMonthStock (
   Store_CODE varchar(10) NOT NULL,
   Item_CODE varchar(30) NOT NULL,
-  InventoryMonth varchar(10) NOT NULL,
+  InventoryMonth char(2) NOT NULL,
   PRIMARY KEY (Store_CODE, Item_CODE, InventoryMonth)
 );
 ALTER TABLE PB_ItemMonthStock
-  ADD COLUMN IF NOT EXISTS InventoryQty decimal(18,3) NOT NULL DEFAULT 0,
-  ADD COLUMN IF NOT EXISTS ReorderQty decimal(18,3) NOT NULL DEFAULT 0;
+  ADD COLUMN IF NOT EXISTS InventoryQty decimal(18,4) NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ReorderQty decimal(18,4) NOT NULL DEFAULT 0;
 
 DELIMITER //
 
@@ -138,7 +138,7 @@ CREATE OR REPLACE PROCEDURE sp_PB_Item_Get(IN Store_CODE varchar(10), IN Item_CO
 BEGIN
   SELECT i.*,
          COALESCE((SELECT s.OutPrice FROM PB_StoreItem s WHERE s.Store_CODE = Store_CODE AND s.Item_CODE = i.Item_CODE), i.OutPrice) AS StoreOutPrice,
-         (SELECT COALESCE(SUM(v.InventoryQty), 0) FROM PB_Inventory v
+         (SELECT COALESCE(SUM(v.Qty), 0) FROM PB_Inventory v
            WHERE v.Item_CODE = i.Item_CODE AND v.Store_CODE LIKE COALESCE(Store_CODE, '%')) AS InventoryQty
     FROM PB_Item i
    WHERE i.Item_CODE = Item_CODE;
@@ -152,7 +152,7 @@ CREATE OR REPLACE PROCEDURE sp_PB_Item_GetList(IN Store_CODE varchar(10), IN Ite
 BEGIN
   SELECT i.*,
          COALESCE((SELECT s.OutPrice FROM PB_StoreItem s WHERE s.Store_CODE = Store_CODE AND s.Item_CODE = i.Item_CODE), i.OutPrice) AS StoreOutPrice,
-         (SELECT COALESCE(SUM(v.InventoryQty), 0) FROM PB_Inventory v
+         (SELECT COALESCE(SUM(v.Qty), 0) FROM PB_Inventory v
            WHERE v.Item_CODE = i.Item_CODE AND v.Store_CODE LIKE COALESCE(Store_CODE, '%')
              AND v.Warehouse_CODE LIKE COALESCE(Warehouse_CODE, '%')) AS InventoryQty
     FROM PB_Item i
@@ -173,7 +173,7 @@ CREATE OR REPLACE PROCEDURE sp_PB_Item_GetByBarcode(IN Store_CODE varchar(10), I
 BEGIN
   SELECT i.*,
          COALESCE((SELECT s.OutPrice FROM PB_StoreItem s WHERE s.Store_CODE = Store_CODE AND s.Item_CODE = i.Item_CODE), i.OutPrice) AS StoreOutPrice,
-         (SELECT COALESCE(SUM(v.InventoryQty), 0) FROM PB_Inventory v
+         (SELECT COALESCE(SUM(v.Qty), 0) FROM PB_Inventory v
            WHERE v.Item_CODE = i.Item_CODE AND v.Store_CODE LIKE COALESCE(Store_CODE, '%')) AS InventoryQty
     FROM PB_Item i
    WHERE i.Barcode = Barcode OR EXISTS (SELECT 1 FROM PB_ItemAlias a WHERE a.Item_CODE = i.Item_CODE AND a.Alias = Barcode)
@@ -225,7 +225,7 @@ END //
 CREATE OR REPLACE PROCEDURE sp_PB_Item_GetInitInventory(IN Store_CODE varchar(10), IN Warehouse_CODE varchar(10), IN Item_CODE varchar(30),
   IN Language varchar(20))
 BEGIN
-  SELECT v.Store_CODE, s.Name AS StoreName, v.Warehouse_CODE, w.Name AS WareHouseName, v.Item_CODE, v.InventoryQty
+  SELECT v.Store_CODE, s.Name AS StoreName, v.Warehouse_CODE, w.Name AS WareHouseName, v.Item_CODE, v.Qty AS InventoryQty
     FROM PB_Inventory v
     LEFT JOIN PB_Store s ON s.Store_CODE = v.Store_CODE
     LEFT JOIN PB_WareHouse w ON w.Store_CODE = v.Store_CODE AND w.WareHouse_CODE = v.Warehouse_CODE
@@ -531,23 +531,23 @@ BEGIN
   DELETE m FROM PB_ItemMessage m WHERE m.MessageCode = MessageCode;
 END //
 
--- The items of a store whose stock is below what its PB_ItemMonthStock row of this month (1-12) asks.
+-- The items of a store whose stock is below the level set for this month ('01'-'12'), else the base level ('00').
 CREATE OR REPLACE PROCEDURE sp_PB_InventoryShortage_Get(IN Store_CODE varchar(10), IN Item_CODE varchar(30), IN LargeCategory varchar(32),
   IN MiddleCategory varchar(32), IN SmallCategory varchar(32))
 BEGIN
-  SELECT m.Store_CODE, i.Item_CODE, i.ItemName, i.Barcode, COALESCE(v.Qty, 0) AS InventoryQty, m.InventoryQty AS OptimalQty,
-         m.ReorderQty, m.InventoryQty - COALESCE(v.Qty, 0) AS ShortageQty
-    FROM PB_ItemMonthStock m
-    JOIN PB_Item i ON i.Item_CODE = m.Item_CODE
-    LEFT JOIN (SELECT x.Store_CODE, x.Item_CODE, SUM(x.InventoryQty) AS Qty FROM PB_Inventory x GROUP BY x.Store_CODE, x.Item_CODE) v
-           ON v.Store_CODE = m.Store_CODE AND v.Item_CODE = m.Item_CODE
-   WHERE m.InventoryMonth = CAST(MONTH(CURDATE()) AS char)
-     AND m.Store_CODE LIKE COALESCE(Store_CODE, '%') AND i.Item_CODE LIKE COALESCE(Item_CODE, '%')
-     AND COALESCE(i.LargeCategory, '') LIKE COALESCE(LargeCategory, '%')
-     AND COALESCE(i.MiddleCategory, '') LIKE COALESCE(MiddleCategory, '%')
-     AND COALESCE(i.SmallCategory, '') LIKE COALESCE(SmallCategory, '%')
-     AND COALESCE(v.Qty, 0) < m.InventoryQty
-   ORDER BY m.Store_CODE, i.Item_CODE;
+  SELECT x.Store_CODE, x.Item_CODE, x.ItemName, x.InventoryQty, x.OptimalQty, x.ReorderQty, x.OptimalQty - x.InventoryQty AS ShortageQty
+    FROM (SELECT b.Store_CODE, b.Item_CODE, i.ItemName, b.ReorderQty,
+                 (SELECT COALESCE(SUM(v.Qty), 0) FROM PB_Inventory v WHERE v.Store_CODE = b.Store_CODE AND v.Item_CODE = b.Item_CODE) AS InventoryQty,
+                 COALESCE(NULLIF(m.InventoryQty, 0), b.InventoryQty) AS OptimalQty
+            FROM PB_ItemMonthStock b
+            JOIN PB_Item i ON i.Item_CODE = b.Item_CODE
+            LEFT JOIN PB_ItemMonthStock m ON m.Store_CODE = b.Store_CODE AND m.Item_CODE = b.Item_CODE AND m.InventoryMonth = DATE_FORMAT(CURDATE(), '%m')
+           WHERE b.InventoryMonth = '00' AND b.Store_CODE LIKE COALESCE(Store_CODE, '%') AND b.Item_CODE LIKE COALESCE(Item_CODE, '%')
+             AND COALESCE(i.LargeCategory, '') LIKE COALESCE(LargeCategory, '%')
+             AND COALESCE(i.MiddleCategory, '') LIKE COALESCE(MiddleCategory, '%')
+             AND COALESCE(i.SmallCategory, '') LIKE COALESCE(SmallCategory, '%')) x
+   WHERE x.InventoryQty < x.OptimalQty
+   ORDER BY x.Store_CODE, x.Item_CODE;
 END //
 
 DELIMITER ;

@@ -56,7 +56,7 @@ namespace Retail.Tests.BackOffice
             pear.ItemName = "T12 Pear";
             pear.Barcode = "T12-8801";
             bl.SaveData(pear);
-            Sql(db, "INSERT INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, InventoryQty) VALUES ('1000', '01', 'T12-A1', 5)");
+            Sql(db, "INSERT INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, Qty) VALUES ('1000', '01', 'T12-A1', 5)");
 
             var screen = new BLItem();
             List<Item> items = screen.GetDataList("1000", "%", "%", "%", "%", "%", "%", "T12 ");
@@ -264,12 +264,12 @@ namespace Retail.Tests.BackOffice
         }
 
         [Fact]
-        public void ItemsBelowThisMonthsStockAreShort()
+        public void ItemsBelowThisMonthsLevelElseTheBaseLevelAreShort()
         {
             IAccessLayer db = Clear("PB_Item", "PB_Inventory", "PB_ItemMonthStock");
             AddItems(db, "T12-V1", "T12-V2");
-            Sql(db, "INSERT INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, InventoryQty) VALUES ('1000', '01', 'T12-V1', 2), ('1000', '01', 'T12-V2', 10)");
-            Sql(db, "INSERT INTO PB_ItemMonthStock (Store_CODE, Item_CODE, InventoryMonth, InventoryQty, ReorderQty) VALUES ('1000', 'T12-V1', MONTH(CURDATE()), 5, 12), ('1000', 'T12-V2', MONTH(CURDATE()), 5, 12)");
+            Sql(db, "INSERT INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, Qty) VALUES ('1000', '01', 'T12-V1', 2), ('1000', '01', 'T12-V2', 10)");
+            Sql(db, "INSERT INTO PB_ItemMonthStock (Store_CODE, Item_CODE, InventoryMonth, InventoryQty, ReorderQty) VALUES ('1000', 'T12-V1', '00', 3, 12), ('1000', 'T12-V1', DATE_FORMAT(CURDATE(), '%m'), 5, 0), ('1000', 'T12-V2', '00', 5, 12)");
 
             var shortage = (DataTable)new BLInventory().GetData("1000", "T12-V%", "%", "%", "%");
             DataRow row = shortage.Rows.Cast<DataRow>().Single();

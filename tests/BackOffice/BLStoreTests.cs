@@ -135,6 +135,7 @@ namespace Retail.Tests.BackOffice
             var company = (Company)bl.GetData();
             string name = company.BusinessName;
             string owner = company.Customer.Name;
+            string city = company.City;
             company.BusinessName = "T12 Trading";
             company.City = "Port Louis";
             company.Customer.Name = "T12 Owner";
@@ -146,6 +147,7 @@ namespace Retail.Tests.BackOffice
             Assert.Equal("T12 Owner", saved.Customer.Name);
 
             saved.BusinessName = name;
+            saved.City = city;
             saved.Customer.Name = owner;
             bl.SaveData(saved);
             Assert.Equal(name, ((Company)new BLCompany().GetData()).BusinessName);
