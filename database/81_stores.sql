@@ -84,20 +84,27 @@ END //
 
 
 -- A customer policy of a store (Employee_CODE empty) or of an employee (DLEmployee saves those).
-CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Insert(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100), IN PolicyValue varchar(100))
+-- The contract fields the till gives a customer's policy come as parameters too, not stored.
+CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Insert(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100), IN PolicyValue varchar(100),
+  IN ContractType varchar(10), IN ContractTypeName varchar(100), IN ContractLevel varchar(10), IN ContractLevelName varchar(100),
+  IN CreditLimit varchar(50))
 BEGIN
   INSERT INTO PB_CustomerPolicy (Policy_CODE, Store_CODE, Employee_CODE, Name, PolicyValue)
   VALUES (Policy_CODE, Store_CODE, Employee_CODE, Name, PolicyValue);
 END //
 
-CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Update(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100), IN PolicyValue varchar(100))
+CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Update(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100), IN PolicyValue varchar(100),
+  IN ContractType varchar(10), IN ContractTypeName varchar(100), IN ContractLevel varchar(10), IN ContractLevelName varchar(100),
+  IN CreditLimit varchar(50))
 BEGIN
   UPDATE PB_CustomerPolicy c
      SET c.Name = Name, c.PolicyValue = PolicyValue
    WHERE c.Policy_CODE = Policy_CODE AND c.Store_CODE <=> Store_CODE AND c.Employee_CODE <=> Employee_CODE;
 END //
 
-CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Delete(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100), IN PolicyValue varchar(100))
+CREATE OR REPLACE PROCEDURE sp_PB_CustomerPolicy_Delete(IN Policy_CODE varchar(10), IN Store_CODE varchar(10), IN Employee_CODE varchar(20), IN Name varchar(100), IN PolicyValue varchar(100),
+  IN ContractType varchar(10), IN ContractTypeName varchar(100), IN ContractLevel varchar(10), IN ContractLevelName varchar(100),
+  IN CreditLimit varchar(50))
 BEGIN
   DELETE c FROM PB_CustomerPolicy c
    WHERE c.Policy_CODE = Policy_CODE AND c.Store_CODE <=> Store_CODE AND c.Employee_CODE <=> Employee_CODE;

@@ -233,6 +233,8 @@ BEGIN
    ORDER BY v.Store_CODE, v.Warehouse_CODE;
 END //
 
+-- The item's price in a store, its stock and the till's flags come as parameters too (they are
+-- properties of Item) but are not columns of PB_Item.
 CREATE OR REPLACE PROCEDURE sp_PB_Item_Insert(IN Item_CODE varchar(30), IN ItemName varchar(200),
   IN ItemType varchar(10), IN Barcode varchar(50), IN IsService tinyint, IN Standard varchar(100),
   IN UnitCodeName varchar(50), IN SerialMultiSection varchar(10), IN DESC1 varchar(500), IN DESC2 varchar(500),
@@ -242,7 +244,8 @@ CREATE OR REPLACE PROCEDURE sp_PB_Item_Insert(IN Item_CODE varchar(30), IN ItemN
   IN RentalSection varchar(10), IN RentalType varchar(10), IN SaleInBackOfficeOnly varchar(10),
   IN DiscountUse varchar(10), IN OpenPrice tinyint, IN NotRefund tinyint, IN PointUse varchar(10),
   IN PointRate varchar(50), IN OutRateBracket varchar(10), IN InRateBracket varchar(10),
-  IN CommissionProcessType varchar(10))
+  IN CommissionProcessType varchar(10), IN StoreOutPrice varchar(50), IN InventoryQty varchar(50),
+  IN OutPricedecimal decimal(18,4), IN DidSetInventoryQty tinyint, IN expiryAddSall tinyint)
 BEGIN
   INSERT INTO PB_Item (Item_CODE, ItemName, ItemType, Barcode, IsService, Standard, UnitCodeName, SerialMultiSection,
     DESC1, DESC2, DESC3, expiryAddReceiving, InPrice, OutPrice, MinimumOutPrice, InQty, MemberQty, PublicItem,
@@ -264,7 +267,8 @@ CREATE OR REPLACE PROCEDURE sp_PB_Item_Update(IN Item_CODE varchar(30), IN ItemN
   IN RentalSection varchar(10), IN RentalType varchar(10), IN SaleInBackOfficeOnly varchar(10),
   IN DiscountUse varchar(10), IN OpenPrice tinyint, IN NotRefund tinyint, IN PointUse varchar(10),
   IN PointRate varchar(50), IN OutRateBracket varchar(10), IN InRateBracket varchar(10),
-  IN CommissionProcessType varchar(10))
+  IN CommissionProcessType varchar(10), IN StoreOutPrice varchar(50), IN InventoryQty varchar(50),
+  IN OutPricedecimal decimal(18,4), IN DidSetInventoryQty tinyint, IN expiryAddSall tinyint)
 BEGIN
   UPDATE PB_Item i
      SET i.ItemName = ItemName, i.ItemType = ItemType, i.Barcode = Barcode, i.IsService = COALESCE(IsService, 0),
@@ -289,7 +293,8 @@ CREATE OR REPLACE PROCEDURE sp_PB_Item_Delete(IN Item_CODE varchar(30), IN ItemN
   IN RentalSection varchar(10), IN RentalType varchar(10), IN SaleInBackOfficeOnly varchar(10),
   IN DiscountUse varchar(10), IN OpenPrice tinyint, IN NotRefund tinyint, IN PointUse varchar(10),
   IN PointRate varchar(50), IN OutRateBracket varchar(10), IN InRateBracket varchar(10),
-  IN CommissionProcessType varchar(10))
+  IN CommissionProcessType varchar(10), IN StoreOutPrice varchar(50), IN InventoryQty varchar(50),
+  IN OutPricedecimal decimal(18,4), IN DidSetInventoryQty tinyint, IN expiryAddSall tinyint)
 BEGIN
   DELETE i FROM PB_Item i WHERE i.Item_CODE = Item_CODE;
 END //
