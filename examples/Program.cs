@@ -14,8 +14,9 @@ namespace Examples
                 case "resource": ResourceExample.Run(); return 0;
                 case "utilities": UtilitiesExample.Run(); return 0;
                 case "wrappers": WrappersExample.Run(); return 0;
+                case "daemon": DaemonExample.Run(); return 0;
             }
-            Console.Error.WriteLine("Usage: Examples.exe gateway | biostar BIOSTAR_URL | resource | utilities | wrappers");
+            Console.Error.WriteLine("Usage: Examples.exe gateway | biostar BIOSTAR_URL | resource | utilities | wrappers | daemon");
             return 2;
         }
     }
