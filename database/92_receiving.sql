@@ -279,7 +279,7 @@ END //
 -- Goods received (closed receipts) by day and vendor: quantity, amounts and the profit rate in
 -- percent on the sale price, or on the cost when base code A0122's Field10 is '1'.
 CREATE OR REPLACE PROCEDURE sp_PB_DayReceivingTotal_Get(IN Store_CODE varchar(10), IN StartDate varchar(8), IN EndDate varchar(8),
-  IN Customer_CODE varchar(20), IN LargeCategory varchar(20), IN Item_CODE varchar(30))
+  IN Customer_CODE varchar(20), IN LargeCategory varchar(32), IN Item_CODE varchar(30))
 BEGIN
   DECLARE onCost int DEFAULT (SELECT COUNT(*) FROM PB_BASD a WHERE a.BAS_CODE = 'A0122' AND a.Field10 = '1');
   SELECT d.HDATE, b.Customer_CODE, c.Name AS CustomerName, COUNT(DISTINCT d.HNO) AS BillCount, SUM(d.InQty) AS InQty,
@@ -292,7 +292,7 @@ BEGIN
     LEFT JOIN PB_Item i ON i.Item_CODE = d.Item_CODE
    WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN StartDate AND EndDate AND d.Status = 'C' AND b.HIDE = '0'
      AND (COALESCE(Customer_CODE, '') IN ('', '%') OR b.Customer_CODE = Customer_CODE)
-     AND (COALESCE(LargeCategory, '') IN ('', '%') OR i.CategoryCode = LargeCategory)
+     AND (COALESCE(LargeCategory, '') IN ('', '%') OR i.LargeCategory = LargeCategory)
      AND (COALESCE(Item_CODE, '') IN ('', '%') OR d.Item_CODE = Item_CODE)
    GROUP BY d.HDATE, b.Customer_CODE, c.Name
    ORDER BY d.HDATE, b.Customer_CODE;

@@ -252,27 +252,30 @@ BEGIN
     FROM PB_BASD b WHERE b.BASH_CODE = BillSection AND b.HIDE = '0' ORDER BY b.BAS_CODE;
 END //
 
--- Items of a store whose stock is below the level set for this month (else the base level '00').
-CREATE OR REPLACE PROCEDURE sp_PB_InventoryShortage_Get(IN Store_CODE varchar(10), IN Item_CODE varchar(30), IN LargeCategory varchar(20),
-  IN MiddleCategory varchar(20), IN SmallCategory varchar(20))
+-- Items of a store whose stock is below the level set for this month (else the base level '00'); the
+-- filters are LIKE patterns (empty for all).
+CREATE OR REPLACE PROCEDURE sp_PB_InventoryShortage_Get(IN Store_CODE varchar(10), IN Item_CODE varchar(30), IN LargeCategory varchar(32),
+  IN MiddleCategory varchar(32), IN SmallCategory varchar(32))
 BEGIN
-  SELECT x.Item_CODE, x.ItemName, x.InventoryQty, x.OptimalQty, x.ReorderQty, x.OptimalQty - x.InventoryQty AS ShortageQty
-    FROM (SELECT b.Item_CODE, i.ItemName,
+  SELECT x.Store_CODE, x.Item_CODE, x.ItemName, x.InventoryQty, x.OptimalQty, x.ReorderQty, x.OptimalQty - x.InventoryQty AS ShortageQty
+    FROM (SELECT b.Store_CODE, b.Item_CODE, i.ItemName,
                  COALESCE((SELECT SUM(v.Qty) FROM PB_Inventory v WHERE v.Store_CODE = b.Store_CODE AND v.Item_CODE = b.Item_CODE), 0) AS InventoryQty,
                  COALESCE(NULLIF(m.InventoryQty, 0), b.InventoryQty) AS OptimalQty, b.ReorderQty
             FROM PB_ItemMonthStock b
             LEFT JOIN PB_ItemMonthStock m ON m.Store_CODE = b.Store_CODE AND m.Item_CODE = b.Item_CODE AND m.InventoryMonth = DATE_FORMAT(NOW(), '%m')
             LEFT JOIN PB_Item i ON i.Item_CODE = b.Item_CODE
-           WHERE b.Store_CODE = Store_CODE AND b.InventoryMonth = '00'
-             AND (COALESCE(Item_CODE, '') IN ('', '%') OR b.Item_CODE = Item_CODE)
-             AND (COALESCE(LargeCategory, '') IN ('', '%') OR i.CategoryCode = LargeCategory)) x
+           WHERE b.InventoryMonth = '00'
+             AND b.Store_CODE LIKE COALESCE(NULLIF(Store_CODE, ''), '%') AND b.Item_CODE LIKE COALESCE(NULLIF(Item_CODE, ''), '%')
+             AND COALESCE(i.LargeCategory, '') LIKE COALESCE(NULLIF(LargeCategory, ''), '%')
+             AND COALESCE(i.MiddleCategory, '') LIKE COALESCE(NULLIF(MiddleCategory, ''), '%')
+             AND COALESCE(i.SmallCategory, '') LIKE COALESCE(NULLIF(SmallCategory, ''), '%')) x
    WHERE x.InventoryQty < x.OptimalQty
-   ORDER BY x.Item_CODE;
+   ORDER BY x.Store_CODE, x.Item_CODE;
 END //
 
 -- The levels of a store's items, one row per item with months 0 (base) to 12 and the reorder quantity.
-CREATE OR REPLACE PROCEDURE sp_PB_ItemMonthStock_Get(IN Store_CODE varchar(10), IN Item_CODE varchar(30), IN ItemGroup varchar(20), IN InventoryMonth varchar(2),
-  IN LargeCategory varchar(20), IN MiddleCategory varchar(20), IN SmallCategory varchar(20), IN Manufacture varchar(20))
+CREATE OR REPLACE PROCEDURE sp_PB_ItemMonthStock_Get(IN Store_CODE varchar(10), IN Item_CODE varchar(30), IN ItemGroup varchar(32), IN InventoryMonth varchar(2),
+  IN LargeCategory varchar(32), IN MiddleCategory varchar(32), IN SmallCategory varchar(32), IN Manufacture varchar(100))
 BEGIN
   SELECT m.Item_CODE, i.ItemName,
          SUM(IF(m.InventoryMonth = '00', m.InventoryQty, 0)) AS InventoryMonth0, SUM(IF(m.InventoryMonth = '01', m.InventoryQty, 0)) AS InventoryMonth1,
@@ -286,7 +289,11 @@ BEGIN
     LEFT JOIN PB_Item i ON i.Item_CODE = m.Item_CODE
    WHERE (COALESCE(Store_CODE, '') IN ('', '%') OR m.Store_CODE = Store_CODE)
      AND (COALESCE(Item_CODE, '') IN ('', '%') OR m.Item_CODE = Item_CODE)
-     AND (COALESCE(LargeCategory, '') IN ('', '%') OR i.CategoryCode = LargeCategory)
+     AND (COALESCE(ItemGroup, '') IN ('', '%') OR i.CategoryCode = ItemGroup)
+     AND (COALESCE(LargeCategory, '') IN ('', '%') OR i.LargeCategory = LargeCategory)
+     AND (COALESCE(MiddleCategory, '') IN ('', '%') OR i.MiddleCategory = MiddleCategory)
+     AND (COALESCE(SmallCategory, '') IN ('', '%') OR i.SmallCategory = SmallCategory)
+     AND (COALESCE(Manufacture, '') IN ('', '%') OR i.Manufacture = Manufacture)
    GROUP BY m.Item_CODE, i.ItemName
    ORDER BY m.Item_CODE;
 END //

@@ -8,7 +8,8 @@
 --   deliveries: PB_SHIPINFOMATION, one row per delivered bill (HNO holds the bill's BillNumber);
 --   shifts: PB_WorkChange cashier outs (ProcessType '1') with the cash counted in and out;
 --   cash put in or taken out of a till: PB_CashInOut (InOutType 'I' in, 'O' out);
---   expenses: PB_Expense; receipts: PB_PurchaseBill(Detail) of 92_receiving.sql; stock: PB_Inventory.
+--   expenses: PB_Expense with their accounts (PB_Account); receipts: PB_PurchaseBill(Detail) of
+--   92_receiving.sql; stock: PB_Inventory.
 -- Columns inside procedures carry their table alias (a bare name is the parameter).
 USE retail;
 
@@ -47,20 +48,6 @@ ALTER TABLE PB_CashInOut
   ADD COLUMN IF NOT EXISTS Amount decimal(18,4) NOT NULL DEFAULT 0,
   ADD COLUMN IF NOT EXISTS Employee_CODE varchar(20),
   ADD COLUMN IF NOT EXISTS Note varchar(500);
-
-CREATE TABLE IF NOT EXISTS PB_Expense (
-  SEQ int NOT NULL AUTO_INCREMENT PRIMARY KEY
-);
-ALTER TABLE PB_Expense
-  ADD COLUMN IF NOT EXISTS Store_CODE varchar(10),
-  ADD COLUMN IF NOT EXISTS PayTime datetime NULL,
-  ADD COLUMN IF NOT EXISTS AccountName varchar(100),
-  ADD COLUMN IF NOT EXISTS InvoiceNumber varchar(40),
-  ADD COLUMN IF NOT EXISTS Amount decimal(18,4) NOT NULL DEFAULT 0,
-  ADD COLUMN IF NOT EXISTS Tax decimal(18,4) NOT NULL DEFAULT 0,
-  ADD COLUMN IF NOT EXISTS TotalAmount decimal(18,4) NOT NULL DEFAULT 0,
-  ADD COLUMN IF NOT EXISTS Employee_CODE varchar(20),
-  ADD COLUMN IF NOT EXISTS Notes varchar(500);
 
 DELIMITER //
 
@@ -356,14 +343,16 @@ BEGIN
    ORDER BY Category, Item;
 END //
 
--- The store's expenses paid on the days (read twice by the caller).
+-- The store's expenses of the days (read twice by the caller), with their accounts' names.
 CREATE OR REPLACE PROCEDURE sp_PB_GetManagementExpensesReport(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
 BEGIN
-  SELECT DATE_FORMAT(x.PayTime, '%Y-%m-%d %H:%i:%s') AS PayTime, x.AccountName, x.InvoiceNumber, x.Tax, x.TotalAmount, x.Amount,
-         COALESCE(e.Name, x.Employee_CODE) AS PlacedBy, x.Notes
-    FROM PB_Expense x LEFT JOIN PB_Employee e ON e.Employee_CODE = x.Employee_CODE
-   WHERE x.Store_CODE = Store_CODE AND DATE_FORMAT(x.PayTime, '%Y%m%d') BETWEEN Start_Date AND End_Date
-   ORDER BY x.PayTime, x.SEQ;
+  SELECT x.PayTime, COALESCE(a.Name, x.ACCOUNT_CODE) AS AccountName, x.InvoiceNumber, x.Tax, x.TotalAmount, x.Amount,
+         COALESCE(e.Name, x.PlacedBy) AS PlacedBy, x.Notes
+    FROM PB_Expense x
+    LEFT JOIN PB_Account a ON a.ACCOUNT_CODE = x.ACCOUNT_CODE
+    LEFT JOIN PB_Employee e ON e.Employee_CODE = x.PlacedBy
+   WHERE x.Store_CODE = Store_CODE AND x.HDATE BETWEEN Start_Date AND End_Date
+   ORDER BY x.HDATE, x.PayTime, x.SEQ;
 END //
 
 DELIMITER ;

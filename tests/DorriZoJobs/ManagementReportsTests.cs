@@ -40,7 +40,8 @@ namespace Retail.Tests.DorriZoJobs
                 + "('9014', '01', 'SERVICE', '1', '2026-11-15 08:00:00', '2026-11-15 18:00:00', 100, 130)");
             Sql(db, "INSERT INTO PB_CashInOut (Store_CODE, POS_CODE, HDATE, InOutTime, InOutType, AccountName, Amount, Employee_CODE) VALUES "
                 + "('9014', '01', '20261115', '2026-11-15 12:00:00', 'I', 'Float', 10, 'SERVICE'), ('9014', '01', '20261115', '2026-11-15 13:00:00', 'O', 'Milk', 4, 'SERVICE')");
-            Sql(db, "INSERT INTO PB_Expense (Store_CODE, PayTime, AccountName, InvoiceNumber, Amount, Tax, TotalAmount, Employee_CODE) VALUES ('9014', '2026-11-15 09:00:00', 'Rent', 'R-14', 50, 5, 55, 'SERVICE')");
+            Sql(db, "REPLACE INTO PB_Account (ACCOUNT_CODE, Name) VALUES ('T14R', 'Rent')");
+            Sql(db, "INSERT INTO PB_Expense (Store_CODE, HDATE, PayTime, ACCOUNT_CODE, InvoiceNumber, Amount, Tax, TotalAmount, PlacedBy) VALUES ('9014', '20261115', '2026-11-15 09:00:00', 'T14R', 'R-14', 50, 5, 55, 'SERVICE')");
             Sql(db, "INSERT INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, Qty) VALUES ('9014', '', 'T14-M1', 7)");
             Sql(db, "INSERT INTO PB_PurchaseBill (Store_CODE, HDATE, HNO, Customer_CODE, Status, Reg_Date) VALUES ('9014', '20261115', '000001', 'T14V', 'C', '2026-11-15 08:30:00')");
             Sql(db, "INSERT INTO PB_PurchaseBillDetail (Store_CODE, HDATE, HNO, INO, Status, Item_CODE, TaxSalesH_CODE, InQty, Price, Amount, Tax, TotalAmount) VALUES "
