@@ -331,12 +331,6 @@ BEGIN
    GROUP BY p.Promotion_CODE;
 END //
 
--- needed here; owned by items/stores/base-code master data
-CREATE OR REPLACE PROCEDURE sp_PB_Item_GetByBarcode(IN Store_CODE varchar(10), IN Barcode varchar(50))
-BEGIN
-  SELECT i.* FROM PB_Item i WHERE i.Barcode = Barcode AND i.HIDE = '0';
-END //
-
 DELIMITER ;
 
 -- The base codes the till reads. A02: A0154 / A0156 a work order's / rental's least deposit
