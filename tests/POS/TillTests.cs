@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
@@ -36,8 +35,9 @@ namespace Retail.Tests.POS
         }
 
         /// <summary>
-        /// The till's own rows: two items (T13-A at 1.99 under a 10 % tax, T13-B at 2.49 untaxed), the
-        /// till itself with the store's receipt settings; then the till starts from its splash.
+        /// The till's own rows: items T13-A at 1.99 under a 10 % tax, T13-B at 2.49 untaxed, T13-R a
+        /// rental at 5.00, and the till itself with the store's receipt settings; then the till starts
+        /// from its splash in the mode.
         /// </summary>
         private static void StartTill(LoginPOS.E_POSMode mode)
         {
@@ -265,12 +265,9 @@ namespace Retail.Tests.POS
 
             public POSAC Check { get; set; }
 
-            public List<string> Asked { get; } = new List<string>();
-
             public override IMessage Invoke(IMessage msg)
             {
                 IMethodCallMessage call = (IMethodCallMessage)msg;
-                Asked.Add(call.MethodName);
                 object result = null;
                 switch (call.MethodName)
                 {
