@@ -473,14 +473,6 @@ BEGIN
   DELETE c FROM PB_CustomerPrice c WHERE c.Store_CODE = Store_CODE AND c.Customer_CODE = Customer_CODE AND c.Item_CODE = Item_CODE;
 END //
 
--- needed here; owned by receiving/stock: the batches of an item in a store (BLBatchExpiry).
-CREATE OR REPLACE PROCEDURE sp_PB_BatchNo_Get(IN Item_CODE varchar(30), IN Store_CODE varchar(10))
-BEGIN
-  SELECT b.* FROM PB_BatchExpiry b
-   WHERE b.Item_CODE LIKE COALESCE(Item_CODE, '%') AND b.Store_CODE LIKE COALESCE(Store_CODE, '%')
-   ORDER BY b.Store_CODE, b.Item_CODE, b.BatchNo;
-END //
-
 CREATE OR REPLACE PROCEDURE sp_PB_SerialItem_Get(IN Store_CODE varchar(10), IN Item_CODE varchar(30), IN Warehouse_CODE varchar(10))
 BEGIN
   SELECT s.* FROM PB_SerialItem s
@@ -534,25 +526,6 @@ END //
 CREATE OR REPLACE PROCEDURE sp_PB_ItemMessage_Delete(IN MessageCode varchar(30), IN Message varchar(500))
 BEGIN
   DELETE m FROM PB_ItemMessage m WHERE m.MessageCode = MessageCode;
-END //
-
--- The items of a store whose stock is below the level set for this month ('01'-'12'), else the base level ('00').
-CREATE OR REPLACE PROCEDURE sp_PB_InventoryShortage_Get(IN Store_CODE varchar(10), IN Item_CODE varchar(30), IN LargeCategory varchar(32),
-  IN MiddleCategory varchar(32), IN SmallCategory varchar(32))
-BEGIN
-  SELECT x.Store_CODE, x.Item_CODE, x.ItemName, x.InventoryQty, x.OptimalQty, x.ReorderQty, x.OptimalQty - x.InventoryQty AS ShortageQty
-    FROM (SELECT b.Store_CODE, b.Item_CODE, i.ItemName, b.ReorderQty,
-                 (SELECT COALESCE(SUM(v.Qty), 0) FROM PB_Inventory v WHERE v.Store_CODE = b.Store_CODE AND v.Item_CODE = b.Item_CODE) AS InventoryQty,
-                 COALESCE(NULLIF(m.InventoryQty, 0), b.InventoryQty) AS OptimalQty
-            FROM PB_ItemMonthStock b
-            JOIN PB_Item i ON i.Item_CODE = b.Item_CODE
-            LEFT JOIN PB_ItemMonthStock m ON m.Store_CODE = b.Store_CODE AND m.Item_CODE = b.Item_CODE AND m.InventoryMonth = DATE_FORMAT(CURDATE(), '%m')
-           WHERE b.InventoryMonth = '00' AND b.Store_CODE LIKE COALESCE(Store_CODE, '%') AND b.Item_CODE LIKE COALESCE(Item_CODE, '%')
-             AND COALESCE(i.LargeCategory, '') LIKE COALESCE(LargeCategory, '%')
-             AND COALESCE(i.MiddleCategory, '') LIKE COALESCE(MiddleCategory, '%')
-             AND COALESCE(i.SmallCategory, '') LIKE COALESCE(SmallCategory, '%')) x
-   WHERE x.InventoryQty < x.OptimalQty
-   ORDER BY x.Store_CODE, x.Item_CODE;
 END //
 
 DELIMITER ;
