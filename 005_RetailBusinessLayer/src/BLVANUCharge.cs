@@ -55,6 +55,7 @@ namespace Retail.BusinessLayer
                 if (this.ClassType == null)
                     return;
 
+                this.CreditCardProcessor = (ICreditCardProcessor)Activator.CreateInstance(this.ClassType);
                 this.State = true;
             }
             catch
@@ -141,8 +142,6 @@ namespace Retail.BusinessLayer
 
                 //get Response
                 transtype = request.PaymentData.TransactionType;
-                // Nothing in this class assigns CreditCardProcessor, so this call needs it to have
-                // been set from outside beforehand.
                 ICCResponse response = this.CreditCardProcessor.Authorize(request);
 
                 return this.AddResponseInPOSACList(response, transtype);

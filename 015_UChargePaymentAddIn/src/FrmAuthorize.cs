@@ -1269,7 +1269,7 @@ namespace UChargePaymentAddIn
                                         response = ProcessorLogic.DoAuthorize(authRequest,
                                                                             Convert.ToDecimal(vaninfo.Amount),
                                                                             currMSRdata,
-                                                                            currMSRdata.CardNumber,
+                                                                            currMSRdata?.CardNumber ?? vaninfo.Cardno,
                                                                             strCardExp,
                                                                             vaninfo.Zipcode,
                                                                             vaninfo.street,

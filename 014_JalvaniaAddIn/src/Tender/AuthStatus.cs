@@ -13,8 +13,10 @@ namespace Jalvania.AddIn.Tender
         SettlementFailure,
         SettlementFailureAll,
         Approved,
-        Authorized,
         PreAuthorized,
-        AuthorityDeclined
+
+        // Names another version gives the same states.
+        Authorized = Approved,
+        AuthorityDeclined = AuthrozationFailure
     }
 }

@@ -18,22 +18,24 @@ namespace Jalvania.AddIn.Tender
         PreauthComplete,
         DebitSale,
         DebitReturn,
-        CreditAuth,
         Sale,
-        Sales,
-        SaleReturn,
-        SaleDebit,
-        Return,
         ReturnOffline,
         Authorize,
-        Authorization,
-        PreAuth,
-        PreAuthComplete,
-        PreAuthorization,
         PrepaidReturn,
-        DebitPurchase,
         Tip,
-        CreditVoid,
-        DebitVoid
+        DebitVoid,
+
+        // Names another version gives the same transactions.
+        Sales = Sale,
+        SaleDebit = DebitSale,
+        DebitPurchase = DebitSale,
+        SaleReturn = DebitReturn,
+        Return = Refund,
+        Authorization = Authorize,
+        CreditAuth = Authorize,
+        PreAuth = Preauth,
+        PreAuthorization = Preauth,
+        PreAuthComplete = PreauthComplete,
+        CreditVoid = Void
     }
 }

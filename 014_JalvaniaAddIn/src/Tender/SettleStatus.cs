@@ -10,9 +10,11 @@ namespace Jalvania.AddIn.Tender
         Settled,
         Failed,
         Duplicated,
-        Success,
         Outstanding,
-        SettleFailed,
-        SettlementSucceeded
+
+        // Names another version gives the same states.
+        Success = Settled,
+        SettlementSucceeded = Settled,
+        SettleFailed = Failed
     }
 }
