@@ -316,7 +316,7 @@ namespace ZENMETOR.Util
 
         private void btn_Click(object sender, EventArgs e)
         {
-            Button Src = (Button)sender;
+            Control Src = (Control)sender;
 
             switch (Src.Name)
             {
