@@ -5,10 +5,14 @@ USE retail;
 
 CREATE TABLE IF NOT EXISTS PB_POSDevice (
   Store_CODE varchar(10) NOT NULL, POS_CODE varchar(10) NOT NULL, SettingType varchar(10) NOT NULL,
-  ModelCode varchar(20), ModelName varchar(100), Port varchar(20), PortProperty text,
-  IPAddr varchar(100), TermID varchar(50), String1 varchar(200), String2 varchar(200), String3 varchar(200),
   PRIMARY KEY (Store_CODE, POS_CODE, SettingType)
 );
+ALTER TABLE PB_POSDevice
+  ADD COLUMN IF NOT EXISTS ModelCode varchar(20), ADD COLUMN IF NOT EXISTS ModelName varchar(100),
+  ADD COLUMN IF NOT EXISTS Port varchar(50), ADD COLUMN IF NOT EXISTS PortProperty text,
+  ADD COLUMN IF NOT EXISTS IPAddr varchar(100), ADD COLUMN IF NOT EXISTS TermID varchar(50),
+  ADD COLUMN IF NOT EXISTS String1 varchar(200), ADD COLUMN IF NOT EXISTS String2 varchar(200),
+  ADD COLUMN IF NOT EXISTS String3 varchar(200);
 
 -- The approval a payment carries (columns of POSAC the drivers read).
 ALTER TABLE PB_POSAC ADD COLUMN IF NOT EXISTS Appno varchar(50);
