@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.ServiceModel;
+using System.Threading;
 using UChargePaymentAddIn.UChargeSvcR2;
 
 namespace UChargeGateway
@@ -20,7 +21,7 @@ namespace UChargeGateway
         UCResponse DoTransaction(UCRequest ucCR);
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single, UseSynchronizationContext = false)]
     public class UChargeGateway : IUChargeGateway, IDisposable
     {
         private readonly string m_UserId, m_Password;
@@ -41,9 +42,19 @@ namespace UChargeGateway
         /// <summary>The largest amount approved, in cents.</summary>
         public long LimitCents { get; }
 
-        public void Start() { m_Host.Open(); }
+        public void Start() { OnOwnThread(m_Host.Open); }
 
-        public void Dispose() { m_Host.Close(); }
+        public void Dispose() { OnOwnThread(m_Host.Close); }
+
+        /// <summary>Mono's ServiceHost leaves a transaction scope on the thread that opens or closes it: not the caller's.</summary>
+        private static void OnOwnThread(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception ex) { error = ex; } });
+            thread.Start();
+            thread.Join();
+            if (error != null) throw error;
+        }
 
         public UCResponse DoTransaction(UCRequest req)
         {
