@@ -15,8 +15,9 @@ namespace Examples
                 case "utilities": UtilitiesExample.Run(); return 0;
                 case "wrappers": WrappersExample.Run(); return 0;
                 case "daemon": DaemonExample.Run(); return 0;
+                case "card": CardAddInExample.Run(); return 0;
             }
-            Console.Error.WriteLine("Usage: Examples.exe gateway | biostar BIOSTAR_URL | resource | utilities | wrappers | daemon");
+            Console.Error.WriteLine("Usage: Examples.exe gateway | biostar BIOSTAR_URL | resource | utilities | wrappers | daemon | card");
             return 2;
         }
     }
