@@ -1,25 +1,8 @@
 -- Auto-mail layout groups saved by their RowState (DLAutoMailLayoutOptionsGroup.SaveData; the
 -- tables are 40_automail.sql's): a group with the reports it mails (@MenuIDs, the menus' IDs
--- comma-separated). And the devices of the tills (PB_POSDevice) that the cash approval
--- (BLCashApproval) and the till's splash read: SettingType V00 the card terminal (VAN), X00 the
--- cash approval terminal, ...
+-- comma-separated). The tills' devices that the cash approval (BLCashApproval) reads are 95_devices.sql's.
 -- Columns inside procedures carry their table alias (a bare name is the parameter).
 USE retail;
-
-CREATE TABLE IF NOT EXISTS PB_POSDevice (
-  Store_CODE varchar(10) NOT NULL, POS_CODE varchar(10) NOT NULL, SettingType varchar(10) NOT NULL,
-  PRIMARY KEY (Store_CODE, POS_CODE, SettingType)
-);
-ALTER TABLE PB_POSDevice
-  ADD COLUMN IF NOT EXISTS ModelCode varchar(20),
-  ADD COLUMN IF NOT EXISTS ModelName varchar(100),
-  ADD COLUMN IF NOT EXISTS Port varchar(20),
-  ADD COLUMN IF NOT EXISTS PortProperty varchar(1000),
-  ADD COLUMN IF NOT EXISTS IPAddr varchar(50),
-  ADD COLUMN IF NOT EXISTS TermID varchar(50),
-  ADD COLUMN IF NOT EXISTS String1 varchar(200),
-  ADD COLUMN IF NOT EXISTS String2 varchar(200),
-  ADD COLUMN IF NOT EXISTS String3 varchar(200);
 
 DELIMITER //
 
@@ -54,14 +37,6 @@ CREATE OR REPLACE PROCEDURE sp_PB_AutoMailLayoutOptionsGroup_Delete(IN Group_Cod
 BEGIN
   DELETE o FROM PB_AutoMailLayoutOptions o WHERE o.Group_Code = Group_Code;
   DELETE g FROM PB_AutoMailLayoutOptionsGroup g WHERE g.Group_Code = Group_Code;
-END //
-
--- The devices of a store's till of a setting type ('%' for all).
-CREATE OR REPLACE PROCEDURE sp_PB_POSDevice_Get(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN SettingType varchar(10))
-BEGIN
-  SELECT d.* FROM PB_POSDevice d
-   WHERE d.Store_CODE LIKE COALESCE(Store_CODE, '%') AND d.POS_CODE LIKE COALESCE(POS_CODE, '%') AND d.SettingType LIKE COALESCE(SettingType, '%')
-   ORDER BY d.Store_CODE, d.POS_CODE, d.SettingType;
 END //
 
 DELIMITER ;
