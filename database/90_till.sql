@@ -58,7 +58,7 @@ CREATE TABLE IF NOT EXISTS PB_VoucherEntry (
 );
 
 -- Items as the till sells them: price, cost, sales tax code, unit; a store's own price
--- (PB_StoreItem) comes before the item's.
+-- (PB_StoreItem, 83_items.sql) comes before the item's.
 ALTER TABLE PB_Item
   ADD COLUMN IF NOT EXISTS OutPrice varchar(30),
   ADD COLUMN IF NOT EXISTS InPrice varchar(30),
@@ -68,39 +68,8 @@ ALTER TABLE PB_Item
   ADD COLUMN IF NOT EXISTS SaleInBackOfficeOnly varchar(1),
   ADD COLUMN IF NOT EXISTS HIDE char(1) NOT NULL DEFAULT '0';
 
-CREATE TABLE IF NOT EXISTS PB_StoreItem (
-  Store_CODE varchar(10) NOT NULL,
-  Item_CODE varchar(30) NOT NULL,
-  PRIMARY KEY (Store_CODE, Item_CODE)
-);
-ALTER TABLE PB_StoreItem
-  ADD COLUMN IF NOT EXISTS OutPrice varchar(30);
-
--- What the till's splash reads besides the BackOffice's start tables.
-CREATE TABLE IF NOT EXISTS PB_POSDevice (
-  Store_CODE varchar(10) NOT NULL,
-  POS_CODE varchar(10) NOT NULL,
-  SettingType varchar(10) NOT NULL,
-  PRIMARY KEY (Store_CODE, POS_CODE, SettingType)
-);
-ALTER TABLE PB_POSDevice
-  ADD COLUMN IF NOT EXISTS ModelCode varchar(20),
-  ADD COLUMN IF NOT EXISTS ModelName varchar(100),
-  ADD COLUMN IF NOT EXISTS Port varchar(200),
-  ADD COLUMN IF NOT EXISTS PortProperty varchar(100),
-  ADD COLUMN IF NOT EXISTS IPAddr varchar(50),
-  ADD COLUMN IF NOT EXISTS TermID varchar(50),
-  ADD COLUMN IF NOT EXISTS String1 varchar(200),
-  ADD COLUMN IF NOT EXISTS String2 varchar(200),
-  ADD COLUMN IF NOT EXISTS String3 varchar(200);
-
-CREATE TABLE IF NOT EXISTS PB_POSShortCut (
-  ShortCutCode varchar(20) NOT NULL PRIMARY KEY,
-  ShortCutSection varchar(10),
-  Name varchar(100),
-  ShortCutClass longtext
-);
-
+-- The promotions the till's splash reads (its devices, shortcuts and point settings: 95_devices.sql,
+-- 83_items.sql, 61_daemon_sync.sql).
 CREATE TABLE IF NOT EXISTS PB_Promotion (
   Promotion_CODE varchar(20) NOT NULL,
   Store_CODE varchar(10) NOT NULL,
@@ -111,13 +80,6 @@ CREATE TABLE IF NOT EXISTS PB_Promotion (
   USECHK char(1) NOT NULL DEFAULT '1',
   HIDE char(1) NOT NULL DEFAULT '0',
   PRIMARY KEY (Promotion_CODE, Store_CODE, Item_CODE)
-);
-
-CREATE TABLE IF NOT EXISTS PB_PointSetting (
-  MemberLevel varchar(10) NOT NULL,
-  PaymentType varchar(20) NOT NULL,
-  PointRate varchar(20),
-  PRIMARY KEY (MemberLevel, PaymentType)
 );
 
 DELIMITER //

@@ -16,8 +16,9 @@ namespace Examples
                 case "wrappers": WrappersExample.Run(); return 0;
                 case "daemon": DaemonExample.Run(); return 0;
                 case "till": TillExample.Run(); return 0;
+                case "card": CardAddInExample.Run(); return 0;
             }
-            Console.Error.WriteLine("Usage: Examples.exe gateway | biostar BIOSTAR_URL | resource | utilities | wrappers | daemon | till");
+            Console.Error.WriteLine("Usage: Examples.exe gateway | biostar BIOSTAR_URL | resource | utilities | wrappers | daemon | till | card");
             return 2;
         }
     }
