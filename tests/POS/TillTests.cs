@@ -21,7 +21,7 @@ namespace Retail.Tests.POS
     /// of the test's own that answers what the till asks of it), items are scanned by barcode and
     /// the bill is tendered and saved in each mode. The test's till is POS 13 of store 1000.
     /// </summary>
-    public class TillTests
+    public partial class TillTests
     {
         private const string Store = "1000";
         private const string Till = "13";
@@ -253,7 +253,7 @@ namespace Retail.Tests.POS
 
         /// <summary>
         /// The till's form as far as these jobs ask it: a barcode is looked up in the store's items,
-        /// a check tender is the one set beforehand; anything else asked of it gives nothing.
+        /// a check tender and a picked customer are the ones set beforehand; anything else asked of it gives nothing.
         /// </summary>
         private class TillForm : RealProxy
         {
@@ -264,6 +264,8 @@ namespace Retail.Tests.POS
             public IPOSMainFormBiz Till { get { return (IPOSMainFormBiz)GetTransparentProxy(); } }
 
             public POSAC Check { get; set; }
+
+            public Customer Customer { get; set; }
 
             public override IMessage Invoke(IMessage msg)
             {
@@ -276,6 +278,9 @@ namespace Retail.Tests.POS
                         break;
                     case "PaymentCheck":
                         result = Check;
+                        break;
+                    case "SearchCustomer":
+                        result = Customer;
                         break;
                     default:
                         Type type = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
