@@ -118,7 +118,7 @@ namespace Retail.Object
         public string DiscountBeforeAmount { get; set; }
         public string AvgCost { get; set; }
         public string StandardCost { get; set; }
-        public string PromotionCode { get; set; }
+        public string PromotionCode { get; set; } = string.Empty;
         public string TaxSalesH_CODE { get; set; } = string.Empty;
         /// <summary>"0": the tax is added on top of the price.</summary>
         public string TaxAdd { get; set; }

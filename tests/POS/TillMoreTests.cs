@@ -1,9 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Retail.BusinessLayer;
 using Retail.DataAccess;
 using Retail.DataLayer;
+using Retail.Device;
 using Retail.Object;
 using Retail.Util;
 using Xunit;
@@ -57,6 +59,78 @@ namespace Retail.Tests.POS
 
             Assert.Equal(LoginLanguage.Instance.GetValue("7794"), refused?.Message);
             Assert.Equal(1m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.POSDList.Single().Quantity));
+        }
+
+        [Fact]
+        public void DataSynch_RefreshesTheRunningPromotions()
+        {
+            SetUpMore();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm());
+            LoginPromotion.Instance.PromotionAll = null;
+            LoginEmployee.Instance.RolePolicy.RoleMenuControlList.Add(new RoleMenuControl { MenuID = "100609", UseLevel = "1" });
+
+            string shown = Answer(DialogResult.OK, () => till.IPOSFunctionBiz.Action(new POSButton { ButtonValue = "100609" }));
+
+            Assert.Equal("4957", shown);
+            Assert.Contains(LoginPromotion.Instance.PromotionAll, p => p.Promotion_CODE == "T20-P");
+        }
+
+        [Fact]
+        public void RefundTenderedByVoucher_IsSavedWithAReturnVoucherOfTheTill()
+        {
+            string port = Path.GetTempFileName();
+            try
+            {
+                BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000002");
+                till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitCodeMenuID.ItemRefund });
+                LoginEmployee.Instance.RolePolicy.RoleMenuControlList.Add(new RoleMenuControl { MenuID = "100589", UseLevel = "1" });
+                LoginDevice.Instance.DeviceThermalPrinter = new GenericThermalPrinter(port);
+                POSH bill = till.IPOSMainHBiz.POSH;
+
+                till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100428" });
+
+                VoucherEntry voucher = bill.VoucherEntryList.Single();
+                Assert.Matches("^" + Till + "[0-9]{8}$", voucher.Voucher_CODE);
+                Assert.Equal(2.49m, ConvertUtil.Instance.ToDecimal(voucher.IssueAmount));
+                POSH saved = ReadBill(bill.BillNumber);
+                Assert.Equal(new[] { "T13-B", voucher.Voucher_CODE }, saved.POSDList.Select(d => d.Item_CODE));
+            }
+            finally
+            {
+                LoginDevice.Instance.DeviceThermalPrinter = null;
+                File.Delete(port);
+            }
+        }
+
+        /// <summary>The BackOffice keeps a bill row by row (BLPOSH.SaveData): adds it, then changes a line and drops another.</summary>
+        [Fact]
+        public void BillKeptRowByRow_IsAddedChangedAndReadBack()
+        {
+            BLPOSH bl = new BLPOSH();
+            VarDataLayer.AccessBackoffice = VarDataLayer.AccessPOS = Database();
+            POSH bill = new POSH { Store_CODE = Store, POS_CODE = Till, HDATE = "20200102", BillType = "10", HNO = "2001", BillNumber = "T20-BILL", RowState = E_RowState.Deleted };
+            bl.SaveData(bill);
+            bill.Total = "5.00";
+            bill.RowState = E_RowState.Added;
+            bill.POSDList.Add(new POSD { Store_CODE = Store, POS_CODE = Till, HDATE = bill.HDATE, BillType = "10", HNO = "2001", SNO = 1, Item_CODE = "T20-A", Quantity = "1", Amount = "3.00", RowState = E_RowState.Added });
+            bill.POSDList.Add(new POSD { Store_CODE = Store, POS_CODE = Till, HDATE = bill.HDATE, BillType = "10", HNO = "2001", SNO = 2, Item_CODE = "T20-S", Quantity = "2", Amount = "2.00", RowState = E_RowState.Added });
+            bill.POSACList.Add(new POSAC { Store_CODE = Store, POS_CODE = Till, HDATE = bill.HDATE, BillType = "10", HNO = "2001", SNO = 1, PaymentType = "PF100", PayAmount = "5.00", RowState = E_RowState.Added });
+            bl.SaveData(bill);
+
+            bill.POSDList[0].Quantity = "2";
+            bill.POSDList[0].Amount = "6.00";
+            bill.POSDList[0].RowState = E_RowState.Modified;
+            bill.POSDList[1].RowState = E_RowState.Deleted;
+            bill.POSACList[0].PayAmount = "6.00";
+            bill.POSACList[0].RowState = E_RowState.Modified;
+            bill.Total = "6.00";
+            bill.RowState = E_RowState.Modified;
+            bl.SaveData(bill);
+
+            POSH saved = ReadBill("T20-BILL");
+            Assert.Equal(6m, ConvertUtil.Instance.ToDecimal(saved.Total));
+            Assert.Equal(new[] { "T20-A:2" }, saved.POSDList.Select(d => d.Item_CODE + ":" + ConvertUtil.Instance.ToDecimal(d.Quantity)));
+            Assert.Equal(new[] { "PF100:6.00" }, saved.POSACList.Select(a => a.PaymentType + ":" + a.PayAmount));
         }
     }
 }
