@@ -202,6 +202,9 @@ DELIMITER ;
 -- A0194 return vouchers: Field7 '0' they do not expire (else Field8 days), Field10 the gift card
 -- type of one ('1' a return payment, P), Field11 '1' the till makes it itself ('0' asks its form).
 -- A0196 Field2: gift cards typed in the input box ('1' on, then the prefix); '0' off, no prefix.
-INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Field7, Field8, Field10, Field11) VALUES
-  ('A02', 'A0194', 'Return voucher', '0', '0', '1', '1');
+-- A0145 Field1 / A0135 Field1: a member card's head and length typed in the input box; none, 0.
+INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Field1, Field7, Field8, Field10, Field11) VALUES
+  ('A02', 'A0194', 'Return voucher', NULL, '0', '0', '1', '1'),
+  ('A02', 'A0135', 'Member card length', '0', NULL, NULL, NULL, NULL),
+  ('A02', 'A0145', 'Member card head', '', NULL, NULL, NULL, NULL);
 UPDATE PB_BASD SET Field2 = '0' WHERE BAS_CODE = 'A0196' AND Field2 IS NULL;

@@ -16,7 +16,7 @@ namespace Retail.Tests.POS
     /// The till's other jobs (database/91_till_more.sql), on the same till as TillTests: a customer's
     /// prices, the stock check, a refund tendered by voucher, the promotions refresh and a bill kept
     /// row by row. Their rows: items T20-A (3.00, customer T20-C buys it at 2.50) and T20-S (one in
-    /// stock), promotion T20-P (of an item no test sells).
+    /// stock), promotion T20-P (of an item no test sells), gift card T20G0001 of 10.00.
     /// </summary>
     public partial class TillTests
     {
@@ -28,7 +28,9 @@ namespace Retail.Tests.POS
                 "INSERT IGNORE INTO PB_CustomerPrice (Store_CODE, Customer_CODE, Item_CODE, Price) VALUES (@Store, 'T20-C', 'T20-A', '2.50');" +
                 "INSERT IGNORE INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, Qty) VALUES (@Store, '01', 'T20-S', 1);" +
                 "INSERT IGNORE INTO PB_Promotion (Promotion_CODE, Store_CODE, Item_CODE, PromotionName, StartDate, EndDate, USECHK, HIDE)" +
-                " VALUES ('T20-P', @Store, 'T20-X', 'Soap week', '2000-01-01', '2099-12-31', '1', '0');");
+                " VALUES ('T20-P', @Store, 'T20-X', 'Soap week', '2000-01-01', '2099-12-31', '1', '0');" +
+                "INSERT IGNORE INTO PB_Voucher (Voucher_CODE, Store_CODE, GiftCardType, VoucherType, Status, ProcessType, IssueAmount)" +
+                " VALUES ('T20G0001', @Store, 'Y', 'G', '3', '0', '10.00');");
             setup.AddParameter("@Store", Store);
             Database().ExecSqlParam(ref setup);
         }
@@ -100,6 +102,20 @@ namespace Retail.Tests.POS
                 LoginDevice.Instance.DeviceThermalPrinter = null;
                 File.Delete(port);
             }
+        }
+
+        [Fact]
+        public void GiftCardTypedIn_IsFoundInTheVouchersAndSoldOnTheBill()
+        {
+            SetUpMore();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm());
+            VarObject.g_BasInfo.GetBASD("A0196").Field2 = "1,T20G";
+
+            till.IPOSInputBoxBiz.InputBox_KeyDown(new DevExpress.XtraEditors.TextEdit { Text = "T20G0001" }, new KeyEventArgs(Keys.Return));
+
+            VoucherEntry voucher = till.IPOSMainHBiz.POSH.VoucherEntryList.Single();
+            Assert.Equal("T20G0001", voucher.Voucher_CODE);
+            Assert.Equal(10m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
         }
 
         /// <summary>The BackOffice keeps a bill row by row (BLPOSH.SaveData): adds it, then changes a line and drops another.</summary>
