@@ -153,11 +153,11 @@ namespace Retail.DataLayer
         {
         }
 
-        /// <summary>Writes the changes made to bill lines (PB_LOGMODIFY), one sp_PB_LOGMODIFY_Insert each.</summary>
+        /// <summary>Writes the changes made to bill lines (PB_LOGMODIFY), one sp_PB_LOGMODIFY_Insert each; logs marked None are not saved.</summary>
         public void SaveLogModify(System.Collections.Generic.List<LOGMODIFY> logModifyList)
         {
             System.Collections.Generic.List<Retail.DataAccess.CommandParameter> list = new System.Collections.Generic.List<Retail.DataAccess.CommandParameter>();
-            foreach (LOGMODIFY log in logModifyList)
+            foreach (LOGMODIFY log in logModifyList.FindAll(p => p.RowState != E_RowState.None))
             {
                 Retail.DataAccess.CommandParameter cm = new Retail.DataAccess.CommandParameter("sp_PB_LOGMODIFY_Insert");
                 cm.AddParameter("@Store_CODE", log.Store_CODE);

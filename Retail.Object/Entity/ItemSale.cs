@@ -194,7 +194,8 @@ namespace Retail.Object
             public const string ItemQuantity = "ItemQuantity";
             public const string ItemSubstitutes = "ItemSubstitutes";
             public const string NewItem = "NewItem";
-            public const string POSVoid = "POSVoid";
+            /// <summary>The sale cancel function (100410).</summary>
+            public const string POSVoid = "100410";
             public const string SearchSerialItem = "SearchSerialItem";
             public const string UpdateItem = "UpdateItem";
             public const string ViewItem = "ViewItem";

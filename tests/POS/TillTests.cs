@@ -115,6 +115,28 @@ namespace Retail.Tests.POS
             Assert.Equal(11.85m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
         }
 
+        /// <summary>A deleted line and the cancelled bill's last line are written to the modify log (PB_LOGMODIFY).</summary>
+        [Fact]
+        public void DeletedLineAndCancelledBill_AreWrittenToTheModifyLog()
+        {
+            CommandParameter clear = new CommandParameter("DELETE FROM PB_LOGMODIFY WHERE Store_CODE = @Store AND POS_CODE = @Till;" +
+                " INSERT IGNORE INTO PB_RoleMenuControl (RoleID, MenuID, UseLevel) VALUES ('1', '100410', '1')");
+            clear.AddParameter("@Store", Store);
+            clear.AddParameter("@Till", Till);
+            VarDataLayer.AccessPOS = Database();
+            VarDataLayer.AccessPOS.ExecSqlParam(ref clear);
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000001", "130000000002");
+
+            till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemDelete });
+            Answer(DialogResult.Yes, () => till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemDelete }));
+
+            CommandParameter read = new CommandParameter("SELECT Item_CODE, ProcessType, OriginalQuantity, Reg_Employee FROM PB_LOGMODIFY WHERE Store_CODE = @Store AND POS_CODE = @Till ORDER BY SEQ");
+            read.AddParameter("@Store", Store);
+            read.AddParameter("@Till", Till);
+            var logs = VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray));
+            Assert.Equal(new[] { "T13-B 0 1 SERVICE", "T13-A 0 1 SERVICE" }, logs);
+        }
+
         [Fact]
         public void Quote_IsSavedForItsCustomer_AndReadBack()
         {
