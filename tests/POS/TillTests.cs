@@ -137,6 +137,37 @@ namespace Retail.Tests.POS
             Assert.Equal(new[] { "T13-B 0 1 SERVICE", "T13-A 0 1 SERVICE" }, logs);
         }
 
+        /// <summary>A sale whose customer asked for the receipt by mail queues the mail (PB_MailManage) with the receipt's image (A0197 Field7 on).</summary>
+        [Fact]
+        public void SaleWithMailAsked_QueuesTheReceiptMail()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000002");
+            BASD mailSetting = VarObject.g_BasInfo.GetBASD("A0197");
+            string inUse = mailSetting.Field7;
+            try
+            {
+                mailSetting.Field7 = "1";
+                POSH bill = till.IPOSMainHBiz.POSH;
+                bill.MemberName = "T21 customer";
+                bill.Mail = "t21@example.com";
+                bill.MailChk = "1";
+                // No receipt printer here: the till says so, and the user closes the box.
+                Answer(DialogResult.OK, () => till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "5" }));
+
+                CommandParameter read = new CommandParameter("SELECT MemberName, Mail, AddFile, ProcessType FROM PB_MailManage WHERE Store_CODE = @Store AND POS_CODE = @Till AND LINK_ID = @Bill");
+                read.AddParameter("@Store", Store);
+                read.AddParameter("@Till", Till);
+                read.AddParameter("@Bill", bill.BillNumber);
+                System.Data.DataRow mail = VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal("T21 customer t21@example.com 0", mail["MemberName"] + " " + mail["Mail"] + " " + mail["ProcessType"]);
+                Assert.True(File.Exists((string)mail["AddFile"]));
+            }
+            finally
+            {
+                mailSetting.Field7 = inUse;
+            }
+        }
+
         [Fact]
         public void Quote_IsSavedForItsCustomer_AndReadBack()
         {
@@ -298,6 +329,9 @@ namespace Retail.Tests.POS
                         break;
                     case "PaymentCheck":
                         result = Check;
+                        break;
+                    case "GetReceiptImage":
+                        result = new System.Drawing.Bitmap(1, 1);
                         break;
                     default:
                         Type type = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
