@@ -115,6 +115,59 @@ namespace Retail.Tests.POS
             Assert.Equal(11.85m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
         }
 
+        /// <summary>A deleted line and the cancelled bill's last line are written to the modify log (PB_LOGMODIFY).</summary>
+        [Fact]
+        public void DeletedLineAndCancelledBill_AreWrittenToTheModifyLog()
+        {
+            CommandParameter clear = new CommandParameter("DELETE FROM PB_LOGMODIFY WHERE Store_CODE = @Store AND POS_CODE = @Till;" +
+                " INSERT IGNORE INTO PB_RoleMenuControl (RoleID, MenuID, UseLevel) VALUES ('1', '100410', '1')");
+            clear.AddParameter("@Store", Store);
+            clear.AddParameter("@Till", Till);
+            VarDataLayer.AccessPOS = Database();
+            VarDataLayer.AccessPOS.ExecSqlParam(ref clear);
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000001", "130000000002");
+
+            till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemDelete });
+            Answer(DialogResult.Yes, () => till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemDelete }));
+
+            CommandParameter read = new CommandParameter("SELECT Item_CODE, ProcessType, OriginalQuantity, Reg_Employee FROM PB_LOGMODIFY WHERE Store_CODE = @Store AND POS_CODE = @Till ORDER BY SEQ");
+            read.AddParameter("@Store", Store);
+            read.AddParameter("@Till", Till);
+            var logs = VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray));
+            Assert.Equal(new[] { "T13-B 0 1 SERVICE", "T13-A 0 1 SERVICE" }, logs);
+        }
+
+        /// <summary>A sale whose customer asked for the receipt by mail queues the mail (PB_MailManage) with the receipt's image (A0197 Field7 on).</summary>
+        [Fact]
+        public void SaleWithMailAsked_QueuesTheReceiptMail()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000002");
+            BASD mailSetting = VarObject.g_BasInfo.GetBASD("A0197");
+            string inUse = mailSetting.Field7;
+            try
+            {
+                mailSetting.Field7 = "1";
+                POSH bill = till.IPOSMainHBiz.POSH;
+                bill.MemberName = "T21 customer";
+                bill.Mail = "t21@example.com";
+                bill.MailChk = "1";
+                // No receipt printer here: the till says so, and the user closes the box.
+                Answer(DialogResult.OK, () => till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "5" }));
+
+                CommandParameter read = new CommandParameter("SELECT MemberName, Mail, AddFile, ProcessType FROM PB_MailManage WHERE Store_CODE = @Store AND POS_CODE = @Till AND LINK_ID = @Bill");
+                read.AddParameter("@Store", Store);
+                read.AddParameter("@Till", Till);
+                read.AddParameter("@Bill", bill.BillNumber);
+                System.Data.DataRow mail = VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal("T21 customer t21@example.com 0", mail["MemberName"] + " " + mail["Mail"] + " " + mail["ProcessType"]);
+                Assert.True(File.Exists((string)mail["AddFile"]));
+            }
+            finally
+            {
+                mailSetting.Field7 = inUse;
+            }
+        }
+
         [Fact]
         public void Quote_IsSavedForItsCustomer_AndReadBack()
         {
@@ -281,6 +334,9 @@ namespace Retail.Tests.POS
                         break;
                     case "SearchCustomer":
                         result = Customer;
+                        break;
+                    case "GetReceiptImage":
+                        result = new System.Drawing.Bitmap(1, 1);
                         break;
                     default:
                         Type type = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
