@@ -43,8 +43,7 @@ namespace Retail.Tests.BackOffice
 
         internal static DataTable Sql(IAccessLayer db, string sql, params object[] nameValues)
         {
-            CommandParameter cm = new CommandParameter(sql);
-            for (int i = 0; i + 1 < nameValues.Length; i += 2) cm.AddParameter((string)nameValues[i], nameValues[i + 1]);
+            CommandParameter cm = CDataLayerBase.NewCommand(sql, nameValues);
             DataSet ds = db.GetSqlParam(ref cm);
             return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : null;
         }

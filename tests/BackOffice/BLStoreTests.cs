@@ -18,8 +18,7 @@ namespace Retail.Tests.BackOffice
     {
         private static int Count(IAccessLayer db, string sql)
         {
-            CommandParameter cm = new CommandParameter(sql);
-            return db.GetSqlParam(ref cm).Tables[0].Rows.Count;
+            return BLReceivingRegisterTests.Sql(db, sql).Rows.Count;
         }
 
         [Fact]

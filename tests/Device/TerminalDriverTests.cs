@@ -16,12 +16,6 @@ namespace Retail.Tests.Device
     /// </summary>
     public class TerminalDriverTests
     {
-        private static void Exec(string sql)
-        {
-            var cp = new CommandParameter(sql);
-            VarDataLayer.AccessBackoffice.ExecSqlParam(ref cp);
-        }
-
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
@@ -36,7 +30,7 @@ namespace Retail.Tests.Device
             LoginPOS.Instance.StoreCode = "T11";
             LoginPOS.Instance.POSCode = "01";
             const string clear = "DELETE FROM PB_POSDevice WHERE Store_CODE = 'T11'; DELETE FROM PB_POSH WHERE Store_CODE = 'T11'; DELETE FROM PB_POSAC WHERE Store_CODE = 'T11';";
-            Exec(clear +
+            Retail.Tests.BackOffice.BLBaseCodeTests.Sql(VarDataLayer.AccessBackoffice, clear +
                  "INSERT INTO PB_POSDevice (Store_CODE, POS_CODE, SettingType, ModelCode, Port, PortProperty) VALUES" +
                  " ('T11', '01', 'V00', 'VN100', 'COM7', '<PortProperty><BaudRate>9600</BaudRate></PortProperty>')," +
                  " ('T11', '01', 'B00', 'PR100', 'COM8', '<PortProperty><BaudRate>9600</BaudRate></PortProperty>');" +
@@ -83,7 +77,7 @@ namespace Retail.Tests.Device
             }
             finally
             {
-                Exec(clear);
+                Retail.Tests.BackOffice.BLBaseCodeTests.Sql(VarDataLayer.AccessBackoffice, clear);
                 LoginPOS.Instance.StoreCode = store;
                 LoginPOS.Instance.POSCode = pos;
             }
