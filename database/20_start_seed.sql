@@ -17,7 +17,7 @@ INSERT IGNORE INTO PB_BASF (BASH_CODE, FieldName, Caption) VALUES
 -- time, Field6 compress); A0217 the refresh marks (Field1 splash, Field4 BioStar access,
 -- Field5 BioStar users).
 INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field3, Field4, Field5, Field6, Field20) VALUES
-  ('A01', 'A0101', 'General member', 'General member', '0000000000', NULL, NULL, NULL, NULL, NULL),
+  ('A01', 'A0101', 'General member', 'General member', '9999999999', NULL, NULL, NULL, NULL, NULL),
   ('A01', 'A0102', 'Default currency', 'USD', 'USD', NULL, NULL, NULL, NULL, NULL),
   ('A01', 'A0178', 'Ignore certificate errors', NULL, NULL, NULL, NULL, '0', NULL, NULL),
   ('A01', 'A0196', 'MSR login check', NULL, '0', NULL, NULL, NULL, NULL, NULL),

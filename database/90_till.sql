@@ -334,3 +334,17 @@ INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field2
   ('PF', 'PF108', 'Bank transfer', NULL, NULL, NULL, '100480', '1', NULL),
   ('PF', 'PF109', 'Card keyed in', NULL, NULL, NULL, '100520', '1', NULL),
   ('PF', 'PF110', 'Extra', NULL, NULL, NULL, '100521', '1', NULL);
+
+-- The settings the till's keys read without a check, at their plainest: A0166 Field5 '0' (the
+-- till close backs up the database only when asked), A0119 Field2 '0' (no batch prompt), A0142 /
+-- A0143 '0' (a scale item's weight stays as weighed, no rounding), A0206 Field1 '0' (a refund's
+-- split tender is the sale's); the currencies' decimals (CA Field7) 2; store 1000's cash drawer
+-- password empty (the drawer opens without one).
+INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Field1, Field2, Field3, Field4, Field5, Field6) VALUES
+  ('A02', 'A0119', 'Batch prompt', '0', '0', NULL, NULL, NULL, NULL),
+  ('A02', 'A0142', 'Scale', '0', NULL, NULL, NULL, NULL, '0'),
+  ('A02', 'A0143', 'Scale quantity', '0', '0', '0', '0', NULL, NULL),
+  ('A02', 'A0166', 'Till close', '0', NULL, NULL, NULL, '0', NULL),
+  ('A02', 'A0206', 'Refund split tender', '0', NULL, NULL, NULL, NULL, NULL);
+UPDATE PB_BASD SET Field7 = '2' WHERE BASH_CODE = 'CA' AND Field7 IS NULL;
+UPDATE PB_Store SET CashDrawPWD = '' WHERE Store_CODE = '1000' AND CashDrawPWD IS NULL;

@@ -1,6 +1,7 @@
 -- The till's devices (PB_POSDevice: card terminal V00, receipt printer B00, MSR M00, ...) as the terminal drivers
 -- read them (DLPOSDevice), and the payments of a bill a Korean CAT driver looks up to cancel an approval
--- (DLPOSAC.sp_POSAC_Get). No device is seeded: a till without one reads no row. Re-runnable.
+-- (DLPOSAC.sp_POSAC_Get). Till 01 has its cash approval terminal row X00, which the till reads without a check,
+-- with no model (none attached); no other device is seeded. Re-runnable.
 USE retail;
 
 CREATE TABLE IF NOT EXISTS PB_POSDevice (
@@ -47,3 +48,6 @@ BEGIN
 END //
 
 DELIMITER ;
+
+INSERT IGNORE INTO PB_POSDevice (Store_CODE, POS_CODE, SettingType, ModelCode, ModelName, Port) VALUES
+  ('1000', '01', 'X00', '', '', '');

@@ -10,7 +10,8 @@ namespace Retail.Object
         public string HDATE { get; set; }
         public string BillType { get; set; }
         public string HNO { get; set; }
-        public string Customer_CODE { get; set; }
+        /// <summary>The bill's customer; a new bill's is the walk-in customer (A0101).</summary>
+        public string Customer_CODE { get; set; } = LoginSystem.Instance.GeneralMemberCode;
         public string BillNumber { get; set; }
         public string LINK_ID { get; set; }
         public string SaleDate { get; set; }

@@ -36,7 +36,7 @@ namespace Retail.Tests.POS
 
         /// <summary>
         /// The till's own rows: items T13-A at 1.99 under a 10 % tax, T13-B at 2.49 untaxed, T13-R a
-        /// rental at 5.00, and the till itself with the store's receipt settings; then the till starts
+        /// rental at 5.00, and the till itself with the store's receipt settings and devices; then the till starts
         /// from its splash in the mode.
         /// </summary>
         private static void StartTill(LoginPOS.E_POSMode mode)
@@ -53,7 +53,9 @@ namespace Retail.Tests.POS
                 " ('T13-R', 'Ladder', 'I0100', '130000000003', '5.00', '0', '', '1');" +
                 "INSERT IGNORE INTO PB_POSUnit (Store_CODE, POS_CODE, Name, WareHouse_CODE) VALUES (@Store, @Till, 'POS 13', '01');" +
                 "INSERT IGNORE INTO PB_ReceiptPrintSetting (Store_CODE, POS_CODE, BillType, INO, ReceiptCode, ReportCode, HIDE)" +
-                " SELECT r.Store_CODE, @Till, r.BillType, r.INO, r.ReceiptCode, r.ReportCode, r.HIDE FROM PB_ReceiptPrintSetting r WHERE r.Store_CODE = @Store AND r.POS_CODE = '01';");
+                " SELECT r.Store_CODE, @Till, r.BillType, r.INO, r.ReceiptCode, r.ReportCode, r.HIDE FROM PB_ReceiptPrintSetting r WHERE r.Store_CODE = @Store AND r.POS_CODE = '01';" +
+                "INSERT IGNORE INTO PB_POSDevice (Store_CODE, POS_CODE, SettingType, ModelCode, ModelName, Port)" +
+                " SELECT d.Store_CODE, @Till, d.SettingType, d.ModelCode, d.ModelName, d.Port FROM PB_POSDevice d WHERE d.Store_CODE = @Store AND d.POS_CODE = '01';");
             setup.AddParameter("@Store", Store);
             setup.AddParameter("@Till", Till);
             VarDataLayer.AccessPOS.ExecSqlParam(ref setup);
