@@ -14,8 +14,9 @@ namespace Retail.DataLayer
     public partial class DLPOSH
     {
         /// <summary>
-        /// The commands saving the bill (sp_PB_POSH_Save first, then sp_PB_POSD_Save,
-        /// sp_PB_POSAC_Save, sp_PB_POSTAX_Save and sp_PB_VoucherEntry_Save for each row). The
+        /// The commands saving the bill (sp_PB_POSH_Save first, then sp_PB_POSD_Save with
+        /// sp_PB_Rental_Save for a line whose rental is added, sp_PB_POSAC_Save, sp_PB_POSTAX_Save
+        /// and sp_PB_VoucherEntry_Save for each row). The
         /// bill's command is kept in posh.CommandParameter for SetSaveParam. A bill without a
         /// LINK_ID gets one.
         /// </summary>
@@ -52,6 +53,7 @@ namespace Retail.DataLayer
             cm.AddParameter("@CommissionAmount", posh.CommissionAmount);
             cm.AddParameter("@BatchNumber", posh.BatchNumber);
             cm.AddParameter("@Group_CODE", posh.Group_CODE);
+            cm.AddParameter("@SaleDueDate", posh.SaleDueDate);
             posh.CommandParameter = cm;
             list.Add(cm);
 
@@ -75,6 +77,17 @@ namespace Retail.DataLayer
                 d.AddParameter("@Cost", posd.Cost);
                 d.AddParameter("@TaxSalesH_CODE", posd.TaxSalesH_CODE);
                 list.Add(d);
+                if (posd.Rental != null && posd.Rental.RowState == E_RowState.Added)
+                {
+                    CommandParameter r = new CommandParameter("sp_PB_Rental_Save");
+                    AddBillKeys(r, posh);
+                    r.AddParameter("@SNO", posd.SNO);
+                    r.AddParameter("@RentalType", posd.Rental.RentalType);
+                    r.AddParameter("@RentalDate", posd.Rental.RentalDate);
+                    r.AddParameter("@ReturnDate", posd.Rental.ReturnDate);
+                    r.AddParameter("@Status", posd.Rental.Status);
+                    list.Add(r);
+                }
             }
             foreach (POSAC posac in posh.POSACList)
             {

@@ -17,9 +17,9 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// The command reading one bill (by its keys, or by its bill number when given) as six
-        /// tables: POSH, POSD, POSAC, POSTAX, POSH_EINVOICE, the bill's customer. Run it with
-        /// GetDataSetProc, then FillData.
+        /// The command reading one bill (by its keys, or by its bill number when given) as seven
+        /// tables: POSH, POSD, POSAC, POSTAX, POSH_EINVOICE, the bill's customer, the rental lines.
+        /// Run it with GetDataSetProc, then FillData.
         /// </summary>
         public CommandParameter spView_POSH_Get(string store_CODE, string pos_CODE, string hDATE, string billType, string hNO, string billNumber)
         {
@@ -42,7 +42,10 @@ namespace Retail.DataLayer
             SaveEntities(posh.POSTAXList, "POSTAX");
         }
 
-        /// <summary>The bill a run spView_POSH_Get read, with its rows merged in; null when none.</summary>
+        /// <summary>
+        /// The bill a run spView_POSH_Get read, with its rows merged in (a line without a rental
+        /// row gets an empty one, as a scanned line has); null when none.
+        /// </summary>
         public object FillData(CommandParameter commandParameter)
         {
             DataSet ds = commandParameter.DataSet;
@@ -54,9 +57,12 @@ namespace Retail.DataLayer
             POSH posh = poshList[0];
             posh.POSDList = FillList<POSD>(ds.Tables[1]);
             List<Item> items = FillList<Item>(ds.Tables[1]);
+            List<Rental> rentals = FillList<Rental>(ds.Tables[6]);
             for (int i = 0; i < items.Count; i++)
             {
                 posh.POSDList[i].Item = items[i];
+                posh.POSDList[i].Rental = rentals.Find(r => r.SNO == posh.POSDList[i].SNO) ?? new Rental();
+                posh.POSDList[i].serialItemTransaction = new SerialItemTransaction();
             }
             posh.POSACList = FillList<POSAC>(ds.Tables[2]);
             posh.POSTAXList = FillList<POSTAX>(ds.Tables[3]);

@@ -57,7 +57,7 @@ CREATE TABLE IF NOT EXISTS PB_POSH_EINVOICE (
 DELIMITER //
 
 -- One bill, as DLPOSH.FillData reads it: POSH, POSD (with each line's item), POSAC, POSTAX, POSH_EINVOICE, the customer
--- the bill names. The bill is named by its bill number when one is given, else by its keys.
+-- the bill names, the rental lines (PB_Rental, 90_till.sql). The bill is named by its bill number when one is given, else by its keys.
 CREATE OR REPLACE PROCEDURE spView_POSH_Get(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN HNO varchar(10), IN BillNumber varchar(40))
 BEGIN
@@ -75,6 +75,7 @@ BEGIN
   SELECT e.* FROM PB_POSH_EINVOICE e JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO);
   SELECT c.* FROM PB_POSH h JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO)
     JOIN PB_Customer c ON c.Customer_CODE = h.Customer_CODE;
+  SELECT r.* FROM PB_Rental r JOIN tmp_posh_key k USING (Store_CODE, POS_CODE, HDATE, BillType, HNO) ORDER BY r.SNO;
   DROP TEMPORARY TABLE tmp_posh_key;
 END //
 

@@ -1,6 +1,6 @@
 -- The till (005's BLPOSMainAbstract and its parts): the till's splash, items read as bill lines,
 -- the bills saved in every mode (sale, quote, rental, work order, layaway, hold) with their lines,
--- payments, taxes and vouchers, and the base codes the till reads. MariaDB's dialect, re-runnable;
+-- payments, taxes, vouchers and rentals, and the base codes the till reads. MariaDB's dialect, re-runnable;
 -- the bills' tables are 10_service_jobs.sql's, extended here with the columns the saves name.
 -- Columns inside procedures carry their table alias (a bare name is the parameter).
 USE retail;
@@ -19,7 +19,8 @@ ALTER TABLE PB_POSH
   ADD COLUMN IF NOT EXISTS CreatePoint varchar(30),
   ADD COLUMN IF NOT EXISTS CommissionAmount varchar(30),
   ADD COLUMN IF NOT EXISTS BatchNumber varchar(40),
-  ADD COLUMN IF NOT EXISTS Group_CODE varchar(20);
+  ADD COLUMN IF NOT EXISTS Group_CODE varchar(20),
+  ADD COLUMN IF NOT EXISTS SaleDueDate varchar(30);
 
 ALTER TABLE PB_POSD
   ADD COLUMN IF NOT EXISTS LINK_ID varchar(40),
@@ -55,6 +56,15 @@ CREATE TABLE IF NOT EXISTS PB_VoucherEntry (
   ProcessType varchar(10), IssueAmount varchar(30), UseAmount varchar(30), ExpiryDate varchar(30),
   Customer_CODE varchar(20),
   PRIMARY KEY (Store_CODE, POS_CODE, HDATE, BillType, HNO, SerialNo)
+);
+
+-- A rental bill's lines: what is rented (the line's SNO), when it goes and comes back, its state
+-- ('2' returned).
+CREATE TABLE IF NOT EXISTS PB_Rental (
+  Store_CODE varchar(10) NOT NULL, POS_CODE varchar(10) NOT NULL, HDATE varchar(8) NOT NULL,
+  BillType varchar(10) NOT NULL, HNO varchar(10) NOT NULL, SNO varchar(10) NOT NULL,
+  LINK_ID varchar(40), RentalType varchar(10), RentalDate varchar(30), ReturnDate varchar(30), Status varchar(10),
+  PRIMARY KEY (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO)
 );
 
 -- Items as the till sells them: price, cost, sales tax code, unit; a store's own price
@@ -171,7 +181,8 @@ CREATE OR REPLACE PROCEDURE sp_PB_POSH_Save(IN Store_CODE varchar(10), IN POS_CO
   IN ReturnCHK varchar(1), IN Amount varchar(30), IN Tax varchar(30), IN Total varchar(30), IN DiscountAmount varchar(30),
   IN TenderAmount varchar(30), IN ChangeAmount varchar(30), IN Deposit varchar(30), IN CreditAmount varchar(30),
   IN StoreCreditPayment varchar(30), IN VoucherAmount varchar(30), IN ShipAmount varchar(30), IN ShipTax varchar(30),
-  IN CreatePoint varchar(30), IN CommissionAmount varchar(30), IN BatchNumber varchar(40), IN Group_CODE varchar(20))
+  IN CreatePoint varchar(30), IN CommissionAmount varchar(30), IN BatchNumber varchar(40), IN Group_CODE varchar(20),
+  IN SaleDueDate varchar(30))
 BEGIN
   DECLARE saved varchar(10);
   SELECT h.HNO INTO saved FROM PB_POSH h
@@ -198,7 +209,7 @@ BEGIN
          h.TenderAmount = TenderAmount, h.ChangeAmount = ChangeAmount, h.Deposit = Deposit, h.CreditAmount = CreditAmount,
          h.StoreCreditPayment = StoreCreditPayment, h.VoucherAmount = VoucherAmount, h.ShipAmount = ShipAmount,
          h.ShipTax = ShipTax, h.CreatePoint = CreatePoint, h.CommissionAmount = CommissionAmount,
-         h.BatchNumber = BatchNumber, h.Group_CODE = Group_CODE
+         h.BatchNumber = BatchNumber, h.Group_CODE = Group_CODE, h.SaleDueDate = SaleDueDate
    WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = HNO;
 END //
 
@@ -253,6 +264,17 @@ BEGIN
     GiftCardType, ProcessType, IssueAmount, UseAmount, ExpiryDate, Customer_CODE)
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SerialNo, LINK_ID, Voucher_CODE, VoucherType,
     GiftCardType, ProcessType, IssueAmount, UseAmount, ExpiryDate, Customer_CODE
+    FROM PB_POSH h
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+END //
+
+-- A rental line of the bill the batch saved last (by its LINK_ID).
+CREATE OR REPLACE PROCEDURE sp_PB_Rental_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
+  IN BillType varchar(10), IN LINK_ID varchar(40), IN SNO varchar(10), IN RentalType varchar(10), IN RentalDate varchar(30),
+  IN ReturnDate varchar(30), IN Status varchar(10))
+BEGIN
+  REPLACE INTO PB_Rental (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, LINK_ID, RentalType, RentalDate, ReturnDate, Status)
+  SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SNO, LINK_ID, RentalType, RentalDate, ReturnDate, Status
     FROM PB_POSH h
    WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
 END //

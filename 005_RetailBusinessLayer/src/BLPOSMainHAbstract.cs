@@ -2251,6 +2251,7 @@ namespace Retail.BusinessLayer
                     p.ReturnCHK = "1";
                     p.DiscountBeforeAmount = ConvertMinusAmount(p.DiscountBeforeAmount);
                     p.DiscountAmount = ConvertMinusAmount(p.DiscountAmount);
+                    p.Amount = ConvertMinusAmount(p.Amount);
                     // LINK_ID is built from the original key before the header fields change,
                     // since the line still holds the original store, POS, date and number.
                     p.LINK_ID = p.Store_CODE + p.POS_CODE + p.HDATE + p.BillType + p.HNO + p.SNO.ToString();

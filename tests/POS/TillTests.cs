@@ -170,29 +170,73 @@ namespace Retail.Tests.POS
             }
         }
 
+        /// <summary>A quote is saved with its due date, read back, and recalled on a sale (100478) as a quote still valid.</summary>
         [Fact]
-        public void Quote_IsSavedForItsCustomer_AndReadBack()
+        public void Quote_IsSavedForItsCustomer_AndReadBack_AndRecalledOnASale()
         {
             BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Quote, new TillForm(), "130000000001", "130000000002");
             POSH bill = till.IPOSMainHBiz.POSH;
+            // The customer as the order's customer form gives it: name, date, due date.
             bill.MemberName = "T13 customer";
+            bill.SaleDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            bill.SaleDueDate = DateTime.Now.AddDays(7).ToString("yyyy-MM-dd");
 
             Assert.True(till.IPOSMainHBiz.SaveQuoteBill());
 
-            AssertSaved(bill, "", 4.68m);
+            POSH saved = AssertSaved(bill, "", 4.68m);
+            Assert.Equal(bill.SaleDueDate, saved.SaleDueDate);
+            BLPOSMainAbstract sale = Scan(LoginPOS.E_POSMode.Sale, new TillForm { Bill = saved });
+            string asked = Answer(DialogResult.No, () => sale.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100478" }));
+            Assert.Null(asked);
+            Assert.Equal(new[] { "T13-A", "T13-B" }, sale.IPOSMainHBiz.POSH.POSDList.Select(d => d.Item_CODE));
         }
 
+        /// <summary>
+        /// A rental is saved with its deposit, due date and rental lines, read back, recalled
+        /// (100664) and returned (100584): its lines are saved as returned.
+        /// </summary>
         [Fact]
-        public void Rental_IsSavedWithItsDeposit_AndReadBack()
+        public void Rental_IsSavedWithItsDepositAndLines_ReadBack_AndReturned()
         {
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Rental, new TillForm(), "130000000003");
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Rental, new TillForm());
             POSH bill = till.IPOSMainHBiz.POSH;
             bill.MemberName = "T13 customer";
+            bill.SaleDueDate = DateTime.Now.AddDays(3).ToString("yyyy-MM-dd");
+            Assert.True(till.IPOSItemBiz.SearchBarcode("130000000003"));
 
             till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "1" });
 
             POSH saved = AssertSaved(bill, "16", 5m);
             Assert.Equal(1m, ConvertUtil.Instance.ToDecimal(saved.Deposit));
+            Assert.Equal(bill.SaleDueDate, saved.SaleDueDate);
+            Rental rental = saved.POSDList.Single().Rental;
+            Assert.Equal(bill.SaleDueDate, rental.ReturnDate);
+            Assert.False(string.IsNullOrEmpty(rental.RentalDate));
+
+            BLPOSMainAbstract back = Scan(LoginPOS.E_POSMode.Rental, new TillForm { Bill = saved });
+            back.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100664" });
+            // No receipt printer here: the till says so, and the user closes the box.
+            Answer(DialogResult.OK, () => back.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100584" }));
+
+            CommandParameter read = new CommandParameter("SELECT Status FROM PB_Rental WHERE LINK_ID = @Link");
+            read.AddParameter("@Link", saved.LINK_ID);
+            Assert.Contains("2", VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["Status"]));
+        }
+
+        /// <summary>A saved sale recalled for a refund (100524) is a bill of negative lines and totals.</summary>
+        [Fact]
+        public void SavedSale_IsRecalledAsARefundOfNegativeLinesAndTotals()
+        {
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000001");
+            POSH bill = till.IPOSMainHBiz.POSH;
+            Answer(DialogResult.OK, () => till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "5" }));
+
+            BLPOSMainAbstract refund = Scan(LoginPOS.E_POSMode.Sale, new TillForm { Bill = ReadBill(bill.BillNumber) });
+            refund.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100524" });
+
+            POSH draft = refund.IPOSMainHBiz.POSH;
+            Assert.Equal(new[] { "T13-A:-1:-1.99" }, draft.POSDList.Select(d => d.Item_CODE + ":" + ConvertUtil.Instance.ToDecimal(d.Quantity) + ":" + ConvertUtil.Instance.ToDecimal(d.Amount)));
+            Assert.Equal(-2.19m, ConvertUtil.Instance.ToDecimal(draft.Total));
         }
 
         [Fact]
@@ -308,7 +352,8 @@ namespace Retail.Tests.POS
 
         /// <summary>
         /// The till's form as far as these jobs ask it: a barcode is looked up in the store's items,
-        /// a check tender and a picked customer are the ones set beforehand; anything else asked of it gives nothing.
+        /// a check tender, a picked customer and a recalled bill are the ones set beforehand, a rental
+        /// return is confirmed; anything else asked of it gives nothing.
         /// </summary>
         private class TillForm : RealProxy
         {
@@ -321,6 +366,8 @@ namespace Retail.Tests.POS
             public POSAC Check { get; set; }
 
             public Customer Customer { get; set; }
+
+            public POSH Bill { get; set; }
 
             public override IMessage Invoke(IMessage msg)
             {
@@ -336,6 +383,13 @@ namespace Retail.Tests.POS
                         break;
                     case "SearchCustomer":
                         result = Customer;
+                        break;
+                    case "SearchBill":
+                    case "BillRefund":
+                        result = Bill;
+                        break;
+                    case "RentalReturn":
+                        result = true;
                         break;
                     case "GetReceiptImage":
                         result = new System.Drawing.Bitmap(1, 1);
