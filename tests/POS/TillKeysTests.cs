@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Retail.BusinessLayer;
+using Retail.DataAccess;
 using Retail.Object;
 using Retail.Util;
 using Xunit;
@@ -17,11 +18,14 @@ namespace Retail.Tests.POS
         /// <summary>
         /// On an empty bill the mode keys change the mode, the till close asks how to close and
         /// the drawer key opens without a password; a second cash tender takes the first one's
-        /// place, kept in cents.
+        /// place, kept in cents; a scale item's (T13-W) weight is kept as weighed.
         /// </summary>
         [Fact]
-        public void KeysOnAnEmptyBill_ChangeTheModeCloseAndOpenTheDrawer_ASecondCashTenderTakesTheFirstsPlace()
+        public void TillKeys_ModeCloseDrawerSecondCashTenderAndScaleQuantity_ReadTheSeededSettings()
         {
+            CommandParameter setup = new CommandParameter("INSERT IGNORE INTO PB_Item (Item_CODE, ItemName, ItemType, Barcode, OutPrice, InPrice, OutRateBracket)" +
+                " VALUES ('T13-W', 'Apples', 'I0102', '130000000004', '3.00', '1.00', '')");
+            Database().ExecSqlParam(ref setup);
             BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm());
             foreach (string key in new[] { "100379", "100373", "100367", "100462" })
             {
@@ -43,6 +47,10 @@ namespace Retail.Tests.POS
             till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "4.48" });
             POSAC cash = till.IPOSMainHBiz.POSH.POSACList.Single();
             Assert.Equal("4.48:4.48", cash.PayAmount + ":" + cash.CurrencyAmount);
+
+            Assert.True(till.IPOSItemBiz.SearchBarcode("130000000004"));
+            Assert.IsType<JalvaNiaException>(Record.Exception(() => till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemQuantity, ButtonObject = 2m })));
+            Assert.Equal(1m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.POSDList.Single(d => d.Item_CODE == "T13-W").Quantity));
         }
     }
 }

@@ -353,7 +353,7 @@ namespace Retail.Tests.POS
         /// <summary>
         /// The till's form as far as these jobs ask it: a barcode is looked up in the store's items,
         /// a check tender, a picked customer and a recalled bill are the ones set beforehand, a rental
-        /// return is confirmed; anything else asked of it gives nothing.
+        /// return is confirmed and a scale item weighed as it is; anything else asked of it gives nothing.
         /// </summary>
         private class TillForm : RealProxy
         {
@@ -389,6 +389,7 @@ namespace Retail.Tests.POS
                         result = Bill;
                         break;
                     case "RentalReturn":
+                    case "ScaleItemSearch":
                         result = true;
                         break;
                     case "GetReceiptImage":
