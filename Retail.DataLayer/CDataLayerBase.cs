@@ -221,7 +221,7 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Saves one entity, or each entity of a list, by its RowState through
+        /// Saves one entity, or each entity of a list (any list, object[] too), by its RowState through
         /// sp_PB_&lt;table&gt;_Insert / _Update / _Delete, the entity's column properties as the parameters;
         /// null saves nothing.
         /// </summary>
@@ -231,7 +231,7 @@ namespace Retail.DataLayer
             {
                 return;
             }
-            IEnumerable<EntityBase> entities = obj as IEnumerable<EntityBase> ?? new EntityBase[] { (EntityBase)obj };
+            IEnumerable<EntityBase> entities = obj is System.Collections.IEnumerable list ? list.Cast<EntityBase>() : new EntityBase[] { (EntityBase)obj };
             foreach (EntityBase entity in new List<EntityBase>(entities))
             {
                 ExecuteSave(entity, "sp_PB_" + table + "_Insert", "sp_PB_" + table + "_Update", "sp_PB_" + table + "_Delete", cm => AddParameters(cm, entity));

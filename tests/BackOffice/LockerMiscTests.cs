@@ -44,6 +44,29 @@ namespace Retail.Tests.BackOffice
         }
 
         [Fact]
+        public void LockersAreSavedOneAtATimeAndAsAListAndReadBack()
+        {
+            BackOfficeLogin.Start();
+            BackOfficeLogin.Sql("DELETE FROM PB_LockerD WHERE LockerD_Code LIKE 'T21D%'");
+            BackOfficeLogin.Sql("REPLACE INTO PB_LockerH (LockerH_Code, LockerH_Store_CODE, Name) VALUES ('T21H', '1000', 'Gym lockers')");
+            var bl = new BLLockerD();
+            LockerD Locker(string code)
+            {
+                var d = (LockerD)bl.NewItem();
+                d.LockerD_Code = code;
+                d.LockerH_Code = "T21H";
+                d.Item_CODE = "T21-" + code;
+                d.AdminStore = "1000";
+                return d;
+            }
+            bl.SaveData((object)Locker("T21D1"));
+            bl.SaveData(new object[] { Locker("T21D2"), Locker("T21D3") });
+
+            var saved = (List<LockerD>)new BLLockerD().GetData("1000", "T21D%");
+            Assert.Equal(new[] { "T21D1", "T21D2", "T21D3" }, saved.Select(d => d.LockerD_Code));
+        }
+
+        [Fact]
         public void ReservationItemsAreSavedFilteredByCategoryChangedAndDeleted()
         {
             BackOfficeLogin.Start();
