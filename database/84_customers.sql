@@ -38,11 +38,11 @@ CREATE TABLE IF NOT EXISTS PB_CustomerSaleTotal (
 
 DELIMITER //
 
--- Members by code (% for all); ProcType 'C' the compact rows of the till's lists, else the
--- full rows; hidden ones too when IsAll.
+-- Members by code (% for all); ProcType 'C' the compact rows of the till's lists, else (and for
+-- one member, as the member screen reads it) the full rows; hidden ones too when IsAll.
 CREATE OR REPLACE PROCEDURE sp_PB_Member_Get(IN ProcType varchar(5), IN Member_CODE varchar(20), IN IsAll tinyint)
 BEGIN
-  IF ProcType = 'C' THEN
+  IF ProcType = 'C' AND Member_CODE = '%' THEN
     SELECT m.Member_CODE, m.Name, m.Mobile, m.Phone, m.UserGroup, m.LastVisitDate
       FROM PB_Member m
      WHERE m.Member_CODE LIKE Member_CODE AND (IsAll = 1 OR m.HIDE = '0')

@@ -26,6 +26,7 @@ namespace Retail.Tests.BackOffice
                 member.Member_CODE = code;
                 member.Name = name;
                 member.Phone = phone;
+                member.IDNO = "ID-" + code;
                 bl.SaveData(member);
             }
 
@@ -36,8 +37,8 @@ namespace Retail.Tests.BackOffice
             Assert.True(bl.CheckDuplicatePhone("555-1201", "T12M2"));
             Assert.False(bl.CheckDuplicatePhone("555-1201", "T12M1"));
 
-            Member ann = BLMember.GetMemberInfoByCode(db, "T12M1");
-            Assert.Equal("T12M1", ann.Customer_CODE);
+            // The member screen reads the whole row, and saves it back with the phone changed.
+            Member ann = (Member)bl.GetData(E_ProcType.C, "T12M1");
             ann.Phone = "555-1299";
             ann.RowState = E_RowState.Modified;
             bl.SaveData(ann);
@@ -45,7 +46,8 @@ namespace Retail.Tests.BackOffice
             bob.RowState = E_RowState.Deleted;
             bl.SaveData(bob);
 
-            Assert.Equal("555-1299", BLMember.GetMemberInfoByCode(db, "T12M1").Phone);
+            Member stored = BLMember.GetMemberInfoByCode(db, "T12M1");
+            Assert.Equal(new[] { "555-1299", "T12M1", "1000", "ID-T12M1", "M" }, new[] { stored.Phone, stored.Customer_CODE, stored.AdminStore, stored.IDNO, stored.Type });
             Assert.Equal(new[] { "T12M1" }, ((List<Member>)bl.GetData("T12M")).Select(m => m.Member_CODE));
         }
 
