@@ -22,7 +22,8 @@ namespace Retail.DataLayer
         /// The commands saving the receipt, then its lines and their serial numbers, each by its
         /// RowState (sp_PB_PurchaseBill_Insert / _Update / _Delete, ...; unchanged rows are left
         /// out). The receipt's command hands back the HNO the database gave a new receipt, for
-        /// SetSaveParam. Run them with ExecProc.
+        /// SetSaveParam; the lines of a new receipt are saved under that number (not the one they
+        /// carry, such as their order's). Run them with ExecProc.
         /// </summary>
         public List<CommandParameter> SaveDataParam(PurchaseBill purchaseBill)
         {
@@ -37,6 +38,7 @@ namespace Retail.DataLayer
             foreach (PurchaseBillDetail detail in purchaseBill.PurchaseBillDetailList)
             {
                 cm = SaveCommand(detail, "PurchaseBillDetail");
+                if (cm != null && purchaseBill.RowState == E_RowState.Added) cm["@HNO"] = "";
                 if (cm != null) list.Add(cm);
                 foreach (SerialItemTransaction serial in detail.SerialItemTransactionList)
                 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Retail.DataAccess;
 using Retail.Object;
 
@@ -27,9 +28,17 @@ namespace Retail.DataLayer
     /// <summary>Goods receipts from vendors (PB_PurchaseBill).</summary>
     public partial class DLPurchaseBill : DLBase<PurchaseBill>
     {
+        /// <summary>
+        /// Saves the receipt, then its lines, each by its RowState, in one transaction (a new
+        /// receipt's lines without a number take its number; deleted lines take their stock back).
+        /// </summary>
         public void SaveData(PurchaseBill purchaseBill)
         {
-            SaveEntities(purchaseBill, "PurchaseBill");
+            List<CommandParameter> list = new List<CommandParameter> { SaveCommand(purchaseBill, "PurchaseBill") };
+            list.AddRange(purchaseBill.PurchaseBillDetailList.Select(d => SaveCommand(d, "PurchaseBillDetail")));
+            list.RemoveAll(cm => cm == null);
+            ExecProc(ref list);
+            SetSaveParam(purchaseBill);
         }
     }
 }

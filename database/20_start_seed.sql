@@ -25,8 +25,9 @@ INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field3
   ('A02', 'A0216', 'BackOffice backup', NULL, '10', '', '0', '', '0', NULL),
   ('A02', 'A0217', 'Refresh marks', NULL, '', NULL, '', '', NULL, NULL);
 
-INSERT IGNORE INTO PB_Store (Store_CODE, Name, Type, Phone, Address1, Customer_CODE) VALUES
-  ('1000', 'Main Store', '1', '000-000-0000', '1 Main Street', '100000');
+INSERT IGNORE INTO PB_Store (Store_CODE, Name, Type, Phone, Address1, Address2, Customer_CODE) VALUES
+  ('1000', 'Main Store', '1', '000-000-0000', '1 Main Street', '', '100000');
+UPDATE PB_Store SET Address2 = '' WHERE Store_CODE = '1000' AND Address2 IS NULL;
 
 INSERT IGNORE INTO PB_WareHouse (WareHouse_CODE, Store_CODE, Name) VALUES
   ('01', '1000', 'Main warehouse');

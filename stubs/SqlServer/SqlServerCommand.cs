@@ -160,6 +160,8 @@ namespace SqlServer
                 if (given.TryGetValue(pp.Name, out MySqlParameter p))
                 {
                     p.ParameterName = "@" + pp.Name;
+                    // SQL Server takes an input for an OUTPUT parameter; MariaDB needs a variable there.
+                    if (p.Direction == ParameterDirection.Input) p.Direction = pp.Direction;
                 }
                 else
                 {

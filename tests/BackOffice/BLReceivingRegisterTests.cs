@@ -60,9 +60,9 @@ namespace Retail.Tests.BackOffice
         [Fact]
         public void AnOrderOfTwoItemsIsReceivedClosedIntoStockAndTheDayAndMonthTotals()
         {
-            IAccessLayer db = Database();
+            IAccessLayer db = BackOfficeLogin.Start();
             const string vendor = "T14V";
-            Sql(db, "DELETE d FROM PB_PurchaseBillDetail d JOIN PB_PurchaseBill b ON b.Store_CODE = d.Store_CODE AND b.HDATE = d.HDATE AND b.HNO = d.HNO WHERE b.Customer_CODE = @V", "@V", vendor);
+            Sql(db, "DELETE FROM PB_PurchaseBillDetail WHERE Item_CODE LIKE 'T14-R%'");
             Sql(db, "DELETE FROM PB_PurchaseBill WHERE Customer_CODE = @V", "@V", vendor);
             Sql(db, "DELETE FROM PB_Inventory WHERE Item_CODE LIKE 'T14-R%'");
             Sql(db, "DELETE FROM PB_PurchaseOrderDetail WHERE Store_CODE = '1000' AND HDATE = '20261101' AND HNO = '000014'");
@@ -80,7 +80,6 @@ namespace Retail.Tests.BackOffice
             PurchaseBill bill = bl.ChangeOrderToBill(bl.PurchaseOrder);
             bill.Store_CODE = "1000";
             bill.HDATE = "20261120";
-            bill.HNO = "";
             bill.PONumber = bl.PurchaseOrder.PONumber;
             bl.PurchaseBill = bill;
             string[][] prices = { new[] { "0.80", "1.99" }, new[] { "2.00", "2.50" } };
@@ -119,6 +118,18 @@ namespace Retail.Tests.BackOffice
             DataTable month = (DataTable)new BLMonthReceivingTotal().GetData("2026", "1000", vendor, "");
             Assert.Equal("202611", month.Rows[0]["YYYYMM"]);
             Assert.Equal(44.4m, month.Rows[0]["ProfitRate"]);
+
+            // Printed, then deleted: the receipt takes its lines and their stock with it.
+            bl.PurchaseBill = stored;
+            stored.PurchaseBillDetailList.ForEach(d => d.RowState = E_RowState.Deleted);
+            using (new Dialogs())
+            {
+                bl.PrintPurchaseBill("Receipt");
+                Assert.True(bl.DeletePurchaseBill());
+            }
+            Assert.Equal(0L, Sql(db, "SELECT COUNT(*) FROM PB_PurchaseBillDetail WHERE Item_CODE LIKE 'T14-R%'").Rows[0][0]);
+            stock = Sql(db, "SELECT Item_CODE, Qty FROM PB_Inventory WHERE Store_CODE = '1000' AND Item_CODE LIKE 'T14-R%' ORDER BY Item_CODE");
+            Assert.Equal(new[] { 0m, 0m }, stock.Rows.Cast<DataRow>().Select(r => (decimal)r["Qty"]));
         }
     }
 }

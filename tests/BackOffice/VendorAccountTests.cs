@@ -107,7 +107,9 @@ namespace Retail.Tests.BackOffice
             vendor.Name = "Ledger vendor";
             new BLVendor().SaveData(vendor);
             Receipt("1", "T12L1", "20261202", "100");
-            Receipt("2", "T12L1", "20261210", "50.5");
+            var receipt = new PurchaseBill { Store_CODE = "T12", HDATE = "20261210", Customer_CODE = "T12L1", RowState = E_RowState.Added };
+            receipt.PurchaseBillDetailList.Add(new PurchaseBillDetail { Store_CODE = "T12", TotalAmount = "50.5", RowState = E_RowState.Added });
+            new BLVendorLedger().SaveData(receipt);
             Receipt("3", "T12L1", "20261120", "999");
             Payment("T12L1", "20261211", 30m);
 
