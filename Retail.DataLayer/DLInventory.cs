@@ -30,10 +30,21 @@ namespace Retail.DataLayer
             return GetWithLines<InventoryTransDetail>(cm, inventoryTrans, (h, lines) => h.InventoryTransDetailList = lines);
         }
 
-        /// <summary>Saves the move, then its lines and their serial numbers, each by its RowState.</summary>
+        /// <summary>
+        /// Saves the move, then its lines and their serial numbers, each by its RowState; a new move
+        /// takes the HNO the database gave it, and its new lines with it.
+        /// </summary>
         public void SaveData(InventoryTrans inventoryTrans)
         {
-            SaveEntities(inventoryTrans, "InventoryTrans");
+            CommandParameter header = null;
+            ExecuteSave(inventoryTrans, "sp_PB_InventoryTrans_Insert", "sp_PB_InventoryTrans_Update", "sp_PB_InventoryTrans_Delete", cm =>
+            {
+                AddParameters(cm, inventoryTrans);
+                if (inventoryTrans.RowState == E_RowState.Added) cm.GetParameter("@HNO").Direction = ParameterDirection.InputOutput;
+                header = cm;
+            });
+            object hno = header?["@HNO"];
+            if (hno != null && hno != System.DBNull.Value) inventoryTrans.HNO = hno.ToString();
             foreach (InventoryTransDetail detail in new List<InventoryTransDetail>(inventoryTrans.InventoryTransDetailList))
             {
                 if (detail.RowState == E_RowState.Added)

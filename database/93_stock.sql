@@ -120,8 +120,8 @@ BEGIN
    ORDER BY CAST(d.SNO AS UNSIGNED);
 END //
 
--- A new move takes the next number of its store and day (today when it has no day).
-CREATE OR REPLACE PROCEDURE sp_PB_InventoryTrans_Insert(IN Store_CODE varchar(10), IN HDATE varchar(8), IN HNO varchar(10), IN BillSection varchar(10),
+-- A new move takes the next number of its store and day (today when it has no day); HNO is handed back.
+CREATE OR REPLACE PROCEDURE sp_PB_InventoryTrans_Insert(IN Store_CODE varchar(10), IN HDATE varchar(8), INOUT HNO varchar(10), IN BillSection varchar(10),
   IN State varchar(1), IN Status varchar(10), IN Warehouse_CODE varchar(10), IN AfterStore_CODE varchar(10), IN AfterWarehouse_CODE varchar(10))
 BEGIN
   SET HDATE = COALESCE(NULLIF(HDATE, ''), DATE_FORMAT(NOW(), '%Y%m%d'));

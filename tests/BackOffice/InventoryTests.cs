@@ -53,6 +53,46 @@ namespace Retail.Tests.BackOffice
         }
 
         [Fact]
+        public void ANewTransferShowsItsNumberAndIsAcceptedFromTheSameScreen()
+        {
+            IAccessLayer db = Database();
+            Clear(db, "T21-S4");
+            Sql(db, "INSERT INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, Qty) VALUES ('1000', '', 'T21-S4', 10)");
+
+            var bl = new BLInventoryMoveDetail(false) { StoreCode = "1000", StoreName = "Store", IsNewInven = true };
+            bl.InventoryTransNew(0, 0);
+            bl.BindingStatus(0);
+            bl.InventoryTrans.Status = "WC";
+            bl.InventoryTrans.HDATE = "20261122";
+            bl.InventoryTrans.Warehouse_CODE = "";
+            bl.InventoryTrans.AfterStore_CODE = "T21";
+            bl.BindingItemDetailList(new List<Item> { new Item { Item_CODE = "T21-S4", ItemType = "I0100", InQty = "4", MemberQty = "1", InPrice = "1.00", AdminStore = "1000" } });
+            bl.SetDataDetail();
+            using (new Dialogs())
+            {
+                bl.SaveInventoryTrans(false);
+            }
+
+            string hno = (string)Sql(db, "SELECT HNO FROM PB_InventoryTrans WHERE Store_CODE = '1000' AND HDATE = '20261122' AND AfterStore_CODE = 'T21'").Rows[0][0];
+            Assert.Equal(hno, bl.InventoryTrans.HNO);
+            Assert.Equal(hno, bl.InventoryTrans.InventoryTransDetailList.Single().HNO);
+            bl.RefreshInventoryTrans();
+            Assert.Equal("T", bl.InventoryTrans.State);
+            Assert.Equal("T21-S4", bl.InventoryTrans.InventoryTransDetailList.Single().Item_CODE);
+
+            // Accepted: the move and its line reach state C and the stock moves to the other store.
+            bl.InventoryTrans.Status = "SW";
+            using (new Dialogs())
+            {
+                Assert.True(bl.StatusSave());
+                bl.SaveInventoryTrans(true);
+            }
+            Assert.Equal("C", Sql(db, "SELECT State FROM PB_InventoryTrans WHERE Store_CODE = '1000' AND HDATE = '20261122' AND HNO = @H", "@H", hno).Rows[0][0]);
+            Assert.Equal(6m, Stock(db, "", "T21-S4"));
+            Assert.Equal(4m, (decimal)Sql(db, "SELECT Qty FROM PB_Inventory WHERE Store_CODE = 'T21' AND Item_CODE = 'T21-S4'").Rows[0][0]);
+        }
+
+        [Fact]
         public void AnAdjustmentChangesTheStockAndIsListedInTheRegister()
         {
             IAccessLayer db = Database();
