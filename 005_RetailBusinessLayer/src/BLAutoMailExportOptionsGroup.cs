@@ -87,13 +87,9 @@ namespace Retail.BusinessLayer
             catch { throw; }
         }
 
-        /// <summary>
-        /// Saving an Added group adds it to this same list while it is being enumerated, which
-        /// makes the foreach throw InvalidOperationException.
-        /// </summary>
         public void UpdateAll()
         {
-            foreach (AutoMailExportOptionsGroup AutoMailExportOptionsGroup in this.m_AutoMailExportOptionsGroupList)
+            foreach (AutoMailExportOptionsGroup AutoMailExportOptionsGroup in this.m_AutoMailExportOptionsGroupList.ToArray())
             {
                 this.SaveData(AutoMailExportOptionsGroup);
             }

@@ -110,7 +110,7 @@ namespace Retail.BusinessLayer
 
         public void UpdateAll()
         {
-            foreach (AutoMailLayoutOptionsGroup group in this.m_AutoMailLayoutOptionsGroupList)
+            foreach (AutoMailLayoutOptionsGroup group in this.m_AutoMailLayoutOptionsGroupList.ToArray())
             {
                 this.SaveData(group);
             }

@@ -47,7 +47,7 @@ namespace Retail.BusinessLayer
 				// same ReasonCode is replaced, whatever its group.
 				m_DLReasonCodeManage.SaveData(obj);
 
-                list.ForEach(delegate(ReasonCodeManage reasonCodeManage)
+                new List<ReasonCodeManage>(list).ForEach(delegate(ReasonCodeManage reasonCodeManage)
 				{
 					m_ReasonCodeManageList.RemoveAll(delegate(ReasonCodeManage p) { return p.ReasonCode == reasonCodeManage.ReasonCode; });
 					m_ReasonCodeManageList.Add(reasonCodeManage);

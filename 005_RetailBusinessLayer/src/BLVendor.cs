@@ -105,12 +105,11 @@ namespace Retail.BusinessLayer
         }
 
         /// <summary>
-        /// Every cached vendor is sent through SaveData, and a Delete entry would remove itself
-        /// from the list while foreach is still enumerating it, which throws.
+        /// Every cached vendor is sent through SaveData.
         /// </summary>
         public void UpdateAll()
         {
-            foreach (Vendor vendor in m_VendorList)
+            foreach (Vendor vendor in m_VendorList.ToArray())
             {
                 this.SaveData(vendor);
             }

@@ -9,7 +9,10 @@ using static Retail.Tests.BackOffice.BLReceivingRegisterTests;
 
 namespace Retail.Tests.AutoMail
 {
-    /// <summary>The auto-mail layout groups kept through BLAutoMailLayoutOptionsGroup: a new group stored, changed and deleted.</summary>
+    /// <summary>
+    /// The auto-mail layout groups kept through BLAutoMailLayoutOptionsGroup: a new group stored,
+    /// changed and deleted; the export and layout groups' lists changed and saved at once.
+    /// </summary>
     public class LayoutOptionsGroupTests
     {
         private static List<AutoMailLayoutOptionsGroup> Stored()
@@ -55,6 +58,29 @@ namespace Retail.Tests.AutoMail
             Assert.Empty(Stored());
             Assert.Empty(bl.AutoMailLayoutOptionsGroupList);
             Assert.Equal(0L, Convert.ToInt64(Sql(db, "SELECT COUNT(*) FROM PB_AutoMailLayoutOptions WHERE Group_Code = 'T14G'").Rows[0][0]));
+        }
+
+        [Fact]
+        public void EveryChangedGroupOfTheListsIsSaved()
+        {
+            IAccessLayer db = Database();
+            Sql(db, "REPLACE INTO PB_AutoMailExportOptionsGroup (OptionsGroup_Code, Name) VALUES ('T21E1', 'One'), ('T21E2', 'Two')");
+            Sql(db, "REPLACE INTO PB_AutoMailLayoutOptionsGroup (Group_Code, GName) VALUES ('T21G1', 'One'), ('T21G2', 'Two')");
+
+            var exports = new BLAutoMailExportOptionsGroup();
+            exports.GetData("T21E%");
+            exports.AutoMailExportOptionsGroupList.ForEach(g => g.Name += ", changed");
+            exports.ChangeListRowState(E_RowState.Modified);
+            exports.UpdateAll();
+            var layouts = new BLAutoMailLayoutOptionsGroup();
+            layouts.GetData("T21G%");
+            layouts.AutoMailLayoutOptionsGroupList.ForEach(g => g.GName += ", changed");
+            layouts.ChangeListRowState(E_RowState.Modified);
+            layouts.UpdateAll();
+
+            Assert.Equal(new[] { "One, changed", "Two, changed" }, ((List<AutoMailExportOptionsGroup>)new BLAutoMailExportOptionsGroup().GetData("T21E%")).Select(g => g.Name));
+            Assert.Equal(new[] { "One, changed", "Two, changed" }, ((List<AutoMailLayoutOptionsGroup>)new BLAutoMailLayoutOptionsGroup().GetData("T21G%")).Select(g => g.GName));
+            Sql(db, "DELETE FROM PB_AutoMailExportOptionsGroup WHERE OptionsGroup_Code LIKE 'T21E%'; DELETE FROM PB_AutoMailLayoutOptionsGroup WHERE Group_Code LIKE 'T21G%'");
         }
     }
 }

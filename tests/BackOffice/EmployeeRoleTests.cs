@@ -151,7 +151,7 @@ namespace Retail.Tests.BackOffice
             codes[0].Name = "Broken";
             codes[0].RowState = E_RowState.Modified;
             codes[1].RowState = E_RowState.Deleted;
-            bl.SaveData(codes.FindAll(c => c.RowState != E_RowState.Unchanged));
+            bl.SaveData(codes);
 
             Assert.Equal(new[] { "Broken" }, new BLReasonCodeManage().GetData("T12").Select(c => c.Name));
         }

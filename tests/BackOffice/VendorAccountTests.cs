@@ -58,9 +58,8 @@ namespace Retail.Tests.BackOffice
             Assert.Equal("T12V1", found[0].Customer_CODE);
             found[0].Name = "Acme Wholesale";
             found[0].RowState = E_RowState.Modified;
-            bl.SaveData(found[0]);
             found[1].RowState = E_RowState.Deleted;
-            bl.SaveData(found[1]);
+            bl.UpdateAll();
 
             Vendor left = ((List<Vendor>)new BLVendor().GetData("T12V")).Single();
             Assert.Equal("Acme Wholesale", left.Name);
