@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using Retail.DataAccess;
 using Retail.Object;
 
@@ -101,12 +102,19 @@ namespace Retail.DataLayer
 
     public class DLMenuManager : DLBase<MenuManager>
     {
-        /// <summary>The menus whose MenuID matches the pattern (% for all).</summary>
+        /// <summary>The menus whose MenuID matches the pattern (% for all), each with its title's language row (its ID).</summary>
         public List<MenuManager> Select_MenuManager_All(string menuID)
         {
             CommandParameter cm = new CommandParameter("sp_PB_MenuManager_Select_All");
             cm.AddParameter("@MenuID", menuID);
-            return GetList(cm);
+            DataTable table = GetDataTableProc(cm);
+            List<MenuManager> menus = FillData(table);
+            List<LanguagePack> packs = FillList<LanguagePack>(table);
+            for (int i = 0; i < menus.Count; i++)
+            {
+                menus[i].m_LanguagePack = packs[i];
+            }
+            return menus;
         }
 
         /// <summary>The menus the form layout screen lists.</summary>

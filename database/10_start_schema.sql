@@ -351,9 +351,12 @@ BEGIN
    WHERE t.Tax_Code LIKE Tax_Code ORDER BY s.Tax_Code, CAST(s.UpperBracket AS decimal(18,3));
 END //
 
+-- The menus whose MenuID matches, each with the ID of its title's language row.
 CREATE OR REPLACE PROCEDURE sp_PB_MenuManager_Select_All(IN MenuID varchar(20))
 BEGIN
-  SELECT m.* FROM PB_MenuManager m WHERE m.MenuID LIKE MenuID ORDER BY m.MenuID;
+  SELECT m.*, p.LanguageCode AS ID FROM PB_MenuManager m
+    LEFT JOIN PB_LanguagePack p ON p.LanguageCode = m.LanguageID
+   WHERE m.MenuID LIKE MenuID ORDER BY m.MenuID;
 END //
 
 -- The company, then its owner.

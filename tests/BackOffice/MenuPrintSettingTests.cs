@@ -39,11 +39,12 @@ namespace Retail.Tests.BackOffice
             Assert.Equal("Stock list", bl.GetMenuManagerByMenuId("T21M1").TitleName);
             Assert.Null(bl.GetMenuManagerByMenuId("T21M2"));
 
-            bl.Excute_Data(Menu("T21M1", "Stock count", "Retail.Main.BackOffice.frmStockList", E_RowState.None), E_RowState.Update);
+            MenuManager renamed = bl.Find_List("T21M1");
+            renamed.TitleName = renamed.m_LanguagePack.English = "Stock count";
+            bl.Excute_Data(renamed, E_RowState.Update);
             bl.Excute_Batch(false);
             bl.ClearExcutingMenu();
             bl.Excute_Data(bl.Find_List("T21M2"), E_RowState.Delete);
-            bl.Find_List("T21M2").m_LanguagePack.ID = "T21M2";
             bl.Excute_Batch(true);
 
             MenuManager left = new BLMenuManager().GetData("T21M%").Single();
