@@ -19,6 +19,9 @@ ALTER TABLE PB_POSH
   ADD COLUMN IF NOT EXISTS TipAmount varchar(30),
   ADD COLUMN IF NOT EXISTS Guests int NOT NULL DEFAULT 0,
   ADD COLUMN IF NOT EXISTS Table_CODE varchar(10);
+ALTER TABLE PB_POSAC
+  ADD COLUMN IF NOT EXISTS Appno varchar(50),
+  ADD COLUMN IF NOT EXISTS IDNo varchar(50);
 
 -- Items (10_biostar_logs.sql) carry their category for the dashboard.
 ALTER TABLE PB_Item
@@ -124,7 +127,8 @@ BEGIN
 
 END //
 
--- Card payments of a store: 1 per card kind the total, 2 each card payment with its bill.
+-- Card payments of a store: 1 per card kind the total, 2 each card payment with its bill, its
+-- approval number and card number.
 CREATE OR REPLACE PROCEDURE sp_PB_GetManagementSalesByCard(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
 BEGIN
   SELECT p.PaymentType AS CardType, SUM(CAST(p.PayAmount AS DECIMAL(18,4))) AS TotalAmount
@@ -135,7 +139,7 @@ BEGIN
 
   SELECT p.PaymentType AS CardType, h.HNO AS CheckNumber, h.SaleDate AS Datetime, h.BillNumber AS TicketNumber,
          COALESCE(e.Name, h.Employee_CODE) AS EmployeeName, CAST(h.Total AS DECIMAL(18,4)) AS OrderAmount,
-         CAST(p.PayAmount AS DECIMAL(18,4)) AS PaidAmountViaCard
+         CAST(p.PayAmount AS DECIMAL(18,4)) AS PaidAmountViaCard, p.Appno AS refNumber, p.IDNo AS CardNo
     FROM PB_POSAC p
     JOIN PB_POSH h ON h.Store_CODE = p.Store_CODE AND h.POS_CODE = p.POS_CODE AND h.HDATE = p.HDATE
                   AND h.BillType = p.BillType AND h.HNO = p.HNO

@@ -8,7 +8,8 @@ namespace Retail.Tests.DorriZoJobs
 {
     /// <summary>
     /// The management reports get_reports serves (ReportsRepository) over a day of store 9014's own
-    /// bills, shift, cash moves, expense, receipt and stock; and over the next day, which has none.
+    /// bills, shift, cash moves, expense, receipt and stock; over the day before, a card sale; and
+    /// over the next day, which has none.
     /// </summary>
     public class ManagementReportsTests
     {
@@ -35,6 +36,10 @@ namespace Retail.Tests.DorriZoJobs
                 + "('9014', '01', '20261115', '10', '0001', '1', 'Cash', '25'), ('9014', '01', '20261115', '10', '0002', '1', 'Credit', '11')");
             Sql(db, "INSERT INTO PB_POSTAX (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, Tax_Code, Rate, Tax, ItemAmountSum) VALUES "
                 + "('9014', '01', '20261115', '10', '0001', '1', 'T14VAT', '10', '2', '20'), ('9014', '01', '20261115', '10', '0002', '1', 'T14VAT', '10', '1', '10')");
+            Sql(db, "INSERT INTO PB_POSH (Store_CODE, POS_CODE, HDATE, BillType, HNO, BillNumber, SaleDate, Employee_CODE, Amount, Tax, Total) VALUES "
+                + "('9014', '01', '20261114', '10', '0003', 'T14-B3', '2026-11-14 16:00:00', 'SERVICE', '8', '0', '8')");
+            Sql(db, "INSERT INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount, Appno, IDNo) VALUES "
+                + "('9014', '01', '20261114', '10', '0003', '1', 'CreditCard', '8', 'A-771', '411111******1111')");
             Sql(db, "INSERT INTO PB_SHIPINFOMATION (HNO, Customer, Address, StartTime, FinishTime) VALUES ('T14-B1', 'Ann', '1 Road', '2026-11-15 10:05:00', '2026-11-15 10:30:00')");
             Sql(db, "INSERT INTO PB_WorkChange (Store_CODE, POS_CODE, Employee_CODE, ProcessType, StartTime, EndTime, BeginningBalance, CashierOutAmount) VALUES "
                 + "('9014', '01', 'SERVICE', '1', '2026-11-15 08:00:00', '2026-11-15 18:00:00', 100, 130)");
@@ -106,6 +111,11 @@ namespace Retail.Tests.DorriZoJobs
             var expenses = ReportsRepository.Rep_Get_Expenses_Report(s, d, d);
             Assert.Equal(("Rent", 55m), (expenses.ExpenseDetailsList.Single().AccountName, expenses.ExpenseDetailsList.Single().TotalAmount));
 
+            var cards = ReportsRepository.Rep_Get_Sales_ByCard(s, "20261114", "20261114");
+            Assert.Equal(("CreditCard", 8m), (cards.CardTotalList.Single().CardType, cards.CardTotalList.Single().TotalAmount));
+            var card = cards.CardSalesDetailsList.Single();
+            Assert.Equal(("0003", 8m, "A-771", "411111******1111"), (card.CheckNumber, card.PaidAmountViaCard, card.refNumber, card.CardNo));
+
             const string next = "20261116";
             Assert.Empty(ReportsRepository.Rep_Get_Sales_Tax_Summary(s, next, next).TaxesList);
             Assert.Empty(ReportsRepository.Rep_Get_Sales_Tax_Details(s, next, next).TaxDetailsList);
@@ -119,6 +129,7 @@ namespace Retail.Tests.DorriZoJobs
             Assert.Empty(ReportsRepository.Rep_Get_Cash_In_Out(s, next, next).CashInOutDetailsList);
             Assert.Empty(ReportsRepository.Rep_Get_CashierOut(s, next, next).CashierOutDetailsList);
             Assert.Empty(ReportsRepository.Rep_Get_Expenses_Report(s, next, next).ExpenseDetailsList);
+            Assert.Empty(ReportsRepository.Rep_Get_Sales_ByCard(s, next, next).CardSalesDetailsList);
         }
     }
 }
