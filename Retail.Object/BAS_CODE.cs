@@ -7,6 +7,6 @@ namespace Retail.Object
         public const string Customer = "A0197";
         /// <summary>The mail server the programs send through: Field1 host, Field2 port, Field3 user,
         /// Field4 password, Field5 sender address, Field6 SSL ('1').</summary>
-        public const string SMTP = "A0198";
+        public const string SMTP = "A0199";
     }
 }

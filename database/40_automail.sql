@@ -1,6 +1,6 @@
 -- The auto mail sender (019, issue 6): the report groups it mails after a cashier-out, their
 -- export options, the cashier-outs (PB_WorkChange) the due rule reads, the stand-in report menu of
--- the BackOffice, the SMTP settings (base code A0198, pointing at a local SMTP server on
+-- the BackOffice, the SMTP settings (base code A0199, pointing at a local SMTP server on
 -- 127.0.0.1:2525) and the login the sender signs in with.
 USE retail;
 
@@ -140,7 +140,7 @@ DELIMITER ;
 
 -- The mail server (a local SMTP server, started with tests/AutoMail/smtp_sink.py) and sender.
 INSERT INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Field1, Field2, Field3, Field4, Field5, Field6) VALUES
-  ('A01', 'A0198', 'SMTP mail server', '127.0.0.1', '2525', '', '', 'automail@store.test', '0')
+  ('A01', 'A0199', 'SMTP mail server', '127.0.0.1', '2525', '', '', 'automail@store.test', '0')
   ON DUPLICATE KEY UPDATE Field1 = VALUES(Field1), Field2 = VALUES(Field2), Field5 = VALUES(Field5), Field6 = VALUES(Field6);
 
 -- The auto mail sender signs in with PPG_UserLoginLogic.DefaultUserLoginID as login and password.

@@ -301,7 +301,8 @@ DELIMITER ;
 -- A0180 employee change check, A0202 till options (Field1 UPSS items, Field2, Field6 discount
 -- of a discounted bill, Field8 stock check), A0133 reason codes asked (Field1 returns, Field2
 -- credit, Field7 voids, Field8 cancels), A0147 / A0148 / A0192 / A0193 member points (kind, on,
--- after item discount, after tax), A0152 days a quote holds.
+-- after item discount, after tax), A0152 days a quote holds, A0198 the refund days check (Field1
+-- '1' on, Field2 the days).
 INSERT IGNORE INTO PB_BASH (BASH_CODE, Name) VALUES ('PF', 'Payment types');
 INSERT IGNORE INTO PB_BASF (BASH_CODE, FieldName, Caption) VALUES
   ('PF', 'Field1', 'Limit'), ('PF', 'Field6', 'Tender key'), ('PF', 'Field7', 'In use');
@@ -320,6 +321,7 @@ INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field2
   ('A02', 'A0180', 'Employee change check', NULL, '0', NULL, NULL, NULL, NULL),
   ('A02', 'A0192', 'Points after item discount', NULL, '0', NULL, NULL, NULL, NULL),
   ('A02', 'A0193', 'Points after tax', NULL, '0', NULL, NULL, NULL, NULL),
+  ('A02', 'A0198', 'Refund days check', NULL, '0', '0', NULL, NULL, NULL),
   ('A02', 'A0202', 'Till options', NULL, '0', '0', '1', NULL, '0'),
 -- The tenders (PF): Field6 the tender key, Field7 in use; the first commit names cash PF100 and
 -- card PF102.

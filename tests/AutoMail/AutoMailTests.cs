@@ -67,10 +67,15 @@ namespace Retail.Tests.AutoMail
             Assert.Equal(new[] { "DAILY" }, groups.m_AutoMailLayoutOptionsGroupList.Where(g => g.isGroupTimeElapsed(lastCashierOut)).Select(g => g.Group_Code));
         }
 
+        /// <summary>The mail server is a base code of its own: the till's refund days check (A0198) on leaves it as it is.</summary>
         [Fact]
         public void Test_send_mails_the_group_reports_to_its_recipients()
         {
             StartBehindLicenceCheck();
+            BASD refundDays = VarObject.g_BasInfo.GetBASD("A0198");
+            string[] inUse = { refundDays.Field1, refundDays.Field2 };
+            refundDays.Field1 = "1";
+            refundDays.Field2 = "30";
             string mailDir = Path.Combine(Path.GetTempPath(), "automail-test-" + Guid.NewGuid().ToString("N"));
             string sink = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "AutoMail", "smtp_sink.py");
             using (Process smtp = Process.Start(new ProcessStartInfo("python3", $"\"{sink}\" 127.0.0.1 2525 \"{mailDir}\"") { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -103,6 +108,8 @@ namespace Retail.Tests.AutoMail
                     ((System.Timers.Timer)Program.GetProperty("JustInCase_ShutDown_timer").GetValue(null, null))?.Stop();
                     Program.GetField("TestSend_GroupCode").SetValue(null, null);
                     if (!smtp.HasExited) smtp.Kill();
+                    refundDays.Field1 = inUse[0];
+                    refundDays.Field2 = inUse[1];
                 }
             }
         }
