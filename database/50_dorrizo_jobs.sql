@@ -3,8 +3,9 @@
 -- procedures ReportsRepository runs when a get_reports command reaches the service's socket
 -- listener. Dates are the bills' HDATE,
 -- yyyyMMdd, compared as text between @Start_Date and @End_Date (both inclusive).
--- Payment types (PB_POSAC.PaymentType) are POSAC.UnitCodePaymentType's names: Cash, CreditCard,
--- DebitCard, InputCreditCard, Check, Credit (house account), Point, GiftCard; others count as Other.
+-- Payment types (PB_POSAC.PaymentType) are POSAC.UnitCodePaymentType's tender codes: PF100 cash,
+-- PF102 / PF103 / PF109 cards (credit, debit, keyed in), PF101 check, PF107 credit (house account),
+-- PF106 point, PF104 gift card; others count as Other.
 -- The BackOffice backup's schedule is base code A0216 (20_start_seed.sql).
 -- Columns inside procedures are written with their table alias: MariaDB reads a bare name as
 -- the parameter. Amounts are stored as text (as 10_service_jobs.sql keeps them) and summed as
@@ -27,13 +28,13 @@ ALTER TABLE PB_Item
 -- Each bill with its payments by kind (the kinds of the sales summary), for the reports below.
 CREATE OR REPLACE VIEW vw_PB_POSH_Paid AS
 SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO,
-       COALESCE(SUM(CASE WHEN p.PaymentType = 'Cash' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cash,
-       COALESCE(SUM(CASE WHEN p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard') THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Card,
-       COALESCE(SUM(CASE WHEN p.PaymentType = 'Check' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
-       COALESCE(SUM(CASE WHEN p.PaymentType = 'GiftCard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
-       COALESCE(SUM(CASE WHEN p.PaymentType = 'Credit' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
-       COALESCE(SUM(CASE WHEN p.PaymentType = 'Point' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
-       COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'GiftCard')
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'PF100' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cash,
+       COALESCE(SUM(CASE WHEN p.PaymentType IN ('PF102', 'PF103', 'PF109') THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Card,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'PF101' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'PF104' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'PF107' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
+       COALESCE(SUM(CASE WHEN p.PaymentType = 'PF106' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
+       COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('PF100', 'PF102', 'PF103', 'PF109', 'PF101', 'PF107', 'PF106', 'PF104')
                          THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Other
   FROM PB_POSH h
   LEFT JOIN PB_POSAC p ON p.Store_CODE = h.Store_CODE AND p.POS_CODE = h.POS_CODE AND p.HDATE = h.HDATE
@@ -130,7 +131,7 @@ BEGIN
   SELECT p.PaymentType AS CardType, SUM(CAST(p.PayAmount AS DECIMAL(18,4))) AS TotalAmount
     FROM PB_POSAC p
    WHERE p.Store_CODE = Store_CODE AND p.HDATE BETWEEN Start_Date AND End_Date
-     AND p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard')
+     AND p.PaymentType IN ('PF102', 'PF103', 'PF109')
    GROUP BY p.PaymentType ORDER BY p.PaymentType;
 
   SELECT p.PaymentType AS CardType, h.HNO AS CheckNumber, h.SaleDate AS Datetime, h.BillNumber AS TicketNumber,
@@ -141,7 +142,7 @@ BEGIN
                   AND h.BillType = p.BillType AND h.HNO = p.HNO
     LEFT JOIN PB_Employee e ON e.Employee_CODE = h.Employee_CODE
    WHERE p.Store_CODE = Store_CODE AND p.HDATE BETWEEN Start_Date AND End_Date
-     AND p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard')
+     AND p.PaymentType IN ('PF102', 'PF103', 'PF109')
    ORDER BY p.HDATE, p.POS_CODE, p.HNO, p.SNO;
 END //
 
@@ -160,13 +161,13 @@ BEGIN
     FROM PB_POSH h
    WHERE h.Store_CODE = Store_CODE AND h.HDATE BETWEEN Start_Date AND End_Date;
 
-  SELECT COALESCE(SUM(CASE WHEN p.PaymentType = 'Cash' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cash,
-         COALESCE(SUM(CASE WHEN p.PaymentType IN ('CreditCard', 'DebitCard', 'InputCreditCard') THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Card,
-         COALESCE(SUM(CASE WHEN p.PaymentType = 'Check' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
-         COALESCE(SUM(CASE WHEN p.PaymentType = 'Credit' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
-         COALESCE(SUM(CASE WHEN p.PaymentType = 'Point' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
-         COALESCE(SUM(CASE WHEN p.PaymentType = 'GiftCard' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
-         COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('Cash', 'CreditCard', 'DebitCard', 'InputCreditCard', 'Check', 'Credit', 'Point', 'GiftCard')
+  SELECT COALESCE(SUM(CASE WHEN p.PaymentType = 'PF100' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cash,
+         COALESCE(SUM(CASE WHEN p.PaymentType IN ('PF102', 'PF103', 'PF109') THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Card,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'PF101' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Cheque,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'PF107' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS HouseAccount,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'PF106' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Point,
+         COALESCE(SUM(CASE WHEN p.PaymentType = 'PF104' THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Gift,
+         COALESCE(SUM(CASE WHEN p.PaymentType NOT IN ('PF100', 'PF102', 'PF103', 'PF109', 'PF101', 'PF107', 'PF106', 'PF104')
                            OR p.PaymentType IS NULL THEN CAST(p.PayAmount AS DECIMAL(18,4)) END), 0) AS Other
     FROM PB_POSAC p
    WHERE p.Store_CODE = Store_CODE AND p.HDATE BETWEEN Start_Date AND End_Date;
@@ -334,5 +335,6 @@ INSERT IGNORE INTO PB_POSD (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, Ite
   ('1000', '01', '20260601', '10', '0002', '1', 'I0001', 1, 5.0000, 1.0000, 1.0000, 4.0000);
 
 INSERT IGNORE INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount) VALUES
-  ('1000', '01', '20260601', '10', '0001', '1', 'Cash', 14.3000),
-  ('1000', '01', '20260601', '10', '0002', '1', 'CreditCard', 4.4000);
+  ('1000', '01', '20260601', '10', '0001', '1', 'PF100', 14.3000),
+  ('1000', '01', '20260601', '10', '0002', '1', 'PF102', 4.4000)
+  ON DUPLICATE KEY UPDATE PaymentType = VALUES(PaymentType);

@@ -322,17 +322,20 @@ INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field2
   ('A02', 'A0192', 'Points after item discount', NULL, '0', NULL, NULL, NULL, NULL),
   ('A02', 'A0193', 'Points after tax', NULL, '0', NULL, NULL, NULL, NULL),
   ('A02', 'A0198', 'Refund days check', NULL, '0', '0', NULL, NULL, NULL),
-  ('A02', 'A0202', 'Till options', NULL, '0', '0', '1', NULL, '0'),
--- The tenders (PF): Field6 the tender key, Field7 in use; the first commit names cash PF100 and
--- card PF102.
-  ('PF', 'PF100', 'Cash', NULL, NULL, NULL, '100423', '1', NULL),
-  ('PF', 'PF101', 'Check', NULL, NULL, NULL, '100424', '1', NULL),
-  ('PF', 'PF102', 'Credit card', NULL, NULL, NULL, '100426', '1', NULL),
-  ('PF', 'PF103', 'Debit card', NULL, NULL, NULL, '100425', '1', NULL),
-  ('PF', 'PF104', 'Gift card', NULL, NULL, NULL, '100428', '1', NULL),
-  ('PF', 'PF105', 'Store credit', NULL, NULL, NULL, '100429', '1', NULL),
-  ('PF', 'PF106', 'Point', NULL, NULL, NULL, '100430', '1', NULL),
-  ('PF', 'PF107', 'Credit', NULL, NULL, NULL, '100431', '1', NULL),
-  ('PF', 'PF108', 'Bank transfer', NULL, NULL, NULL, '100480', '1', NULL),
-  ('PF', 'PF109', 'Card keyed in', NULL, NULL, NULL, '100520', '1', NULL),
-  ('PF', 'PF110', 'Extra', NULL, NULL, NULL, '100521', '1', NULL);
+  ('A02', 'A0202', 'Till options', NULL, '0', '0', '1', NULL, '0');
+-- The tenders (PF), each a payment type's code (POSAC.UnitCodePaymentType): Field1 the paying limit
+-- (999999999: none reached), Field6 the tender key, Field7 in use; the first commit names cash
+-- PF100 and card PF102.
+INSERT INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field2, Field6, Field7, Field8) VALUES
+  ('PF', 'PF100', 'Cash', NULL, '999999999', NULL, '100423', '1', NULL),
+  ('PF', 'PF101', 'Check', NULL, '999999999', NULL, '100424', '1', NULL),
+  ('PF', 'PF102', 'Credit card', NULL, '999999999', NULL, '100426', '1', NULL),
+  ('PF', 'PF103', 'Debit card', NULL, '999999999', NULL, '100425', '1', NULL),
+  ('PF', 'PF104', 'Gift card', NULL, '999999999', NULL, '100428', '1', NULL),
+  ('PF', 'PF105', 'Store credit', NULL, '999999999', NULL, '100429', '1', NULL),
+  ('PF', 'PF106', 'Point', NULL, '999999999', NULL, '100430', '1', NULL),
+  ('PF', 'PF107', 'Credit', NULL, '999999999', NULL, '100431', '1', NULL),
+  ('PF', 'PF108', 'Bank transfer', NULL, '999999999', NULL, '100480', '1', NULL),
+  ('PF', 'PF109', 'Card keyed in', NULL, '999999999', NULL, '100520', '1', NULL),
+  ('PF', 'PF110', 'Extra', NULL, '999999999', NULL, '100521', '1', NULL)
+  ON DUPLICATE KEY UPDATE Field1 = VALUES(Field1);

@@ -164,20 +164,20 @@ namespace Retail.Object
             public string Value { get; }
         }
 
-        /// <summary>The payment types of a bill; PB_POSAC.PaymentType holds the type's name.</summary>
+        /// <summary>The payment types of a bill; PB_POSAC.PaymentType holds the type's tender base code (group PF).</summary>
         public static class UnitCodePaymentType
         {
-            public static readonly PaymentTypeCode Cash = new PaymentTypeCode("Cash");
-            public static readonly PaymentTypeCode CreditCard = new PaymentTypeCode("CreditCard");
-            public static readonly PaymentTypeCode DebitCard = new PaymentTypeCode("DebitCard");
-            public static readonly PaymentTypeCode InputCreditCard = new PaymentTypeCode("InputCreditCard");
-            public static readonly PaymentTypeCode Check = new PaymentTypeCode("Check");
-            public static readonly PaymentTypeCode Credit = new PaymentTypeCode("Credit");
-            public static readonly PaymentTypeCode StoreCredit = new PaymentTypeCode("StoreCredit");
-            public static readonly PaymentTypeCode GiftCard = new PaymentTypeCode("GiftCard");
-            public static readonly PaymentTypeCode Point = new PaymentTypeCode("Point");
-            public static readonly PaymentTypeCode BankTransfer = new PaymentTypeCode("BankTransfer");
-            public static readonly PaymentTypeCode Extra = new PaymentTypeCode("Extra");
+            public static readonly PaymentTypeCode Cash = new PaymentTypeCode("PF100");
+            public static readonly PaymentTypeCode CreditCard = new PaymentTypeCode("PF102");
+            public static readonly PaymentTypeCode DebitCard = new PaymentTypeCode("PF103");
+            public static readonly PaymentTypeCode InputCreditCard = new PaymentTypeCode("PF109");
+            public static readonly PaymentTypeCode Check = new PaymentTypeCode("PF101");
+            public static readonly PaymentTypeCode Credit = new PaymentTypeCode("PF107");
+            public static readonly PaymentTypeCode StoreCredit = new PaymentTypeCode("PF105");
+            public static readonly PaymentTypeCode GiftCard = new PaymentTypeCode("PF104");
+            public static readonly PaymentTypeCode Point = new PaymentTypeCode("PF106");
+            public static readonly PaymentTypeCode BankTransfer = new PaymentTypeCode("PF108");
+            public static readonly PaymentTypeCode Extra = new PaymentTypeCode("PF110");
         }
     }
 

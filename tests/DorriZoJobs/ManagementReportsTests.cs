@@ -32,7 +32,7 @@ namespace Retail.Tests.DorriZoJobs
                 + "('9014', '01', '20261115', '10', '0002', '1', 'T14-M1', 'I0100', '0', '1', '10', '10', '0'), "
                 + "('9014', '01', '20261115', '10', '0002', '2', 'T14-M2', 'I0100', '1', '-1', '5', '-5', '0')");
             Sql(db, "INSERT INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount) VALUES "
-                + "('9014', '01', '20261115', '10', '0001', '1', 'Cash', '25'), ('9014', '01', '20261115', '10', '0002', '1', 'Credit', '11')");
+                + "('9014', '01', '20261115', '10', '0001', '1', 'PF100', '25'), ('9014', '01', '20261115', '10', '0002', '1', 'PF107', '11')");
             Sql(db, "INSERT INTO PB_POSTAX (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, Tax_Code, Rate, Tax, ItemAmountSum) VALUES "
                 + "('9014', '01', '20261115', '10', '0001', '1', 'T14VAT', '10', '2', '20'), ('9014', '01', '20261115', '10', '0002', '1', 'T14VAT', '10', '1', '10')");
             Sql(db, "INSERT INTO PB_SHIPINFOMATION (HNO, Customer, Address, StartTime, FinishTime) VALUES ('T14-B1', 'Ann', '1 Road', '2026-11-15 10:05:00', '2026-11-15 10:30:00')");

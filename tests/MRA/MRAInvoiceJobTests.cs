@@ -47,7 +47,7 @@ namespace Retail.Tests.MRA
                 + bill + ", '9100M920261213100001', 'MRA-C9100', '2026-12-13 10:00:00', 'SERVICE', '100.00', '15.00', '115.00', '0')", key);
             Exec(db, "INSERT INTO PB_POSD (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, Item_CODE, Quantity, DefaultPrice, SalesFullPrice, Amount, Tax, DiscountAmount) VALUES "
                 + bill + ", '1', 'MRA-APPLE', '1', '100.00', '115.00', '100.00', '15.00', '0')", key);
-            Exec(db, "INSERT INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount) VALUES " + bill + ", '1', 'Cash', '115.00')", key);
+            Exec(db, "INSERT INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount) VALUES " + bill + ", '1', 'PF100', '115.00')", key);
             Exec(db, "INSERT INTO PB_POSTAX (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, MRATaxType) VALUES " + bill + ", '1', 'TC01')", key);
             Exec(db, "INSERT INTO PB_POSH_EINVOICE (Store_CODE, POS_CODE, HDATE, BillType, HNO, BillNumber, COUNTRY_CODE, POS_Counter, PreviousInvoiceData, Status) VALUES "
                 + bill + ", '9100M920261213100001', 'MRA', '1', '0', '0')", key);

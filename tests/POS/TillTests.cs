@@ -88,7 +88,7 @@ namespace Retail.Tests.POS
                 Assert.Equal(6.87m, ConvertUtil.Instance.ToDecimal(saved.Total));
                 Assert.Equal(new[] { "T13-A", "T13-B" }, saved.POSDList.Select(d => d.Item_CODE));
                 Assert.Equal(new[] { 2m, 1m }, saved.POSDList.Select(d => ConvertUtil.Instance.ToDecimal(d.Quantity)));
-                Assert.Equal(new[] { "Check:2.00", "Cash:4.87" }, saved.POSACList.Select(a => a.PaymentType + ":" + ConvertUtil.Instance.RoundAmount(a.PayAmount, 2, 0)));
+                Assert.Equal(new[] { "PF101:2.00", "PF100:4.87" }, saved.POSACList.Select(a => a.PaymentType + ":" + ConvertUtil.Instance.RoundAmount(a.PayAmount, 2, 0)));
                 Assert.Equal(5.13m, ConvertUtil.Instance.ToDecimal(saved.ChangeAmount));
 
                 string printed = GenericThermalPrinter.PlainText(File.ReadAllText(port, System.Text.Encoding.GetEncoding(28591)));
