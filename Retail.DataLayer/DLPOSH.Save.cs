@@ -8,8 +8,8 @@ namespace Retail.DataLayer
 {
     /// <summary>
     /// The saving of a till's bill: the bill, its lines, payments, taxes and vouchers in one
-    /// batch. The rows of one bill are tied together by its LINK_ID; the bill's procedure hands
-    /// back the HNO and bill number the database gave it.
+    /// batch. The bill's procedure hands back the HNO and bill number the database gave it, and
+    /// the rows after it are saved under that HNO.
     /// </summary>
     public partial class DLPOSH
     {
@@ -17,7 +17,7 @@ namespace Retail.DataLayer
         /// The commands saving the bill (sp_PB_POSH_Save first, then sp_PB_POSD_Save,
         /// sp_PB_POSAC_Save, sp_PB_POSTAX_Save and sp_PB_VoucherEntry_Save for each row). The
         /// bill's command is kept in posh.CommandParameter for SetSaveParam. A bill without a
-        /// LINK_ID gets one.
+        /// LINK_ID gets one; a new bill (Added) is sent without HNO, so it is saved as a bill of its own.
         /// </summary>
         public List<CommandParameter> GetSaveParam(POSH posh)
         {
@@ -29,7 +29,7 @@ namespace Retail.DataLayer
 
             CommandParameter cm = new CommandParameter("sp_PB_POSH_Save");
             AddBillKeys(cm, posh);
-            cm.AddParameter("@HNO", posh.HNO ?? string.Empty, ParameterDirection.InputOutput, SqlDbType.NVarChar, 20);
+            cm.AddParameter("@HNO", posh.RowState == E_RowState.Added ? string.Empty : posh.HNO ?? string.Empty, ParameterDirection.InputOutput, SqlDbType.NVarChar, 20);
             cm.AddParameter("@BillNumber", posh.BillNumber ?? string.Empty, ParameterDirection.InputOutput, SqlDbType.NVarChar, 40);
             cm.AddParameter("@Customer_CODE", posh.Customer_CODE);
             cm.AddParameter("@SaleDate", posh.SaleDate);

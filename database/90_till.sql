@@ -162,9 +162,10 @@ BEGIN
 END //
 
 -- A bill of the till, saved with its rows in one batch (DLPOSH.GetSaveParam): the bill first; a
--- bill saved before (the same keys and LINK_ID) keeps its HNO and bill number and loses its rows,
--- which the batch sends again; a new one takes the next HNO of its till, day and bill type.
--- The rows after it find the bill by its LINK_ID.
+-- saved bill saved again (its keys, HNO and LINK_ID; a new bill comes without HNO) keeps its HNO
+-- and bill number and loses its rows, which the batch sends again; any other is new and takes the
+-- next HNO of its till, day and bill type. The rows after it find the bill by the HNO the save
+-- gave it (@PB_POSH_HNO: the batch runs on one connection).
 CREATE OR REPLACE PROCEDURE sp_PB_POSH_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), INOUT HNO varchar(20), INOUT BillNumber varchar(40),
   IN Customer_CODE varchar(20), IN SaleDate varchar(30), IN Reg_Employee varchar(20), IN Status varchar(10),
@@ -175,7 +176,8 @@ CREATE OR REPLACE PROCEDURE sp_PB_POSH_Save(IN Store_CODE varchar(10), IN POS_CO
 BEGIN
   DECLARE saved varchar(10);
   SELECT h.HNO INTO saved FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType
+     AND h.HNO = HNO AND h.LINK_ID = LINK_ID
    LIMIT 1;
   IF saved IS NULL THEN
     SELECT CAST(COALESCE(MAX(CAST(h.HNO AS UNSIGNED)), 0) + 1 AS char) INTO HNO FROM PB_POSH h
@@ -200,9 +202,10 @@ BEGIN
          h.ShipTax = ShipTax, h.CreatePoint = CreatePoint, h.CommissionAmount = CommissionAmount,
          h.BatchNumber = BatchNumber, h.Group_CODE = Group_CODE
    WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = HNO;
+  SET @PB_POSH_HNO = HNO;
 END //
 
--- A line of the bill the batch saved last (by its LINK_ID).
+-- A line of the bill the batch saved last (by the HNO its save gave it).
 CREATE OR REPLACE PROCEDURE sp_PB_POSD_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SNO varchar(10), IN Item_CODE varchar(30), IN ItemType varchar(10),
   IN ItemKind varchar(20), IN Status varchar(10), IN ReturnCHK varchar(1), IN Quantity varchar(30), IN DefaultPrice varchar(30),
@@ -214,10 +217,10 @@ BEGIN
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SNO, LINK_ID, Item_CODE, ItemType, ItemKind, Status, ReturnCHK,
     Quantity, DefaultPrice, SalesPrice, SalesFullPrice, Amount, Tax, DiscountAmount, Cost, TaxSalesH_CODE
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
--- A payment of the bill the batch saved last (by its LINK_ID).
+-- A payment of the bill the batch saved last (by the HNO its save gave it).
 CREATE OR REPLACE PROCEDURE sp_PB_POSAC_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SNO varchar(10), IN PaymentType varchar(20), IN PayAmount varchar(30),
   IN ACCOUNT_CODE varchar(20), IN CurrencyBAS varchar(10), IN CurrencyAmount varchar(30), IN ApplyCurrencyRate varchar(30),
@@ -229,10 +232,10 @@ BEGIN
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SNO, LINK_ID, PaymentType, PayAmount, ACCOUNT_CODE,
     CurrencyBAS, CurrencyAmount, ApplyCurrencyRate, Appno, AppDate, AppType, AppAmount, IDNo, IsPaid
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
--- A tax of a line of the bill the batch saved last (by its LINK_ID).
+-- A tax of a line of the bill the batch saved last (by the HNO its save gave it).
 CREATE OR REPLACE PROCEDURE sp_PB_POSTAX_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SNO varchar(10), IN INO varchar(10), IN Tax_Code varchar(10),
   IN Rate varchar(20), IN ItemAmountSum varchar(30))
@@ -240,10 +243,10 @@ BEGIN
   INSERT INTO PB_POSTAX (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, LINK_ID, INO, Tax_Code, Rate, ItemAmountSum)
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SNO, LINK_ID, INO, Tax_Code, Rate, ItemAmountSum
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
--- A voucher the bill the batch saved last (by its LINK_ID) issues or redeems.
+-- A voucher the bill the batch saved last (by the HNO its save gave it) issues or redeems.
 CREATE OR REPLACE PROCEDURE sp_PB_VoucherEntry_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SerialNo varchar(10), IN Voucher_CODE varchar(40), IN VoucherType varchar(10),
   IN GiftCardType varchar(10), IN ProcessType varchar(10), IN IssueAmount varchar(30), IN UseAmount varchar(30),
@@ -254,7 +257,7 @@ BEGIN
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SerialNo, LINK_ID, Voucher_CODE, VoucherType,
     GiftCardType, ProcessType, IssueAmount, UseAmount, ExpiryDate, Customer_CODE
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
 -- A saved bill's state and amounts (DLPOSH.sp_POSH_Update).

@@ -49,9 +49,12 @@ namespace Examples
             Console.WriteLine("till: " + string.Join(", ", bill.POSDList.Select(d => d.ItemName + " x " + ConvertUtil.Instance.ToDecimal(d.Quantity) + " = " + d.Amount))
                 + "; total " + bill.Total);
 
+            // Once the bill is saved the till starts the next one: its number is taken when the save completes.
+            string billNumber = null;
+            till.OnSaveComplete += (sender, e) => billNumber = till.IPOSMainHBiz.POSH.BillNumber;
             till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "10" });
             DLPOSH bills = new DLPOSH(VarDataLayer.AccessPOS);
-            CommandParameter read = bills.spView_POSH_Get("", "", "", "", "", bill.BillNumber);
+            CommandParameter read = bills.spView_POSH_Get("", "", "", "", "", billNumber);
             bills.GetDataSetProc(ref read);
             POSH saved = (POSH)bills.FillData(read);
             Console.WriteLine("till: bill " + saved.BillNumber + " saved with " + saved.POSDList.Count + " line, total " + saved.Total + ", paid "

@@ -92,9 +92,17 @@ namespace Retail.Object
         public List<Layaway> LayawayList { get; set; } = new List<Layaway>();
         public List<ReasonCodeTransaction> ReasonCodeTransactionList { get; set; } = new List<ReasonCodeTransaction>();
 
-        /// <summary>Clears the amounts of a new bill to zero.</summary>
+        /// <summary>Leaves the bill as a new POSH is (no lines, tenders, taxes, vouchers, numbers or customer), its amounts zero.</summary>
         public void DefaultValue()
         {
+            POSH empty = new POSH();
+            foreach (System.Reflection.PropertyInfo property in typeof(POSH).GetProperties())
+            {
+                if (property.CanWrite && property.GetIndexParameters().Length == 0)
+                {
+                    property.SetValue(this, property.GetValue(empty));
+                }
+            }
             Amount = Tax = Total = DiscountAmount = "0";
             ItemAmount = ItemCost = TenderAmount = PaidAmount = ChangeAmount = Deposit = "0";
             CreditAmount = StoreCreditPayment = VoucherAmount = ShipAmount = ShipTax = "0";

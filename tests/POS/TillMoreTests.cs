@@ -83,14 +83,15 @@ namespace Retail.Tests.POS
             string port = Path.GetTempFileName();
             try
             {
-                BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000002");
+                TillForm form = new TillForm();
+                BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "130000000002");
                 till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitCodeMenuID.ItemRefund });
                 LoginEmployee.Instance.RolePolicy.RoleMenuControlList.Add(new RoleMenuControl { MenuID = "100589", UseLevel = "1" });
                 LoginDevice.Instance.DeviceThermalPrinter = new GenericThermalPrinter(port);
-                POSH bill = till.IPOSMainHBiz.POSH;
 
                 till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100428" });
 
+                POSH bill = form.Saved;
                 VoucherEntry voucher = bill.VoucherEntryList.Single();
                 Assert.Matches("^" + Till + "[0-9]{8}$", voucher.Voucher_CODE);
                 Assert.Equal(2.49m, ConvertUtil.Instance.ToDecimal(voucher.IssueAmount));

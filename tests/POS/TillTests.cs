@@ -82,8 +82,16 @@ namespace Retail.Tests.POS
                 form.Check = new POSAC { PayAmount = "2.00", IDNo = "1001" };
                 till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100424" });
                 till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "10" });
+                string first = form.Saved.BillNumber;
 
-                POSH saved = ReadBill(bill.BillNumber);
+                // The next bill starts empty and is saved as a bill of its own.
+                Assert.Empty(till.IPOSMainHBiz.POSH.POSDList);
+                Assert.True(till.IPOSItemBiz.SearchBarcode("130000000002"));
+                till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "5" });
+                Assert.NotEqual(first, form.Saved.BillNumber);
+                Assert.Equal(new[] { "T13-B" }, ReadBill(form.Saved.BillNumber).POSDList.Select(d => d.Item_CODE));
+
+                POSH saved = ReadBill(first);
                 Assert.Equal("10", saved.BillType);
                 Assert.Equal(6.87m, ConvertUtil.Instance.ToDecimal(saved.Total));
                 Assert.Equal(new[] { "T13-A", "T13-B" }, saved.POSDList.Select(d => d.Item_CODE));
@@ -141,7 +149,8 @@ namespace Retail.Tests.POS
         [Fact]
         public void SaleWithMailAsked_QueuesTheReceiptMail()
         {
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000002");
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "130000000002");
             BASD mailSetting = VarObject.g_BasInfo.GetBASD("A0197");
             string inUse = mailSetting.Field7;
             try
@@ -157,7 +166,7 @@ namespace Retail.Tests.POS
                 CommandParameter read = new CommandParameter("SELECT MemberName, Mail, AddFile, ProcessType FROM PB_MailManage WHERE Store_CODE = @Store AND POS_CODE = @Till AND LINK_ID = @Bill");
                 read.AddParameter("@Store", Store);
                 read.AddParameter("@Till", Till);
-                read.AddParameter("@Bill", bill.BillNumber);
+                read.AddParameter("@Bill", form.Saved.BillNumber);
                 System.Data.DataRow mail = VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Single();
                 Assert.Equal("T21 customer t21@example.com 0", mail["MemberName"] + " " + mail["Mail"] + " " + mail["ProcessType"]);
                 Assert.True(File.Exists((string)mail["AddFile"]));
@@ -171,62 +180,76 @@ namespace Retail.Tests.POS
         [Fact]
         public void Quote_IsSavedForItsCustomer_AndReadBack()
         {
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Quote, new TillForm(), "130000000001", "130000000002");
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Quote, form, "130000000001", "130000000002");
             POSH bill = till.IPOSMainHBiz.POSH;
             bill.MemberName = "T13 customer";
 
             Assert.True(till.IPOSMainHBiz.SaveQuoteBill());
 
-            AssertSaved(bill, "", 4.68m);
+            AssertSaved(form.Saved, "", 4.68m);
         }
 
         [Fact]
         public void Rental_IsSavedWithItsDeposit_AndReadBack()
         {
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Rental, new TillForm(), "130000000003");
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Rental, form, "130000000003");
             POSH bill = till.IPOSMainHBiz.POSH;
             bill.MemberName = "T13 customer";
 
             till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "1" });
 
-            POSH saved = AssertSaved(bill, "16", 5m);
+            POSH saved = AssertSaved(form.Saved, "16", 5m);
             Assert.Equal(1m, ConvertUtil.Instance.ToDecimal(saved.Deposit));
         }
 
         [Fact]
         public void WorkOrder_IsSavedForItsCustomer_AndReadBack()
         {
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.WorkOrder, new TillForm(), "130000000001");
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.WorkOrder, form, "130000000001");
             POSH bill = till.IPOSMainHBiz.POSH;
             bill.MemberName = "T13 customer";
 
             Assert.True(till.IPOSMainHBiz.SaveWorkOrderBill());
 
-            AssertSaved(bill, "14", 2.19m);
+            AssertSaved(form.Saved, "14", 2.19m);
         }
 
+        /// <summary>A layaway saved with a deposit, then recalled (100503) and paid off: the payment is a bill of its own, the first keeps its deposit.</summary>
         [Fact]
-        public void Layaway_IsSavedForItsCustomer_AndReadBack()
+        public void Layaway_IsSavedForItsCustomer_AndReadBack_AndItsLastPaymentIsABillOfItsOwn()
         {
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Layaway, new TillForm(), "130000000002");
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Layaway, form, "130000000002");
             POSH bill = till.IPOSMainHBiz.POSH;
             bill.MemberName = "T13 customer";
+            till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "2" });
 
             Assert.True(till.IPOSMainHBiz.SaveLayawayBill());
 
-            AssertSaved(bill, "13", 2.49m);
+            string deposit = AssertSaved(form.Saved, "13", 2.49m).BillNumber;
+            form.Bill = ReadBill(deposit);
+            till.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100503" });
+            till.IPOSMainHBiz.POSH.MemberName = "T13 customer";
+            till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "1" });
+
+            Assert.NotEqual(deposit, form.Saved.BillNumber);
+            Assert.Equal(new[] { "PF100:2.00" }, ReadBill(deposit).POSACList.Select(a => a.PaymentType + ":" + ConvertUtil.Instance.RoundAmount(a.PayAmount, 2, 0)));
+            Assert.Equal(new[] { "PF100:0.49" }, ReadBill(form.Saved.BillNumber).POSACList.Select(a => a.PaymentType + ":" + ConvertUtil.Instance.RoundAmount(a.PayAmount, 2, 0)));
         }
 
         [Fact]
         public void HeldSale_IsSavedAsAReservedBill_AndReadBack()
         {
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000002");
-            POSH bill = till.IPOSMainHBiz.POSH;
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "130000000002");
 
             string asked = Answer(DialogResult.Yes, () => Assert.True(till.IPOSMainHBiz.HoldBill()));
 
             Assert.Equal("3073", asked);
-            AssertSaved(bill, "12", 2.49m);
+            AssertSaved(form.Saved, "12", 2.49m);
         }
 
         [Fact]
@@ -248,6 +271,8 @@ namespace Retail.Tests.POS
             StartTill(mode);
             BLPOSMainAbstract till = BLPOSMainAbstract.GetBLPOSMain(form.Till);
             till.POSExpansion = new BLPOSExpansion();
+            // The till starts its next bill once one is saved; the form keeps the saved one as it was.
+            till.OnSaveComplete += (sender, e) => form.Saved = (POSH)ObjectUtil.Instance.CopyObject(till.IPOSMainHBiz.POSH);
             foreach (string barcode in barcodes)
             {
                 Assert.True(till.IPOSItemBiz.SearchBarcode(barcode));
@@ -306,7 +331,7 @@ namespace Retail.Tests.POS
 
         /// <summary>
         /// The till's form as far as these jobs ask it: a barcode is looked up in the store's items,
-        /// a check tender and a picked customer are the ones set beforehand; anything else asked of it gives nothing.
+        /// a check tender, a picked customer and a picked bill are the ones set beforehand; anything else asked of it gives nothing.
         /// </summary>
         private class TillForm : RealProxy
         {
@@ -317,6 +342,12 @@ namespace Retail.Tests.POS
             public IPOSMainFormBiz Till { get { return (IPOSMainFormBiz)GetTransparentProxy(); } }
 
             public POSAC Check { get; set; }
+
+            /// <summary>The bill the till saved last.</summary>
+            public POSH Saved { get; set; }
+
+            /// <summary>The bill the user picks where the till asks for a saved one.</summary>
+            public POSH Bill { get; set; }
 
             public Customer Customer { get; set; }
 
@@ -334,6 +365,9 @@ namespace Retail.Tests.POS
                         break;
                     case "SearchCustomer":
                         result = Customer;
+                        break;
+                    case "SearchBill":
+                        result = Bill;
                         break;
                     case "GetReceiptImage":
                         result = new System.Drawing.Bitmap(1, 1);
