@@ -162,9 +162,10 @@ BEGIN
 END //
 
 -- A bill of the till, saved with its rows in one batch (DLPOSH.GetSaveParam): the bill first; a
--- bill saved before (the same keys and LINK_ID) keeps its HNO and bill number and loses its rows,
--- which the batch sends again; a new one takes the next HNO of its till, day and bill type.
--- The rows after it find the bill by its LINK_ID.
+-- saved bill saved again (its keys, HNO and LINK_ID; a new bill comes without HNO) keeps its HNO
+-- and bill number and loses its rows, which the batch sends again; any other is new and takes the
+-- next HNO of its till, day and bill type. The rows after it find the bill by the HNO the save
+-- gave it (@PB_POSH_HNO: the batch runs on one connection).
 CREATE OR REPLACE PROCEDURE sp_PB_POSH_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), INOUT HNO varchar(20), INOUT BillNumber varchar(40),
   IN Customer_CODE varchar(20), IN SaleDate varchar(30), IN Reg_Employee varchar(20), IN Status varchar(10),
@@ -175,7 +176,8 @@ CREATE OR REPLACE PROCEDURE sp_PB_POSH_Save(IN Store_CODE varchar(10), IN POS_CO
 BEGIN
   DECLARE saved varchar(10);
   SELECT h.HNO INTO saved FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType
+     AND h.HNO = HNO AND h.LINK_ID = LINK_ID
    LIMIT 1;
   IF saved IS NULL THEN
     SELECT CAST(COALESCE(MAX(CAST(h.HNO AS UNSIGNED)), 0) + 1 AS char) INTO HNO FROM PB_POSH h
@@ -200,9 +202,10 @@ BEGIN
          h.ShipTax = ShipTax, h.CreatePoint = CreatePoint, h.CommissionAmount = CommissionAmount,
          h.BatchNumber = BatchNumber, h.Group_CODE = Group_CODE
    WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = HNO;
+  SET @PB_POSH_HNO = HNO;
 END //
 
--- A line of the bill the batch saved last (by its LINK_ID).
+-- A line of the bill the batch saved last (by the HNO its save gave it).
 CREATE OR REPLACE PROCEDURE sp_PB_POSD_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SNO varchar(10), IN Item_CODE varchar(30), IN ItemType varchar(10),
   IN ItemKind varchar(20), IN Status varchar(10), IN ReturnCHK varchar(1), IN Quantity varchar(30), IN DefaultPrice varchar(30),
@@ -214,10 +217,10 @@ BEGIN
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SNO, LINK_ID, Item_CODE, ItemType, ItemKind, Status, ReturnCHK,
     Quantity, DefaultPrice, SalesPrice, SalesFullPrice, Amount, Tax, DiscountAmount, Cost, TaxSalesH_CODE
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
--- A payment of the bill the batch saved last (by its LINK_ID).
+-- A payment of the bill the batch saved last (by the HNO its save gave it).
 CREATE OR REPLACE PROCEDURE sp_PB_POSAC_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SNO varchar(10), IN PaymentType varchar(20), IN PayAmount varchar(30),
   IN ACCOUNT_CODE varchar(20), IN CurrencyBAS varchar(10), IN CurrencyAmount varchar(30), IN ApplyCurrencyRate varchar(30),
@@ -229,10 +232,10 @@ BEGIN
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SNO, LINK_ID, PaymentType, PayAmount, ACCOUNT_CODE,
     CurrencyBAS, CurrencyAmount, ApplyCurrencyRate, Appno, AppDate, AppType, AppAmount, IDNo, IsPaid
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
--- A tax of a line of the bill the batch saved last (by its LINK_ID).
+-- A tax of a line of the bill the batch saved last (by the HNO its save gave it).
 CREATE OR REPLACE PROCEDURE sp_PB_POSTAX_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SNO varchar(10), IN INO varchar(10), IN Tax_Code varchar(10),
   IN Rate varchar(20), IN ItemAmountSum varchar(30))
@@ -240,10 +243,10 @@ BEGIN
   INSERT INTO PB_POSTAX (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, LINK_ID, INO, Tax_Code, Rate, ItemAmountSum)
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SNO, LINK_ID, INO, Tax_Code, Rate, ItemAmountSum
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
--- A voucher the bill the batch saved last (by its LINK_ID) issues or redeems.
+-- A voucher the bill the batch saved last (by the HNO its save gave it) issues or redeems.
 CREATE OR REPLACE PROCEDURE sp_PB_VoucherEntry_Save(IN Store_CODE varchar(10), IN POS_CODE varchar(10), IN HDATE varchar(8),
   IN BillType varchar(10), IN LINK_ID varchar(40), IN SerialNo varchar(10), IN Voucher_CODE varchar(40), IN VoucherType varchar(10),
   IN GiftCardType varchar(10), IN ProcessType varchar(10), IN IssueAmount varchar(30), IN UseAmount varchar(30),
@@ -254,7 +257,7 @@ BEGIN
   SELECT h.Store_CODE, h.POS_CODE, h.HDATE, h.BillType, h.HNO, SerialNo, LINK_ID, Voucher_CODE, VoucherType,
     GiftCardType, ProcessType, IssueAmount, UseAmount, ExpiryDate, Customer_CODE
     FROM PB_POSH h
-   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.LINK_ID = LINK_ID;
+   WHERE h.Store_CODE = Store_CODE AND h.POS_CODE = POS_CODE AND h.HDATE = HDATE AND h.BillType = BillType AND h.HNO = @PB_POSH_HNO;
 END //
 
 -- A saved bill's state and amounts (DLPOSH.sp_POSH_Update).
@@ -301,7 +304,8 @@ DELIMITER ;
 -- A0180 employee change check, A0202 till options (Field1 UPSS items, Field2, Field6 discount
 -- of a discounted bill, Field8 stock check), A0133 reason codes asked (Field1 returns, Field2
 -- credit, Field7 voids, Field8 cancels), A0147 / A0148 / A0192 / A0193 member points (kind, on,
--- after item discount, after tax), A0152 days a quote holds.
+-- after item discount, after tax), A0152 days a quote holds, A0198 the refund days check (Field1
+-- '1' on, Field2 the days).
 INSERT IGNORE INTO PB_BASH (BASH_CODE, Name) VALUES ('PF', 'Payment types');
 INSERT IGNORE INTO PB_BASF (BASH_CODE, FieldName, Caption) VALUES
   ('PF', 'Field1', 'Limit'), ('PF', 'Field6', 'Tender key'), ('PF', 'Field7', 'In use');
@@ -320,17 +324,21 @@ INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field2
   ('A02', 'A0180', 'Employee change check', NULL, '0', NULL, NULL, NULL, NULL),
   ('A02', 'A0192', 'Points after item discount', NULL, '0', NULL, NULL, NULL, NULL),
   ('A02', 'A0193', 'Points after tax', NULL, '0', NULL, NULL, NULL, NULL),
-  ('A02', 'A0202', 'Till options', NULL, '0', '0', '1', NULL, '0'),
--- The tenders (PF): Field6 the tender key, Field7 in use; the first commit names cash PF100 and
--- card PF102.
-  ('PF', 'PF100', 'Cash', NULL, NULL, NULL, '100423', '1', NULL),
-  ('PF', 'PF101', 'Check', NULL, NULL, NULL, '100424', '1', NULL),
-  ('PF', 'PF102', 'Credit card', NULL, NULL, NULL, '100426', '1', NULL),
-  ('PF', 'PF103', 'Debit card', NULL, NULL, NULL, '100425', '1', NULL),
-  ('PF', 'PF104', 'Gift card', NULL, NULL, NULL, '100428', '1', NULL),
-  ('PF', 'PF105', 'Store credit', NULL, NULL, NULL, '100429', '1', NULL),
-  ('PF', 'PF106', 'Point', NULL, NULL, NULL, '100430', '1', NULL),
-  ('PF', 'PF107', 'Credit', NULL, NULL, NULL, '100431', '1', NULL),
-  ('PF', 'PF108', 'Bank transfer', NULL, NULL, NULL, '100480', '1', NULL),
-  ('PF', 'PF109', 'Card keyed in', NULL, NULL, NULL, '100520', '1', NULL),
-  ('PF', 'PF110', 'Extra', NULL, NULL, NULL, '100521', '1', NULL);
+  ('A02', 'A0198', 'Refund days check', NULL, '0', '0', NULL, NULL, NULL),
+  ('A02', 'A0202', 'Till options', NULL, '0', '0', '1', NULL, '0');
+-- The tenders (PF), each a payment type's code (POSAC.UnitCodePaymentType): Field1 the paying limit
+-- (999999999: none reached), Field6 the tender key, Field7 in use; the first commit names cash
+-- PF100 and card PF102.
+INSERT INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field2, Field6, Field7, Field8) VALUES
+  ('PF', 'PF100', 'Cash', NULL, '999999999', NULL, '100423', '1', NULL),
+  ('PF', 'PF101', 'Check', NULL, '999999999', NULL, '100424', '1', NULL),
+  ('PF', 'PF102', 'Credit card', NULL, '999999999', NULL, '100426', '1', NULL),
+  ('PF', 'PF103', 'Debit card', NULL, '999999999', NULL, '100425', '1', NULL),
+  ('PF', 'PF104', 'Gift card', NULL, '999999999', NULL, '100428', '1', NULL),
+  ('PF', 'PF105', 'Store credit', NULL, '999999999', NULL, '100429', '1', NULL),
+  ('PF', 'PF106', 'Point', NULL, '999999999', NULL, '100430', '1', NULL),
+  ('PF', 'PF107', 'Credit', NULL, '999999999', NULL, '100431', '1', NULL),
+  ('PF', 'PF108', 'Bank transfer', NULL, '999999999', NULL, '100480', '1', NULL),
+  ('PF', 'PF109', 'Card keyed in', NULL, '999999999', NULL, '100520', '1', NULL),
+  ('PF', 'PF110', 'Extra', NULL, '999999999', NULL, '100521', '1', NULL)
+  ON DUPLICATE KEY UPDATE Field1 = VALUES(Field1);
