@@ -39,7 +39,7 @@ namespace Retail.Tests.DorriZoJobs
             Sql(db, "INSERT INTO PB_POSH (Store_CODE, POS_CODE, HDATE, BillType, HNO, BillNumber, SaleDate, Employee_CODE, Amount, Tax, Total) VALUES "
                 + "('9014', '01', '20261114', '10', '0003', 'T14-B3', '2026-11-14 16:00:00', 'SERVICE', '8', '0', '8')");
             Sql(db, "INSERT INTO PB_POSAC (Store_CODE, POS_CODE, HDATE, BillType, HNO, SNO, PaymentType, PayAmount, Appno, IDNo) VALUES "
-                + "('9014', '01', '20261114', '10', '0003', '1', 'CreditCard', '8', 'A-771', '411111******1111')");
+                + "('9014', '01', '20261114', '10', '0003', '1', 'PF102', '8', 'A-771', '411111******1111')");
             Sql(db, "INSERT INTO PB_SHIPINFOMATION (HNO, Customer, Address, StartTime, FinishTime) VALUES ('T14-B1', 'Ann', '1 Road', '2026-11-15 10:05:00', '2026-11-15 10:30:00')");
             Sql(db, "INSERT INTO PB_WorkChange (Store_CODE, POS_CODE, Employee_CODE, ProcessType, StartTime, EndTime, BeginningBalance, CashierOutAmount) VALUES "
                 + "('9014', '01', 'SERVICE', '1', '2026-11-15 08:00:00', '2026-11-15 18:00:00', 100, 130)");
@@ -112,7 +112,7 @@ namespace Retail.Tests.DorriZoJobs
             Assert.Equal(("Rent", 55m), (expenses.ExpenseDetailsList.Single().AccountName, expenses.ExpenseDetailsList.Single().TotalAmount));
 
             var cards = ReportsRepository.Rep_Get_Sales_ByCard(s, "20261114", "20261114");
-            Assert.Equal(("CreditCard", 8m), (cards.CardTotalList.Single().CardType, cards.CardTotalList.Single().TotalAmount));
+            Assert.Equal(("PF102", 8m), (cards.CardTotalList.Single().CardType, cards.CardTotalList.Single().TotalAmount));
             var card = cards.CardSalesDetailsList.Single();
             Assert.Equal(("0003", 8m, "A-771", "411111******1111"), (card.CheckNumber, card.PaidAmountViaCard, card.refNumber, card.CardNo));
 
