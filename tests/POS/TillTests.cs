@@ -36,7 +36,7 @@ namespace Retail.Tests.POS
 
         /// <summary>
         /// The till's own rows: items T13-A at 1.99 under a 10 % tax, T13-B at 2.49 untaxed, T13-R a
-        /// rental at 5.00, and the till itself with the store's receipt settings; then the till starts
+        /// rental at 5.00, and the till itself with the store's receipt settings and devices; then the till starts
         /// from its splash in the mode.
         /// </summary>
         private static void StartTill(LoginPOS.E_POSMode mode)
@@ -53,7 +53,9 @@ namespace Retail.Tests.POS
                 " ('T13-R', 'Ladder', 'I0100', '130000000003', '5.00', '0', '', '1');" +
                 "INSERT IGNORE INTO PB_POSUnit (Store_CODE, POS_CODE, Name, WareHouse_CODE) VALUES (@Store, @Till, 'POS 13', '01');" +
                 "INSERT IGNORE INTO PB_ReceiptPrintSetting (Store_CODE, POS_CODE, BillType, INO, ReceiptCode, ReportCode, HIDE)" +
-                " SELECT r.Store_CODE, @Till, r.BillType, r.INO, r.ReceiptCode, r.ReportCode, r.HIDE FROM PB_ReceiptPrintSetting r WHERE r.Store_CODE = @Store AND r.POS_CODE = '01';");
+                " SELECT r.Store_CODE, @Till, r.BillType, r.INO, r.ReceiptCode, r.ReportCode, r.HIDE FROM PB_ReceiptPrintSetting r WHERE r.Store_CODE = @Store AND r.POS_CODE = '01';" +
+                "INSERT IGNORE INTO PB_POSDevice (Store_CODE, POS_CODE, SettingType, ModelCode, ModelName, Port)" +
+                " SELECT d.Store_CODE, @Till, d.SettingType, d.ModelCode, d.ModelName, d.Port FROM PB_POSDevice d WHERE d.Store_CODE = @Store AND d.POS_CODE = '01';");
             setup.AddParameter("@Store", Store);
             setup.AddParameter("@Till", Till);
             VarDataLayer.AccessPOS.ExecSqlParam(ref setup);
@@ -177,31 +179,84 @@ namespace Retail.Tests.POS
             }
         }
 
+        /// <summary>A quote is saved with its due date, read back, and recalled on a sale (100478) as a quote still valid.</summary>
         [Fact]
-        public void Quote_IsSavedForItsCustomer_AndReadBack()
+        public void Quote_IsSavedForItsCustomer_AndReadBack_AndRecalledOnASale()
         {
             TillForm form = new TillForm();
             BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Quote, form, "130000000001", "130000000002");
             POSH bill = till.IPOSMainHBiz.POSH;
+            // The customer as the order's customer form gives it: name, date, due date.
             bill.MemberName = "T13 customer";
+            bill.SaleDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            string due = bill.SaleDueDate = DateTime.Now.AddDays(7).ToString("yyyy-MM-dd");
 
             Assert.True(till.IPOSMainHBiz.SaveQuoteBill());
 
-            AssertSaved(form.Saved, "", 4.68m);
+            POSH saved = AssertSaved(form.Saved, "", 4.68m);
+            Assert.Equal(due, saved.SaleDueDate);
+            BLPOSMainAbstract sale = Scan(LoginPOS.E_POSMode.Sale, new TillForm { Bill = saved });
+            string asked = Answer(DialogResult.No, () => sale.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100478" }));
+            Assert.Null(asked);
+            Assert.Equal(new[] { "T13-A", "T13-B" }, sale.IPOSMainHBiz.POSH.POSDList.Select(d => d.Item_CODE));
         }
 
+        /// <summary>
+        /// A rental is saved with its deposit, due date and rental lines, read back, recalled
+        /// (100664) and returned (100584): its lines are saved as returned.
+        /// </summary>
         [Fact]
-        public void Rental_IsSavedWithItsDeposit_AndReadBack()
+        public void Rental_IsSavedWithItsDepositAndLines_ReadBack_AndReturned()
         {
             TillForm form = new TillForm();
-            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Rental, form, "130000000003");
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Rental, form);
             POSH bill = till.IPOSMainHBiz.POSH;
             bill.MemberName = "T13 customer";
+            string due = bill.SaleDueDate = DateTime.Now.AddDays(3).ToString("yyyy-MM-dd");
+            Assert.True(till.IPOSItemBiz.SearchBarcode("130000000003"));
 
             till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "1" });
 
             POSH saved = AssertSaved(form.Saved, "16", 5m);
             Assert.Equal(1m, ConvertUtil.Instance.ToDecimal(saved.Deposit));
+            Assert.Equal(due, saved.SaleDueDate);
+            Rental rental = saved.POSDList.Single().Rental;
+            Assert.Equal(due, rental.ReturnDate);
+            Assert.False(string.IsNullOrEmpty(rental.RentalDate));
+
+            string link = saved.LINK_ID; // the till takes the recalled bill as its own and starts anew after the return
+            BLPOSMainAbstract back = Scan(LoginPOS.E_POSMode.Rental, new TillForm { Bill = saved });
+            back.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100664" });
+            // No receipt printer here: the till says so, and the user closes the box.
+            Answer(DialogResult.OK, () => back.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100584" }));
+
+            CommandParameter read = new CommandParameter("SELECT Status FROM PB_Rental WHERE LINK_ID = @Link");
+            read.AddParameter("@Link", link);
+            Assert.Contains("2", VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["Status"]));
+        }
+
+        /// <summary>A saved sale recalled for a refund (100524) is a bill of negative lines and totals.</summary>
+        [Fact]
+        public void SavedSale_IsRecalledAsARefundOfNegativeLinesAndTotals()
+        {
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "130000000001");
+            Answer(DialogResult.OK, () => till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "5" }));
+
+            BLPOSMainAbstract refund = Scan(LoginPOS.E_POSMode.Sale, new TillForm { Bill = ReadBill(form.Saved.BillNumber) });
+            refund.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100524" });
+
+            POSH draft = refund.IPOSMainHBiz.POSH;
+            Assert.Equal(new[] { "T13-A:-1:-1.99" }, draft.POSDList.Select(d => d.Item_CODE + ":" + ConvertUtil.Instance.ToDecimal(d.Quantity) + ":" + ConvertUtil.Instance.ToDecimal(d.Amount)));
+            Assert.Equal(-2.19m, ConvertUtil.Instance.ToDecimal(draft.Total));
+
+            // Tendered in cash, the refund is a bill of its own: the sale it refunds stays as it was.
+            TillForm refundForm = new TillForm();
+            refund.OnSaveComplete += (sender, e) => refundForm.Saved = (POSH)ObjectUtil.Instance.CopyObject(refund.IPOSMainHBiz.POSH);
+            Answer(DialogResult.OK, () => refund.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "-2.19" }));
+            Assert.NotEqual(form.Saved.BillNumber, refundForm.Saved.BillNumber);
+            Assert.Equal(-2.19m, ConvertUtil.Instance.ToDecimal(ReadBill(refundForm.Saved.BillNumber).Total));
+            AssertSaved(form.Saved, "10", 2.19m);
         }
 
         [Fact]
@@ -291,19 +346,19 @@ namespace Retail.Tests.POS
             return saved;
         }
 
-        /// <summary>Runs the till's step, answering the message box it shows as the user would; the box's caption.</summary>
+        /// <summary>Runs the till's step, answering the message boxes it shows as the user would; the first box's caption.</summary>
         private static string Answer(DialogResult answer, Action step)
         {
             string caption = null;
             bool done = false;
             Thread user = new Thread(() =>
             {
-                while (!done && caption == null)
+                while (!done)
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.DialogResult == DialogResult.None);
                     if (box != null)
                     {
-                        box.Invoke(new Action(() => { caption = box.Text; box.DialogResult = answer; }));
+                        box.Invoke(new Action(() => { caption = caption ?? box.Text; box.DialogResult = answer; }));
                     }
                     Thread.Sleep(100);
                 }
@@ -331,7 +386,8 @@ namespace Retail.Tests.POS
 
         /// <summary>
         /// The till's form as far as these jobs ask it: a barcode is looked up in the store's items,
-        /// a check tender, a picked customer and a picked bill are the ones set beforehand; anything else asked of it gives nothing.
+        /// a check tender, a picked customer and a picked bill are the ones set beforehand, a rental
+        /// return is confirmed and a scale item weighed as it is; anything else asked of it gives nothing.
         /// </summary>
         private class TillForm : RealProxy
         {
@@ -367,7 +423,12 @@ namespace Retail.Tests.POS
                         result = Customer;
                         break;
                     case "SearchBill":
+                    case "BillRefund":
                         result = Bill;
+                        break;
+                    case "RentalReturn":
+                    case "ScaleItemSearch":
+                        result = true;
                         break;
                     case "GetReceiptImage":
                         result = new System.Drawing.Bitmap(1, 1);
