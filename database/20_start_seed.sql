@@ -24,6 +24,7 @@ INSERT IGNORE INTO PB_BASD (BASH_CODE, BAS_CODE, Name, Name_basd, Field1, Field3
   ('A01', 'A0197', 'Customer code', NULL, NULL, NULL, NULL, NULL, NULL, '100000'),
   ('A02', 'A0216', 'BackOffice backup', NULL, '10', '', '0', '', '0', NULL),
   ('A02', 'A0217', 'Refresh marks', NULL, '', NULL, '', '', NULL, NULL);
+UPDATE PB_BASD SET Field1 = '9999999999' WHERE BAS_CODE = 'A0101' AND Field1 = '0000000000';
 
 INSERT IGNORE INTO PB_Store (Store_CODE, Name, Type, Phone, Address1, Address2, Customer_CODE) VALUES
   ('1000', 'Main Store', '1', '000-000-0000', '1 Main Street', '', '100000');
