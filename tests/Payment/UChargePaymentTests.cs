@@ -23,7 +23,7 @@ namespace Retail.Tests.Payment
         private const string Card = "4111111111111111";
 
         [Fact]
-        public void TillPayment_ApprovedComesBackAsAPayment_ItsVoidSucceeds_AndAnAmountOverTheLimitIsDeclined()
+        public void TillPayment_ApprovedComesBackAsAPayment_ItsVoidSucceeds_AnAmountOverTheLimitIsDeclined_AndAClosedScreenPaysNothing()
         {
             var bash = new BASH { BASH_CODE = "V00" };
             bash.m_ListBasD.Add(new BASD { BASH_CODE = "V00", BAS_CODE = "T11UCHARGE", Field1 = "UChargePaymentAddIn.dll", Field2 = "UChargePaymentAddIn.AddInImp.UChargeProcessor" });
@@ -50,6 +50,9 @@ namespace Retail.Tests.Payment
                     cashier = new Cashier(f => KeyCard(f, Card, "1230"), "btnOK", "btnClose");
                     Assert.Null(cashier.Run(() => van.Payment(1500m, 0m, "0")));
                     Assert.Contains("DECLINED", cashier.Message);
+
+                    cashier = new Cashier(f => { }, "btnClose", "btnClose"); // closed without sending
+                    Assert.Null(cashier.Run(() => van.Payment(30m, 0m, "0")));
                 }
             }
             finally

@@ -65,7 +65,8 @@ namespace UChargePaymentAddIn.AddInImp
                 frm.MSRParser = MSRDevice;
                 frm.ShowDialog();
                 if (frm.Response != null && frm.Response.AuthrizationResult) batchSize++;
-                return frm.Response;
+                // Closed without a payment (nothing sent, or the gateway not reached): not authorized.
+                return frm.Response ?? new UChargeAuthResponse();
             }
         }
 
