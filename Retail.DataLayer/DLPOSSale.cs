@@ -86,7 +86,7 @@ namespace Retail.DataLayer
                     cm.AddParameter("@Store_CODE", LoginPOS.Instance.StoreCode);
                     foreach (Promotion sold in GetList(cm))
                     {
-                        promotionList.FindAll(p => p.Promotion_CODE == sold.Promotion_CODE).ForEach(p => p.SaleQuantity = sold.SaleQuantity);
+                        promotionList.FindAll(p => p.PromotionCode == sold.PromotionCode).ForEach(p => p.SaleQuantity = sold.SaleQuantity);
                     }
                     return;
                 }

@@ -19,11 +19,11 @@ namespace Retail.DataLayer
         /// The promotions of a store and promotion code ("%" any) running between the two dates
         /// (yyyy-MM-dd), by use flag and hide flag.
         /// </summary>
-        public List<Promotion> SearchPromotion(string store_CODE, string promotion_CODE, string startDate, string endDate, string useCHK, string hide)
+        public List<Promotion> SearchPromotion(string store_CODE, string promotionCode, string startDate, string endDate, string useCHK, string hide)
         {
             CommandParameter cm = new CommandParameter("sp_PB_Promotion_Search");
             cm.AddParameter("@Store_CODE", store_CODE);
-            cm.AddParameter("@Promotion_CODE", promotion_CODE);
+            cm.AddParameter("@PromotionCode", promotionCode);
             cm.AddParameter("@StartDate", startDate);
             cm.AddParameter("@EndDate", endDate);
             cm.AddParameter("@USECHK", useCHK);

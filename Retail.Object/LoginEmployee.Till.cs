@@ -36,7 +36,7 @@ namespace Retail.Object
     /// <summary>PB_Promotion: a promotion of the store and what the till tells of it.</summary>
     public partial class Promotion
     {
-        public string Promotion_CODE { get; set; }
+        public string PromotionCode { get; set; }
         public string PromotionName { get; set; }
         public string Memo { get; set; }
         /// <summary>"1": the till tells the cashier of the promotion when it applies.</summary>

@@ -79,13 +79,13 @@ namespace Retail.Object
                 posdList.Add(posd);
             }
             ClearDiscount(posd, true);
-            POSDiscount discount = DiscountItem(posd, promotion.Promotion_CODE, promotion.PromotionName, promotion.DiscountType, string.Empty, ConvertUtil.Instance.ToDecimal(promotion.DiscountValue));
+            POSDiscount discount = DiscountItem(posd, promotion.PromotionCode, promotion.PromotionName, promotion.DiscountType, string.Empty, ConvertUtil.Instance.ToDecimal(promotion.DiscountValue));
             if (discount == null)
             {
                 return false;
             }
             posd.POSDiscountList.Add(discount);
-            posd.PromotionCode = promotion.Promotion_CODE;
+            posd.PromotionCode = promotion.PromotionCode;
             OnPromotionCompleted?.Invoke(promotion, EventArgs.Empty);
             return true;
         }

@@ -51,13 +51,14 @@ CREATE TABLE IF NOT EXISTS PB_PointSetting (
 DELIMITER //
 
 -- The master tables the BackOffice sends a till, as [part, table]: sp_PB_Demon_Master sends every
--- part, sp_PB_Demon_Master_BaseN part N.
+-- part, sp_PB_Demon_Master_BaseN part N. A promotion is sent whole (PB_Promotion has no Reg_Date): the
+-- till clears its rows before applying it (sp_PB_Promotion_DeleteSubInfo).
 CREATE OR REPLACE FUNCTION fn_PB_Demon_MasterTables() RETURNS text DETERMINISTIC
 RETURN '[[1,"PB_BASH"],[1,"PB_BASF"],[1,"PB_BASD"],[2,"PB_Store"],[2,"PB_StoreLogo"],[2,"PB_Company"],
   [3,"PB_POSUnit"],[3,"PB_WareHouse"],[3,"PB_POSDevice"],[4,"PB_Employee"],[4,"PB_EmployeeLogin"],[4,"PB_POSWorkDisplay"],
   [5,"PB_RolePolicy"],[5,"PB_RoleMenuControl"],[6,"PB_Item"],[6,"PB_ItemImage"],[7,"PB_ItemCategory"],[7,"PB_CategoryItem"],
   [8,"PB_Tax"],[8,"PB_TaxSalesH"],[8,"PB_TaxSalesD"],[8,"PB_TaxLocation"],[9,"PB_Customer"],
-  [10,"PB_ReceiptPrintSetting"],[10,"PB_ReceiptFormat"],[10,"PB_LanguagePack"],[11,"PB_PointSetting"],[12,"PB_WorkChange"]]' //
+  [10,"PB_ReceiptPrintSetting"],[10,"PB_ReceiptFormat"],[10,"PB_LanguagePack"],[11,"PB_PointSetting"],[11,"PB_Promotion"],[12,"PB_WorkChange"]]' //
 
 -- The master rows of parts FirstPart..LastPart for a till, a table each, then the manifest. A table
 -- with a Store_CODE sends the till's store's rows; one with a Reg_Date the rows changed after

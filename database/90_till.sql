@@ -71,7 +71,7 @@ ALTER TABLE PB_Item
 -- The promotions the till's splash reads (its devices, shortcuts and point settings: 95_devices.sql,
 -- 83_items.sql, 61_daemon_sync.sql).
 CREATE TABLE IF NOT EXISTS PB_Promotion (
-  Promotion_CODE varchar(20) NOT NULL,
+  PromotionCode varchar(20) NOT NULL,
   Store_CODE varchar(10) NOT NULL,
   Item_CODE varchar(30) NOT NULL DEFAULT '',
   PromotionName varchar(100), Memo varchar(200), NotificationSection varchar(10),
@@ -79,8 +79,9 @@ CREATE TABLE IF NOT EXISTS PB_Promotion (
   DiscountType varchar(10), DiscountValue varchar(30), MinQuantity varchar(30), SaleQuantity varchar(30),
   USECHK char(1) NOT NULL DEFAULT '1',
   HIDE char(1) NOT NULL DEFAULT '0',
-  PRIMARY KEY (Promotion_CODE, Store_CODE, Item_CODE)
+  PRIMARY KEY (PromotionCode, Store_CODE, Item_CODE)
 );
+ALTER TABLE PB_Promotion CHANGE COLUMN IF EXISTS Promotion_CODE PromotionCode varchar(20) NOT NULL;
 
 DELIMITER //
 
@@ -140,7 +141,7 @@ BEGIN
   SELECT p.* FROM PB_Promotion p
    WHERE p.Store_CODE = store AND p.USECHK = '1' AND p.HIDE = '0'
      AND DATE_FORMAT(CURDATE(), '%Y-%m-%d') BETWEEN p.StartDate AND p.EndDate
-   ORDER BY p.Promotion_CODE, p.Item_CODE;
+   ORDER BY p.PromotionCode, p.Item_CODE;
 
   SELECT c.* FROM PB_CategoryItem c;
   SELECT c.* FROM PB_ItemCategory c ORDER BY c.CategoryCode;
@@ -286,11 +287,11 @@ END //
 -- How many were sold under each promotion of the store (the lines of its saved bills).
 CREATE OR REPLACE PROCEDURE sp_PB_Promotion_SaleQuantity(IN Store_CODE varchar(10))
 BEGIN
-  SELECT p.Promotion_CODE, CAST(COALESCE(SUM(CAST(d.Quantity AS decimal(18,3))), 0) AS char) AS SaleQuantity
+  SELECT p.PromotionCode, CAST(COALESCE(SUM(CAST(d.Quantity AS decimal(18,3))), 0) AS char) AS SaleQuantity
     FROM PB_Promotion p
     LEFT JOIN PB_POSD d ON d.Store_CODE = p.Store_CODE AND d.Item_CODE = p.Item_CODE AND d.HDATE BETWEEN REPLACE(p.StartDate, '-', '') AND REPLACE(p.EndDate, '-', '')
    WHERE p.Store_CODE = Store_CODE
-   GROUP BY p.Promotion_CODE;
+   GROUP BY p.PromotionCode;
 END //
 
 DELIMITER ;

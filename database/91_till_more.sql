@@ -91,13 +91,13 @@ END //
 
 -- The promotions of a store and code (LIKE, '%' any) running at some time between the two dates
 -- (yyyy-MM-dd), by use and hide flags.
-CREATE OR REPLACE PROCEDURE sp_PB_Promotion_Search(IN Store_CODE varchar(10), IN Promotion_CODE varchar(20),
+CREATE OR REPLACE PROCEDURE sp_PB_Promotion_Search(IN Store_CODE varchar(10), IN PromotionCode varchar(20),
   IN StartDate varchar(10), IN EndDate varchar(10), IN USECHK varchar(1), IN HIDE varchar(1))
 BEGIN
   SELECT p.* FROM PB_Promotion p
-   WHERE p.Store_CODE = Store_CODE AND p.Promotion_CODE LIKE Promotion_CODE AND p.USECHK = USECHK AND p.HIDE = HIDE
+   WHERE p.Store_CODE = Store_CODE AND p.PromotionCode LIKE PromotionCode AND p.USECHK = USECHK AND p.HIDE = HIDE
      AND p.StartDate <= EndDate AND p.EndDate >= StartDate
-   ORDER BY p.Promotion_CODE, p.Item_CODE;
+   ORDER BY p.PromotionCode, p.Item_CODE;
 END //
 
 -- A bill kept row by row (DLPOSH.SaveData, each row by its RowState), by its keys.

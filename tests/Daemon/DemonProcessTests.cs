@@ -124,7 +124,7 @@ namespace Retail.Tests.Daemon
         }
 
         [Fact]
-        public void ApplyMaster_BringsTheRowsChangedSinceSyncMaster_OfTheTillsStore_AndMovesSyncMaster()
+        public void ApplyMaster_BringsTheRowsChangedSinceSyncMaster_OfTheTillsStore_ItsPromotionsWhole_AndMovesSyncMaster()
         {
             Connect(Info("retail"), "DMM");
             Exec(VarDataLayer.AccessPOS,
@@ -132,7 +132,11 @@ namespace Retail.Tests.Daemon
                 "DELETE FROM retail_pos.PB_POSUnit WHERE Store_CODE IN (@Store, 'DMX');" +
                 "REPLACE INTO retail.PB_Item (Item_CODE, ItemName, Reg_Date) VALUES ('T15-NEW', 'New & <fresh>', NOW(3)), ('T15-OLD', 'Old', '2020-01-01');" +
                 "REPLACE INTO retail.PB_POSUnit (Store_CODE, POS_CODE, Name) VALUES (@Store, '01', 'Till 1'), ('DMX', '01', 'Other store');" +
-                "REPLACE INTO retail.PB_EmployeeLogin (Employee_CODE, LoginID, LoginPassword, IrisData) VALUES ('DMM-E1', 'dmm', 'pw2', x'0A0B')", "DMM");
+                "REPLACE INTO retail.PB_EmployeeLogin (Employee_CODE, LoginID, LoginPassword, IrisData) VALUES ('DMM-E1', 'dmm', 'pw2', x'0A0B');" +
+                "DELETE FROM retail.PB_Promotion WHERE Store_CODE = @Store;" +
+                "DELETE FROM retail_pos.PB_Promotion WHERE Store_CODE = @Store;" +
+                "INSERT INTO retail.PB_Promotion (PromotionCode, Store_CODE, Item_CODE, PromotionName, StartDate, EndDate) VALUES ('T15-PR', @Store, 'T15-NEW', 'Changed', '2026-01-01', '2026-12-31');" +
+                "INSERT INTO retail_pos.PB_Promotion (PromotionCode, Store_CODE, Item_CODE, PromotionName, StartDate, EndDate) VALUES ('T15-PR', @Store, 'T15-OLD', 'Old copy', '2025-01-01', '2025-12-31')", "DMM");
             VarDemon.Instance.SyncMaster = new DateTime(2021, 1, 1);
             DateTime before = DateTime.Now.AddSeconds(-1);
 
@@ -145,6 +149,9 @@ namespace Retail.Tests.Daemon
             DataTable login = Query(VarDataLayer.AccessPOS, "SELECT IrisData, UPLOAD_FLAG FROM PB_EmployeeLogin WHERE Employee_CODE = 'DMM-E1'", "DMM");
             Assert.Equal(new byte[] { 0x0A, 0x0B }, (byte[])login.Rows[0]["IrisData"]);
             Assert.Equal("1", login.Rows[0]["UPLOAD_FLAG"]);
+            // The promotion changed at the BackOffice replaces the till's old copy, row for row.
+            DataTable promotion = Query(VarDataLayer.AccessPOS, "SELECT Item_CODE, PromotionName FROM PB_Promotion WHERE Store_CODE = @Store", "DMM");
+            Assert.Equal(new[] { "T15-NEW|Changed" }, promotion.Rows.Cast<DataRow>().Select(r => r["Item_CODE"] + "|" + r["PromotionName"]));
 
             Assert.True(VarDemon.Instance.SyncMaster >= before);
             DataTable setting = Query(VarDataLayer.AccessPOS, "SELECT SyncMaster FROM PB_StorePOSSetting WHERE Store_CODE = @Store AND POS_CODE = '01'", "DMM");

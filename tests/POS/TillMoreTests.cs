@@ -27,7 +27,7 @@ namespace Retail.Tests.POS
                 " ('T20-A', 'Tea', 'I0100', '200000000001', '3.00', '1.00', ''), ('T20-S', 'Soap', 'I0100', '200000000002', '1.00', '0.50', '');" +
                 "INSERT IGNORE INTO PB_CustomerPrice (Store_CODE, Customer_CODE, Item_CODE, Price) VALUES (@Store, 'T20-C', 'T20-A', '2.50');" +
                 "INSERT IGNORE INTO PB_Inventory (Store_CODE, Warehouse_CODE, Item_CODE, Qty) VALUES (@Store, '01', 'T20-S', 1);" +
-                "INSERT IGNORE INTO PB_Promotion (Promotion_CODE, Store_CODE, Item_CODE, PromotionName, StartDate, EndDate, USECHK, HIDE)" +
+                "INSERT IGNORE INTO PB_Promotion (PromotionCode, Store_CODE, Item_CODE, PromotionName, StartDate, EndDate, USECHK, HIDE)" +
                 " VALUES ('T20-P', @Store, 'T20-X', 'Soap week', '2000-01-01', '2099-12-31', '1', '0');" +
                 "INSERT IGNORE INTO PB_Voucher (Voucher_CODE, Store_CODE, GiftCardType, VoucherType, Status, ProcessType, IssueAmount)" +
                 " VALUES ('T20G0001', @Store, 'Y', 'G', '3', '0', '10.00');");
@@ -74,7 +74,7 @@ namespace Retail.Tests.POS
             string shown = Answer(DialogResult.OK, () => till.IPOSFunctionBiz.Action(new POSButton { ButtonValue = "100609" }));
 
             Assert.Equal("4957", shown);
-            Assert.Contains(LoginPromotion.Instance.PromotionAll, p => p.Promotion_CODE == "T20-P");
+            Assert.Contains(LoginPromotion.Instance.PromotionAll, p => p.PromotionCode == "T20-P");
         }
 
         [Fact]
