@@ -58,9 +58,8 @@ namespace Retail.Tests.BackOffice
             Assert.Equal("T12V1", found[0].Customer_CODE);
             found[0].Name = "Acme Wholesale";
             found[0].RowState = E_RowState.Modified;
-            bl.SaveData(found[0]);
             found[1].RowState = E_RowState.Deleted;
-            bl.SaveData(found[1]);
+            bl.UpdateAll();
 
             Vendor left = ((List<Vendor>)new BLVendor().GetData("T12V")).Single();
             Assert.Equal("Acme Wholesale", left.Name);
@@ -107,7 +106,9 @@ namespace Retail.Tests.BackOffice
             vendor.Name = "Ledger vendor";
             new BLVendor().SaveData(vendor);
             Receipt("1", "T12L1", "20261202", "100");
-            Receipt("2", "T12L1", "20261210", "50.5");
+            var receipt = new PurchaseBill { Store_CODE = "T12", HDATE = "20261210", Customer_CODE = "T12L1", RowState = E_RowState.Added };
+            receipt.PurchaseBillDetailList.Add(new PurchaseBillDetail { Store_CODE = "T12", TotalAmount = "50.5", RowState = E_RowState.Added });
+            new BLVendorLedger().SaveData(receipt);
             Receipt("3", "T12L1", "20261120", "999");
             Payment("T12L1", "20261211", 30m);
 
