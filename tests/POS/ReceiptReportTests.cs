@@ -33,8 +33,9 @@ namespace Retail.Tests.POS
             Sql("REPLACE INTO PB_ItemCategory (CategoryCode, Name) VALUES ('T22-D', 'Dairy'), ('T22-B', 'Bakery');" +
                 "UPDATE PB_Item SET CategoryCode = 'T22-D' WHERE Item_CODE = 'T13-A'; UPDATE PB_Item SET CategoryCode = 'T22-B' WHERE Item_CODE = 'T13-B'");
 
-            // Two sales, milk for cash and bread by a keyed-in card, and the cashier-out after them (100.00 at the
-            // start, 104.00 counted); then a milk refunded to the card in the open batch. No printer: the till says so.
+            // Two sales, milk for cash and bread by a keyed-in card, and the closing after them (100.00 at the start,
+            // 104.00 counted; a day end, which the auto mail's cashier-out rule does not read); then a milk refunded to
+            // the card in the open batch. No printer here: the till says so.
             TillForm form = new TillForm();
             BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "130000000001", "130000000001");
             BASD keyedCard = VarObject.g_BasInfo.GetBASD("A0202");
@@ -47,18 +48,18 @@ namespace Retail.Tests.POS
                 Assert.True(till.IPOSItemBiz.SearchBarcode("130000000002"));
                 Answer(DialogResult.OK, () => till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100520" }));
                 Sql("INSERT INTO PB_WorkChange (Store_CODE, POS_CODE, HDATE, INO, Employee_CODE, ProcessType, StartTime, EndTime, BeginningBalance, CashierOutAmount)" +
-                    " VALUES (@Store, @Till, '" + day + "', '1', 'SERVICE', '1', NOW() - INTERVAL 1 HOUR, NOW(), 100, 104)");
+                    " VALUES (@Store, @Till, '" + day + "', '1', 'SERVICE', '2', NOW() - INTERVAL 1 HOUR, NOW(), 100, 104)");
                 Thread.Sleep(1100);
                 Assert.True(till.IPOSItemBiz.SearchBarcode("130000000001"));
                 till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitCodeMenuID.ItemRefund });
                 Answer(DialogResult.OK, () => till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100520" }));
 
                 var report = new BLReceiptReport();
-                Assert.True(report.Load_ReceiptReportData(day, day, "1"));
+                Assert.True(report.Load_ReceiptReportData(day, day, "2"));
 
                 ReceiptReport r = report.ReceiptReport;
                 Assert.Equal(new[] { "Closed 100.00 104.00", "Open 0.00 0.00" }, r.ReportHeaderList.Select(h => string.Join(" ", h.BatchStatus, h.SaleReadyAmount, h.CashierCashTotal)));
-                Assert.Equal("n/a", r.ReportHeaderList[1].EndTime);
+                Assert.Equal(new[] { "2", "n/a" }, new[] { r.ReportHeaderList[0].ProcessType, r.ReportHeaderList[1].EndTime });
                 Assert.Equal("6.47 -1.99 0.20 0.62 3", string.Join(" ", r.ReportSales.ItemAmount, r.ReportSales.ReturnItemAmount, r.ReportSales.Tax, r.ReportSales.ChangeAmount, r.ReportSales.CustomerCount));
                 Assert.Equal("1", r.CashDrawOpenCount);
                 // The tenders' payments (the third block), then each tender's over or short: 104.00 counted less 100.00 and 4.38.
@@ -68,7 +69,7 @@ namespace Retail.Tests.POS
                 Assert.Equal(4.68m, r.ReportHourlySalesList.Sum(h => ConvertUtil.Instance.ToDecimal(h.SaleAmount)));
                 Assert.Equal("-0.38", r.DiffAmount);
 
-                Assert.False(report.Load_ReceiptReportData("20000101", "20000101", "1"));
+                Assert.False(report.Load_ReceiptReportData("20000101", "20000101", "2"));
             }
             finally
             {
