@@ -28,7 +28,7 @@ namespace Retail.Tests.POS
         [Fact]
         public void ClosingReport_AddsUpTheTillsBillsByTenderAndCategory_AndAPeriodWithoutBillsGivesFalse()
         {
-            foreach (string table in new[] { "PB_POSH", "PB_POSD", "PB_POSAC", "PB_POSTAX", "PB_WorkChange" })
+            foreach (string table in new[] { "PB_POSH", "PB_POSD", "PB_POSD_SUB", "PB_POSAC", "PB_POSTAX", "PB_VoucherEntry", "PB_WorkChange" })
                 Sql("DELETE FROM " + table + " WHERE Store_CODE = @Store AND POS_CODE = @Till");
             Sql("REPLACE INTO PB_ItemCategory (CategoryCode, Name) VALUES ('T22-D', 'Dairy'), ('T22-B', 'Bakery');" +
                 "UPDATE PB_Item SET CategoryCode = 'T22-D' WHERE Item_CODE = 'T13-A'; UPDATE PB_Item SET CategoryCode = 'T22-B' WHERE Item_CODE = 'T13-B'");
