@@ -13,7 +13,7 @@ namespace Retail.Tests.POS
 {
     /// <summary>
     /// The till's closing report (BLReceiptReport, sp_PB_POSReceiptReport_GetAll) over the till's own bills: two sales
-    /// (one paid in cash, one by a keyed-in card), a cashier-out after them, then a refund paid back in cash.
+    /// (one paid in cash, one by a keyed-in card), a closing after them, then a refund paid back to the card.
     /// </summary>
     public partial class TillTests
     {
