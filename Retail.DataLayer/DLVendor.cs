@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Retail.DataAccess;
 using Retail.Object;
 
@@ -29,14 +28,12 @@ namespace Retail.DataLayer
     public partial class DLPurchaseBill : DLBase<PurchaseBill>
     {
         /// <summary>
-        /// Saves the receipt, then its lines, each by its RowState, in one transaction (a new
-        /// receipt's lines without a number take its number; deleted lines take their stock back).
+        /// Saves the receipt with its lines in one transaction, through SaveDataParam (deleted lines
+        /// take their stock back), then SetSaveParam.
         /// </summary>
         public void SaveData(PurchaseBill purchaseBill)
         {
-            List<CommandParameter> list = new List<CommandParameter> { SaveCommand(purchaseBill, "PurchaseBill") };
-            list.AddRange(purchaseBill.PurchaseBillDetailList.Select(d => SaveCommand(d, "PurchaseBillDetail")));
-            list.RemoveAll(cm => cm == null);
+            List<CommandParameter> list = SaveDataParam(purchaseBill);
             ExecProc(ref list);
             SetSaveParam(purchaseBill);
         }
