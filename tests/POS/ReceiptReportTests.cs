@@ -19,10 +19,7 @@ namespace Retail.Tests.POS
     {
         private static void Sql(string sql)
         {
-            CommandParameter cm = new CommandParameter(sql);
-            cm.AddParameter("@Store", Store);
-            cm.AddParameter("@Till", Till);
-            Database().ExecSqlParam(ref cm);
+            BackOffice.BLBaseCodeTests.Sql(Database(), sql, "@Store", Store, "@Till", Till);
         }
 
         [Fact]

@@ -230,8 +230,7 @@ namespace Retail.Tests.POS
             // No receipt printer here: the till says so, and the user closes the box.
             Answer(DialogResult.OK, () => back.IPOSMainHBiz.Action(new POSButton { ButtonValue = "100584" }));
 
-            CommandParameter read = new CommandParameter("SELECT Status FROM PB_Rental WHERE LINK_ID = @Link");
-            read.AddParameter("@Link", link);
+            CommandParameter read = CDataLayerBase.NewCommand("SELECT Status FROM PB_Rental WHERE LINK_ID = @Link", "@Link", link);
             Assert.Contains("2", VarDataLayer.AccessPOS.GetSqlParam(ref read).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["Status"]));
         }
 
