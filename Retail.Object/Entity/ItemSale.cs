@@ -152,8 +152,8 @@ namespace Retail.Object
 namespace Retail.Object
 {
     /// <summary>
-    /// The item functions of the till's keys. The menu IDs of these functions are not known
-    /// here; each carries its own name, which the till's key settings (PB_POSButton) name.
+    /// The item functions of the till's keys. Where the menu ID of a function is not known
+    /// here, it carries its own name, which the till's key settings (PB_POSButton) name.
     /// </summary>
     public partial class POSButton
     {
@@ -181,7 +181,8 @@ namespace Retail.Object
             public const string SelectReservation = "SelectReservation";
             public const string SelectSubscription = "SelectSubscription";
             public const string StyleItem = "StyleItem";
-            public const string UseCoupon = "UseCoupon";
+            /// <summary>The coupon function (100571) that the input box sends.</summary>
+            public const string UseCoupon = "100571";
             public const string ViewItemMessage = "ViewItemMessage";
         }
 
@@ -191,7 +192,8 @@ namespace Retail.Object
             public const string IssueGift = "IssueGift";
             public const string ItemDelete = "ItemDelete";
             public const string ItemDiscount = "ItemDiscount";
-            public const string ItemQuantity = "ItemQuantity";
+            /// <summary>The quantity function (100392) that the input box sends.</summary>
+            public const string ItemQuantity = "100392";
             public const string ItemSubstitutes = "ItemSubstitutes";
             public const string NewItem = "NewItem";
             /// <summary>The sale cancel function (100410).</summary>

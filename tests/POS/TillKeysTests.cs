@@ -27,7 +27,7 @@ namespace Retail.Tests.POS
                 " VALUES ('T13-W', 'Apples', 'I0102', '130000000004', '3.00', '1.00', '')");
             Database().ExecSqlParam(ref setup);
             BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm());
-            foreach (string key in new[] { "100379", "100373", "100367", "100462" })
+            foreach (string key in new[] { "100379", "100373", "100367", "100462", "100392" })
             {
                 LoginEmployee.Instance.RolePolicy.RoleMenuControlList.Add(new RoleMenuControl { MenuID = key, UseLevel = "1" });
             }
@@ -49,7 +49,10 @@ namespace Retail.Tests.POS
             Assert.Equal("4.48:4.48", cash.PayAmount + ":" + cash.CurrencyAmount);
 
             Assert.True(till.IPOSItemBiz.SearchBarcode("130000000004"));
-            Assert.IsType<JalvaNiaException>(Record.Exception(() => till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemQuantity, ButtonObject = 2m })));
+            string raised = null;
+            till.IPOSMessageBiz.OnRaiseMessage += (sender, e) => raised = ((POSMessageEventArgs)e).Message;
+            Assert.Equal(Application.ProductName, Answer(DialogResult.OK, () => TypeIn(till, "2")));
+            Assert.Equal(LoginLanguage.Instance.GetValue("4631"), raised);
             Assert.Equal(1m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.POSDList.Single(d => d.Item_CODE == "T13-W").Quantity));
         }
     }

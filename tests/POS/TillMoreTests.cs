@@ -112,11 +112,26 @@ namespace Retail.Tests.POS
             BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm());
             VarObject.g_BasInfo.GetBASD("A0196").Field2 = "1,T20G";
 
-            till.IPOSInputBoxBiz.InputBox_KeyDown(new DevExpress.XtraEditors.TextEdit { Text = "T20G0001" }, new KeyEventArgs(Keys.Return));
+            TypeIn(till, "T20G0001");
 
             VoucherEntry voucher = till.IPOSMainHBiz.POSH.VoucherEntryList.Single();
             Assert.Equal("T20G0001", voucher.Voucher_CODE);
             Assert.Equal(10m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
+        }
+
+        /// <summary>A coupon typed in (A0196 Field3: on, then the prefix) reaches the form's coupon.</summary>
+        [Fact]
+        public void CouponTypedIn_ReachesTheFormsCoupon()
+        {
+            SetUpMore();
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "200000000001");
+            VarObject.g_BasInfo.GetBASD("A0196").Field3 = "1,T20C";
+            LoginEmployee.Instance.RolePolicy.RoleMenuControlList.Add(new RoleMenuControl { MenuID = "100571", UseLevel = "1" });
+
+            Assert.Null(Answer(DialogResult.OK, () => TypeIn(till, "T20C0042")));
+
+            Assert.Equal("T20C0042", form.Coupon);
         }
 
         /// <summary>The BackOffice keeps a bill row by row (BLPOSH.SaveData): adds it, then changes a line and drops another.</summary>

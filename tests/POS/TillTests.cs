@@ -118,7 +118,8 @@ namespace Retail.Tests.POS
             BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, new TillForm(), "130000000001", "130000000001", "130000000002");
             Assert.Equal(6.87m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
 
-            till.IPOSItemBiz.Action(new POSButton { ButtonValue = POSButton.UnitData.ItemQuantity, ButtonObject = 3m });
+            LoginEmployee.Instance.RolePolicy.RoleMenuControlList.Add(new RoleMenuControl { MenuID = "100392", UseLevel = "1" });
+            Assert.Null(Answer(DialogResult.OK, () => TypeIn(till, "3")));
 
             POSD bread = till.IPOSMainHBiz.POSH.POSDList.Single(d => d.Item_CODE == "T13-B");
             Assert.Equal(7.47m, ConvertUtil.Instance.ToDecimal(bread.Amount));
@@ -334,6 +335,12 @@ namespace Retail.Tests.POS
             return till;
         }
 
+        /// <summary>Types the text into the till's input box and presses Enter, as the till's form sends it.</summary>
+        private static void TypeIn(BLPOSMainAbstract till, string text)
+        {
+            till.IPOSInputBoxBiz.InputBox_KeyDown(new DevExpress.XtraEditors.TextEdit { Text = text }, new KeyEventArgs(Keys.Return));
+        }
+
         /// <summary>The bill as saved, read back: its bill type and total, and the bill's lines.</summary>
         private static POSH AssertSaved(POSH bill, string billType, decimal total)
         {
@@ -386,7 +393,7 @@ namespace Retail.Tests.POS
         /// <summary>
         /// The till's form as far as these jobs ask it: a barcode is looked up in the store's items,
         /// a check tender, a picked customer and a picked bill are the ones set beforehand, a rental
-        /// return is confirmed and a scale item weighed as it is; anything else asked of it gives nothing.
+        /// return is confirmed, a scale item weighed as it is and a coupon kept; anything else asked of it gives nothing.
         /// </summary>
         private class TillForm : RealProxy
         {
@@ -405,6 +412,9 @@ namespace Retail.Tests.POS
             public POSH Bill { get; set; }
 
             public Customer Customer { get; set; }
+
+            /// <summary>The coupon number the till handed to the form.</summary>
+            public string Coupon { get; set; }
 
             public override IMessage Invoke(IMessage msg)
             {
@@ -428,6 +438,9 @@ namespace Retail.Tests.POS
                     case "RentalReturn":
                     case "ScaleItemSearch":
                         result = true;
+                        break;
+                    case "UseCoupon":
+                        Coupon = (string)call.Args[0];
                         break;
                     case "GetReceiptImage":
                         result = new System.Drawing.Bitmap(1, 1);
