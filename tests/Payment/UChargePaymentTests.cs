@@ -18,9 +18,21 @@ namespace Retail.Tests.Payment
     /// 127.0.0.1:5072, approving up to 1000.00). The cashier's part on the modal screens is played by a timer.
     /// </summary>
     [Collection("Stand-in servers")]
-    public class UChargePaymentTests
+    public class UChargePaymentTests : IDisposable
     {
         private const string Card = "4111111111111111";
+
+        /// <summary>
+        /// Mono's web request posts its completion to the thread's context; under WinForms' context that is the
+        /// screen's own thread, blocked in the call, so a slow answer hangs until the timeout. Windows has no such wait.
+        /// </summary>
+        public UChargePaymentTests()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        public void Dispose() { WindowsFormsSynchronizationContext.AutoInstall = true; }
 
         [Fact]
         public void TillPayment_ApprovedComesBackAsAPayment_ItsVoidSucceeds_AnAmountOverTheLimitIsDeclined_AndAClosedScreenPaysNothing()
