@@ -130,10 +130,9 @@ namespace UCharge
                 // An empty received means the PIN step was cancelled, timed out or never reached.
                 // Any earlier pad error is reported in Message1, and PinPad_Error is reported in
                 // Message.
-                if (received != "")
+                if (received.Length >= 36)
                 {
-                    // A reply shorter than 36 characters makes Substring throw here, outside the
-                    // try below.
+                    // A reply shorter than 36 characters is reported as a pad error below.
                     KeySerialNumber = received.Substring(4, 16);
                     Pin = received.Substring(20, 16);
                 }
@@ -209,6 +208,7 @@ namespace UCharge
         {
             port.DataReceived -= new SerialDataReceivedEventHandler(port_DataReceived);
             status = 0;
+            received = "";
             try
             {
                 port.Open();
@@ -320,6 +320,7 @@ namespace UCharge
                 if (status < 0)
                 {
                     ErrCode = ErrCodeID.PinPad_Canceled;
+                    received = "";
                 }
             }
 
