@@ -55,7 +55,7 @@ namespace Retail.BusinessLayer.BL.POS.Payment.Card.RenravelVan
 
         /// <summary>
         /// async void, so the caller cannot await it, and State is still false until both delays
-        /// have passed. A failure after the first await cannot be caught by the caller.
+        /// have passed. A failure leaves State false instead of throwing.
         /// </summary>
         public override async void Open()
         {
@@ -78,7 +78,6 @@ namespace Retail.BusinessLayer.BL.POS.Payment.Card.RenravelVan
             catch
             {
                 State = false;
-                throw;
             }
             
 
@@ -265,6 +264,12 @@ namespace Retail.BusinessLayer.BL.POS.Payment.Card.RenravelVan
             }
             catch
             {
+                try
+                {
+                    bPOS?.CommClose();
+                }
+                catch
+                { }
                 throw;
             }
 
