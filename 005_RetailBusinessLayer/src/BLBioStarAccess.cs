@@ -720,15 +720,15 @@ namespace Retail.BusinessLayer
                     }
                 }
 
-                // A grant is dropped from the conflict set when any of its pauses does not
-                // strictly contain this revoke date. With no pauses at all the grant stays and
+                // A grant is dropped from the conflict set when any of its pauses strictly
+                // contains this revoke date. With no pauses at all the grant stays and
                 // keeps its groups. Note the strict comparisons: a revoke exactly on a pause
                 // boundary counts as outside the pause.
                 nonReturnedOldLogs = nonReturnedOldLogs.Where(L =>
                          !pausesLogs.Any(p => 
                              p.ParentLogID == L.ID &&
                              // check if revoke date was inside the pause times
-                                !(logToBeRevocked.RevokeDate > p.RevokeDate  && logToBeRevocked.RevokeDate < p.GrantAccessDate )
+                                (logToBeRevocked.RevokeDate > p.RevokeDate  && logToBeRevocked.RevokeDate < p.GrantAccessDate )
                          )
                          );
                 
