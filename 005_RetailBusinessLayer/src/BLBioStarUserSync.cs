@@ -129,6 +129,8 @@ namespace Retail.BusinessLayer
                 {
                     latestErrorMessage = "Failed to Login: " + Ex.Message +" , Trace: "+ Ex.StackTrace;
                 }
+                if (!LogedIn && latestErrorMessage == null)
+                    latestErrorMessage = "Failed to Login: connection check returned false";
 
                 List<VelveTro.BioStar.DTOs.BS_User> bS_Users = new List<VelveTro.BioStar.DTOs.BS_User>();
                 if (LogedIn)
