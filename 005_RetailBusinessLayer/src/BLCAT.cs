@@ -40,13 +40,14 @@ namespace Retail.BusinessLayer
 
         /// <summary>
         /// This opens the serial port configured for device "V00" of the logged-in store and POS,
-        /// then runs one request chosen by KIND. ReturnPOSAC is replaced only when the terminal
+        /// then runs one request chosen by KIND. ReturnPOSAC is set only when the terminal
         /// returns 1.
         /// </summary>
         public void CreditCard(POSH posh, int KIND, string Inst)
         {
             try
             {
+                ReturnPOSAC = null;
                 POSDevice posDevice = new DLPOSDevice().GetData(LoginPOS.Instance.StoreCode, LoginPOS.Instance.POSCode, "V00") as POSDevice;
                 PortProperty propDevice = (PortProperty)Util.ObjectUtil.Instance.ConvertXmlString(typeof(PortProperty), posDevice.PortProperty);
                 // The port name has "Com"/"COM" stripped before it is converted to a number, so
@@ -91,7 +92,8 @@ namespace Retail.BusinessLayer
             }
             catch (Exception e)
             {
-
+                Message = e.Message;
+                ReturnPOSAC = null;
             }
         }
 
@@ -204,17 +206,16 @@ namespace Retail.BusinessLayer
                         param = paramList.Find(p => p.CommandText == "sp_PB_POSAC_Get");
                         // Appno is an instance field. Only rows whose PaymentType is PF102
                         // overwrite it, so the last matching row wins. If no row matches, Appno
-                        // keeps the value from an earlier call on this object, or string.Empty on
-                        // the first call.
+                        // is left empty.
+                        Appno = string.Empty;
                         dlPOSAC.FillData(param).ForEach(p => { getAppno(p); });
 
                         // This takes 6 characters from index 2 of HDATE. It assumes HDATE is at
                         // least 8 characters long, otherwise Substring throws.
                         accCreditReq.AuthDate = Posh.HDATE.Substring(2, 6); ; //원승인일자
-                        // Appno is not padded here, unlike the cash path. The 12-character AuthNo
-                        // field keeps its width only if the stored approval number is already 12
-                        // characters long.
-                        accCreditReq.AuthNo = Appno;//원승인번호
+                        // Appno is right-padded with spaces, as in the cash path, so the
+                        // 12-character AuthNo field keeps its width.
+                        accCreditReq.AuthNo = Appno.PadRight(12, ' ');//원승인번호
                         accCreditReq.RetrievalNo = new string(' ', 12); //원거래번호                        
                     }
 
@@ -264,7 +265,7 @@ namespace Retail.BusinessLayer
                         // These are character positions in the reply decoded with the ANSI code
                         // page, not byte offsets. They hold only while every character before them
                         // decodes to exactly one char.
-                        ReturnPOSAC.IDNo = (resChar[368].ToString() + resChar[369].ToString() + resChar[370].ToString() + resChar[371].ToString() + resChar[372].ToString() + resChar[373].ToString() + resChar[374].ToString() + resChar[375].ToString() + resChar[376].ToString() + resChar[377].ToString() + resChar[378].ToString() + resChar[379].ToString() + resChar[380].ToString() + resChar[381].ToString() + resChar[382].ToString() + resChar[383].ToString() + resChar[364].ToString() + resChar[386].ToString()).Trim();
+                        ReturnPOSAC.IDNo = (resChar[368].ToString() + resChar[369].ToString() + resChar[370].ToString() + resChar[371].ToString() + resChar[372].ToString() + resChar[373].ToString() + resChar[374].ToString() + resChar[375].ToString() + resChar[376].ToString() + resChar[377].ToString() + resChar[378].ToString() + resChar[379].ToString() + resChar[380].ToString() + resChar[381].ToString() + resChar[382].ToString() + resChar[383].ToString() + resChar[384].ToString() + resChar[385].ToString() + resChar[386].ToString()).Trim();
                         ReturnPOSAC.AppDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         // AppType is "1" for approval and "2" for cancellation.
                         if (sType == "1010")
@@ -317,6 +318,7 @@ namespace Retail.BusinessLayer
                         param = paramList.Find(p => p.CommandText == "sp_PB_POSAC_Get");
                         // For cash cancellations the same rule applies, but only PF100 rows
                         // overwrite Appno.
+                        Appno = string.Empty;
                         dlPOSAC.FillData(param).ForEach(p => { getAppno2(p); });
 
 
