@@ -264,6 +264,11 @@ namespace Retail.BusinessLayer
                 // err_msg when Res_Msg is empty.
                 if (vht == null || ConvertUtil.Instance.ToString(vht["Res_Code"]) != "0000")
                 {
+                    if (vht == null)
+                    {
+                        ErrorMSG = "VAN모듈에서 승인 결과를 받지 못했습니다.";
+                        return null;
+                    }
                     string resmsg = ConvertUtil.Instance.ToString(vht["Res_Msg"]);
                     if (resmsg == "") { resmsg = ConvertUtil.Instance.ToString(vht["err_msg"]); }
 
