@@ -43,9 +43,9 @@ namespace Retail.BusinessLayer
                 var posdeviceTP = dlPosDevice.GetData(LoginPOS.Instance.StoreCode, LoginPOS.Instance.POSCode, "B00") as POSDevice;
                 // When the terminal shares a port with the "B00" device, opening the serial port
                 // here would collide with it, so readiness follows whether the thermal printer
-                // device exists. A missing record makes this line throw, since neither lookup
-                // result is null-checked.
-                if (posdeviceTP.Port == posdeviceVAN.Port)
+                // device exists. A missing "V00" record makes this line throw, since that lookup
+                // result is not null-checked.
+                if (posdeviceTP != null && posdeviceTP.Port == posdeviceVAN.Port)
                 {
                     if (LoginDevice.Instance.DeviceThermalPrinter == null)
                         State = false;
