@@ -336,6 +336,7 @@ namespace Retail.BusinessLayer
                     //增加批次查询
                     DLBatchExpiry dl = new DLBatchExpiry();
                     //获取该商品的批次id、批次编号、批次时间
+                    valueobj.Batches.Clear();
                     valueobj.Batches.AddRange(dl.GetData(valueobj.Item_CODE, valueobj.Store_CODE));
 
                     if (valueobj.HNO != "" && valueobj.SNO != "")
