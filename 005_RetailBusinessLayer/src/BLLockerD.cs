@@ -123,15 +123,19 @@ namespace Retail.BusinessLayer
 
                         case E_RowState.Update:
                              // If the code is not in the cached list, FindIndex returns -1 and
-                             // RemoveAt throws after the database save has already been done.
+                             // the cached list is left as it is.
                              idx = m_LockerDList.FindIndex( p => p.Item_CODE == lockerD.Item_CODE );
-                             m_LockerDList.RemoveAt(idx);
-                             m_LockerDList.Insert(idx, lockerD);
+                             if (idx >= 0)
+                             {
+                                 m_LockerDList.RemoveAt(idx);
+                                 m_LockerDList.Insert(idx, lockerD);
+                             }
                             break;
 
                         case E_RowState.Delete:
                              idx = m_LockerDList.FindIndex( p => p.Item_CODE == lockerD.Item_CODE );
-                             m_LockerDList.RemoveAt(idx);
+                             if (idx >= 0)
+                                 m_LockerDList.RemoveAt(idx);
                             break;
                     }
                 }
