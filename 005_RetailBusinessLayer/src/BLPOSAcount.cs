@@ -150,8 +150,8 @@ namespace Retail.BusinessLayer
 
         public void UpdateAll()
         {
-            // Each element is passed to SaveData as obj, which casts it to List<POSAcount>.
-            m_POSAcountList.ForEach(SaveData);
+            // A copy of the cached list is passed, since SaveData updates m_POSAcountList while it iterates.
+            SaveData(m_POSAcountList.ToList());
         }
 
         /// <summary>
@@ -240,9 +240,8 @@ namespace Retail.BusinessLayer
                             posaccount.CurrencyAmount = ConvertUtil.Instance.ToDecimal(posaccount.CurrencyAmount) * (-1);
                         }
 
-                        // The rate guard lets zero through, and division by a rate of 0 throws
-                        // DivideByZeroException, which the catch below rethrows.
-                        if (exchangeRate > -1 && posaccount.HIDE == "0")
+                        // Only a positive rate is applied; otherwise CurrencyAmt is left as it is.
+                        if (exchangeRate > 0 && posaccount.HIDE == "0")
                         {
                             posaccount.CurrencyAmt = ConvertUtil.Instance.ToDecimal(posaccount.CurrencyAmount) / exchangeRate;
                         }
@@ -250,7 +249,7 @@ namespace Retail.BusinessLayer
                     }
                     else
                     {
-                        if (exchangeRate > -1 && posaccount.HIDE == "0")
+                        if (exchangeRate > 0 && posaccount.HIDE == "0")
                         {
                             posaccount.CurrencyAmt = ConvertUtil.Instance.ToDecimal(posaccount.CurrencyAmount) / exchangeRate;
                         }
