@@ -259,8 +259,12 @@ namespace Retail.BusinessLayer
                         searchedPosd.BatchNoS = batchNo;
                     } 
                     searchedPosd.Item.Batches.Clear();
-                    // FirstOrDefault may add null when no batch with this number exists.
-                    searchedPosd.Item.Batches.Add(dLBatchExpiry.GetData(searchedPosd.Item.Item_CODE, searchedPosd.Item.AdminStore).Where(m => m.BatchNo == batchNo).FirstOrDefault());
+                    // Nothing is added when no batch with this number exists.
+                    var scannedBatch = dLBatchExpiry.GetData(searchedPosd.Item.Item_CODE, searchedPosd.Item.AdminStore).Where(m => m.BatchNo == batchNo).FirstOrDefault();
+                    if (scannedBatch != null)
+                    {
+                        searchedPosd.Item.Batches.Add(scannedBatch);
+                    }
                     searchedPosd.Item.expiryAddSall = false;
                 }
                 //添加员工为服务项目
@@ -273,6 +277,8 @@ namespace Retail.BusinessLayer
                 {
                     return;
                 }
+                searchedPOSD = null;
+                dWeight = 0;
                 // Serial items in back-office mode need serial entry. A null result cancels the
                 // add.
                 if (searchedPosd.ItemType == UnitCodeItemType.SerialItem.Value && LoginPOS.Instance.POSMode == LoginPOS.E_POSMode.BackOffice)
@@ -2044,8 +2050,9 @@ namespace Retail.BusinessLayer
                 if (discountPosd == null)
                 {
                     LoginPromotion.Instance.ClearDiscount(posd);
+                    return;
                 }
-                // The result is added even when it is null.
+                // The result is added only when a discount was returned.
                 posd.POSDiscountList.Add(discountPosd);
             }
             catch { throw; }
@@ -2082,6 +2089,7 @@ namespace Retail.BusinessLayer
                 // The split-off line keeps the remainder. Example: qty 5 with 2 entered as free
                 // leaves 2 free and a copy with 3.
                 posd.Quantity = (qty - quantity).ToString();
+                posd.SNO = ++this.MaxSNO;
                 IPOSMainBiz.IPOSMainHBiz.POSH.POSDList.Add(posd);
                 SelectPOSD.Quantity = quantity.ToString();
             }
