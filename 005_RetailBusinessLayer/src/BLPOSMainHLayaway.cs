@@ -143,9 +143,9 @@ namespace Retail.BusinessLayer {
             try {
                 List<Layaway> layawayList = new List<Layaway>();
                 posdlist.ForEach(P => {
-                    // Quantity goes through ToInt32 here, so a fractional quantity is changed
-                    // before the quantity rounding in GetLayaway.
-                    layawayList.Add(GetLayaway(P, ConvertUtil.Instance.ToInt32(P.Quantity)));
+                    // Quantity goes through ToDecimal here, so a fractional quantity is kept
+                    // until the quantity rounding in GetLayaway.
+                    layawayList.Add(GetLayaway(P, ConvertUtil.Instance.ToDecimal(P.Quantity)));
                 });
                 return layawayList;
             }
