@@ -216,6 +216,7 @@ namespace Retail.BusinessLayer {
                 if (deposit > 0)
                 {
                     posh.Deposit = ConvertUtil.Instance.RoundAmount(deposit, LoginSystem.Instance.AmountPointCount, (LoginSystem.E_RoundType)LoginSystem.Instance.RountType1);
+                    POSH.Deposit = ConvertUtil.Instance.RoundAmount(ConvertUtil.Instance.ToDecimal(POSH.Total), LoginSystem.Instance.AmountPointCount, (LoginSystem.E_RoundType)LoginSystem.Instance.RountType1);
                     POSH.ChangeAmount = "0";
                 }
                 else
