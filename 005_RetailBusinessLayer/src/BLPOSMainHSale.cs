@@ -149,9 +149,9 @@ namespace Retail.BusinessLayer
                                 LoginSystem.Instance.AmountPointCount,
                                 LoginSystem.Instance.RountType1);
 
-                            // The discount is divided by posd.Quantity after it has already become
-                            // sub, so the order of these steps changes the result.
-                            decimal loopamount = sub * this.Get_AmountOfOneItem(ConvertUtil.Instance.ToDecimal(posd.DiscountAmount), ConvertUtil.Instance.ToDecimal(posd.Quantity));
+                            // The discount is divided by the original quantity, rebuilt as sub plus
+                            // the quantity taken, since posd.Quantity has already become sub.
+                            decimal loopamount = sub * this.Get_AmountOfOneItem(ConvertUtil.Instance.ToDecimal(posd.DiscountAmount), sub + ConvertUtil.Instance.ToDecimal(posd_.Quantity));
                             posd.DiscountBeforeAmount = ConvertUtil.Instance.RoundAmount(
                                 (ConvertUtil.Instance.ToDecimal(posd.Tax) + ConvertUtil.Instance.ToDecimal(posd.Amount) + loopamount),
                                 LoginSystem.Instance.AmountPointCount,
