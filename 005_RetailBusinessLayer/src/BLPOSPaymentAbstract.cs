@@ -72,7 +72,7 @@ namespace Retail.BusinessLayer
 
                 // A zero total may still need one tender applied, so that a zero-value sale can be
                 // completed.
-                if (TotalAmount.Equals(decimal.Zero))
+                if (TotalAmount.Equals(decimal.Zero) && this.TenderAmount.Equals(decimal.Zero))
                 {
                     if (ConvertUtil.Instance.ToString(posbutton.ButtonValue) != "100427")
                     {
