@@ -110,6 +110,7 @@ namespace Retail.BusinessLayer
                                                                            , Util.ConvertUtil.Instance.RoundAmount(AvailableAmount, 
                                                                                                                   LoginSystem.Instance.AmountPointCount, 
                                                                                                                   LoginSystem.Instance.RountType1));
+                    if (posac == null) return false;
                 }
                 else
                 {
