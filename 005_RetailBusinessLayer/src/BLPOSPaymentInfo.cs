@@ -186,9 +186,9 @@ namespace Retail.BusinessLayer
                 posac.ACCOUNT_CODE = LoginPOS.Instance.PaymentToAccount(posac.PaymentType);
                 posac.CurrencyBAS = currencybas;
                 posac.RowState = E_RowState.Inserted;
-                // SNO is count + 1 after any removal, so with lines 1,2,3 and line 2 replaced, the
-                // new line also gets 3.
+                // SNO is count + 1 for a new line; a replaced line's SNO is reused by the new line.
                 posac.SNO = IPOSMainBiz.IPOSMainHBiz.POSH.POSACList.Count + 1;
+                if (posac1 != null) { posac.SNO = posac1.SNO; }
                 IPOSMainBiz.IPOSMainHBiz.POSH.POSACList.Add(posac);
             }
             catch { throw; }
@@ -271,7 +271,7 @@ namespace Retail.BusinessLayer
         }
 
         /// <summary>
-        /// Returns the button's extended value when set; otherwise the value is left empty or null.
+        /// Returns the button's extended value when set; otherwise the input box text when it parses as a number.
         /// </summary>
         public string GetInputAmount(POSButton posbutton)
         {
@@ -282,7 +282,7 @@ namespace Retail.BusinessLayer
                 {
                     decimal min;
 
-                    if (decimal.TryParse(inputamount, out min))
+                    if (decimal.TryParse(IPOSMainBiz.IPOSInputBoxBiz.InputString.Trim(), out min))
                     {
                         inputamount = IPOSMainBiz.IPOSInputBoxBiz.InputString.Trim();
                     }

@@ -126,6 +126,20 @@ namespace Retail.Tests.POS
             Assert.Equal(11.85m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
         }
 
+        /// <summary>An amount typed into the input box before the cash key is the amount tendered; the bill stays open for the rest.</summary>
+        [Fact]
+        public void TypedAmount_IsTenderedByTheCashKey()
+        {
+            TillForm form = new TillForm();
+            BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form, "130000000002");
+
+            till.IPOSInputBoxBiz.InputBox_EditValueChanged(new DevExpress.XtraEditors.TextEdit { Text = "1" }, EventArgs.Empty);
+            till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423" });
+
+            Assert.Null(form.Saved);
+            Assert.Equal(new[] { "PF100:1.00" }, till.IPOSMainHBiz.POSH.POSACList.Select(a => a.PaymentType + ":" + ConvertUtil.Instance.RoundAmount(a.PayAmount, 2, 0)));
+        }
+
         /// <summary>A deleted line and the cancelled bill's last line are written to the modify log (PB_LOGMODIFY).</summary>
         [Fact]
         public void DeletedLineAndCancelledBill_AreWrittenToTheModifyLog()
