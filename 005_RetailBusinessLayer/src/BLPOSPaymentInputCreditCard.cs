@@ -105,6 +105,9 @@ namespace Retail.BusinessLayer
                 if (CheckSimple(totalamount))
                 {
                     pos = PaymentInputCreditCardSimple(totalamount, tenderamount);
+                    decimal typedamount;
+                    if (inputamount != "" && decimal.TryParse(inputamount, out typedamount))
+                        pos.PayAmount = inputamount;
                 }
                 else
                 {
@@ -201,7 +204,7 @@ namespace Retail.BusinessLayer
             try
             {
                 POSAC posac = new POSAC();
-                posac.PayAmount = (totalamount - tenderamount).ToString();
+                posac.PayAmount = ConvertUtil.Instance.RoundAmount((totalamount - tenderamount), LoginSystem.Instance.AmountPointCount, LoginSystem.Instance.RountType1);
                 // AppType is "4" for a negative total and "3" otherwise.
                 posac.AppType = ConvertUtil.Instance.ToDecimal(totalamount) < decimal.Zero ? "4" : "3";
                 posac.CardSwipeMethod = "KeyIn";
