@@ -331,11 +331,11 @@ namespace Retail.BusinessLayer
                 List<POSWorkDisplay> listPOSWorkDisplayForAll = (List<POSWorkDisplay>)new DLPOSWorkDisplay().FillData(m_DataTable);
                 // The two shared work-display tables are appended to the list copied onto
                 // LoginEmployee just below, not replaced.
-                LoginEmployee.Instance.POSWorkDisplayList.AddRange(listPOSWorkDisplayForAll);
+                listEmployee[0].POSWorkDisplayList.AddRange(listPOSWorkDisplayForAll);
 
                 this.GotoNextTable();
                 List<POSWorkDisplay> listPOSWorkDisplayForAll2 = (List<POSWorkDisplay>)new DLPOSWorkDisplay().FillData(m_DataTable);
-                LoginEmployee.Instance.POSWorkDisplayList.AddRange(listPOSWorkDisplayForAll2);
+                listEmployee[0].POSWorkDisplayList.AddRange(listPOSWorkDisplayForAll2);
 
                 // Saved and restored around the copy so the first employee row does not overwrite
                 // the entered password or chosen language.
