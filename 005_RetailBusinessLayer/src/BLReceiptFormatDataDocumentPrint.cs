@@ -47,8 +47,8 @@ namespace Retail.BusinessLayer
                     new BLReceiptFormatDataDocumentPrintWriter(receiptlayout)
                     {
                         Width = PrintWidth,
-                        Height = (LoginDevice.Instance.DeviceThermalPrinter?.SupportMultiPaging ?? false) ? 0 : PrintHeight,
-                        IsSupportMultiPaging = LoginDevice.Instance.DeviceThermalPrinter?.SupportMultiPaging ?? false
+                        Height = (ThermalPrinter?.SupportMultiPaging ?? false) ? 0 : PrintHeight,
+                        IsSupportMultiPaging = ThermalPrinter?.SupportMultiPaging ?? false
                     }, printcount);
             }
             catch { POSMessageBox.ShowsInfomation("4731", "4764"); throw new JalvaNiaException(string.Empty); }
