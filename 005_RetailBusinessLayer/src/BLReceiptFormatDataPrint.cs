@@ -50,9 +50,11 @@ namespace Retail.BusinessLayer
                 foreach (ReceiptLabel item in receiptlayout.ReceiptLabelList.OrderBy(receiptLabelList => receiptLabelList.PageNumber).ThenBy(receiptLabelList => receiptLabelList.GroupIndex).ThenBy(receiptLabelList => receiptLabelList.Top).ThenBy(receiptLabelList => receiptLabelList.Left))
                 {
                     // A cut line prints the lines built so far and starts over at group 1; the
-                    // pending object is dropped without being added.
+                    // pending object is added first so it ends the last line.
                     if (item.CutLine==true)
                     {
+                        if (currentobject != null)
+                            this.ThermalPrinter.Add(currentobject, true);
                         //正常进纸
                         ThermalPrinter.Print(printcount);
                         currentobject = null;
