@@ -80,6 +80,10 @@ namespace Retail.BusinessLayer
                 // it is appended.
                 receiptprintsettinglist.ForEach(item =>
                 {
+                    if (!string.IsNullOrWhiteSpace(item.ReportCode))
+                    {
+                        item.ReceiptCode = item.ReportCode;
+                    }
                     int index = this.ReceiptPrintSettingList.FindIndex(p => p.Store_CODE == item.Store_CODE && p.BillType == item.BillType && p.INO == item.INO && p.POS_CODE == item.POS_CODE);
                     if (index < 0)
                     {
