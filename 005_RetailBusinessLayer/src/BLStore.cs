@@ -102,17 +102,21 @@ namespace Retail.BusinessLayer
                 {
                     case E_RowState.Inserted:
                         VarObject.g_StoreInfo.m_StoreList.Add(store as Store);
-                        // Copies the logo onto the current login store's logo even when a
-                        // different store is inserted. This throws if m_LoginStore is null.
-                        VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = ((Store)store).m_StoreLogo.StoreImage;
+                        // Copies the logo onto the current login store's logo only when the
+                        // inserted store is the login store.
+                        if (VarObject.g_StoreInfo.m_LoginStore != null && VarObject.g_StoreInfo.m_LoginStore.Store_CODE == store.Store_CODE)
+                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = ((Store)store).m_StoreLogo.StoreImage;
                         break;
 
                     case E_RowState.Modified:
                         int idx = VarObject.g_StoreInfo.m_StoreList.FindIndex(p => p.Store_CODE == store.Store_CODE);
                         VarObject.g_StoreInfo.m_StoreList.RemoveAt(idx);
                         VarObject.g_StoreInfo.m_StoreList.Insert(idx, store);
-                        VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.Store_CODE = ((Store)store).m_StoreLogo.Store_CODE;
-                        VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = ((Store)store).m_StoreLogo.StoreImage;
+                        if (VarObject.g_StoreInfo.m_LoginStore != null && VarObject.g_StoreInfo.m_LoginStore.Store_CODE == store.Store_CODE)
+                        {
+                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.Store_CODE = ((Store)store).m_StoreLogo.Store_CODE;
+                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = ((Store)store).m_StoreLogo.StoreImage;
+                        }
                         break;
 
                     case E_RowState.Deleted:
