@@ -92,6 +92,7 @@ namespace Retail.BusinessLayer
         {
             try
             {
+                E_RowState rowState = taxValue.RowState;
                 m_DalTax.SaveData(taxValue);
                 // Returning after the first match keeps the list from being changed further while
                 // the loop is still running over it.
@@ -101,7 +102,8 @@ namespace Retail.BusinessLayer
                     {
                         int index = m_ListTax.IndexOf(item);
                         m_ListTax.Remove(item);
-                        m_ListTax.Insert(index, taxValue);
+                        if (rowState != E_RowState.Deleted)
+                            m_ListTax.Insert(index, taxValue);
                         break;
                     }
                 }
