@@ -52,7 +52,7 @@ namespace Retail.BusinessLayer
         }
 
         /// <summary>
-        /// List form of the lookup; its "all" set and its payment rules are not the same as
+        /// List form of the lookup; its "all" set is not the same as
         /// GetReportTypesByFolder.
         /// </summary>
         public static List<string> GetReportTypesListByFolder(string folderName)
@@ -78,8 +78,8 @@ namespace Retail.BusinessLayer
                     reportTypesList.Add(ReceivingGoods);
                 if (folderName.ToLower().Contains("payment"))
                     reportTypesList.Add(POPayment);
-                // Same test as the line above, so every "payment" folder gets both PP and SP.
-                if (folderName.ToLower().Contains("payment"))
+                // Any folder containing "payment" adds PP, so "salepayment" gives PP and SP.
+                if (folderName.ToLower().Contains("salepayment"))
                     reportTypesList.Add(SalePayment);
             }
 
