@@ -27,6 +27,7 @@ namespace Retail.BusinessLayer
         {
             try
             {
+                ReturnPOSAC = null;
 
                 // KIND is cast directly, so 0..3 select IC_AUTH, IC_CAN, CASH_PRI_AUTH and
                 // CASH_PRI_CAN in that order. Any later check on TRAN_KIND depends on this
@@ -298,7 +299,7 @@ namespace Retail.BusinessLayer
                         ReturnPOSAC.CardCompanyNo = SubStringB(Responsedata, 49, 3);  //카드사구분코드 - 3자리
                         ReturnPOSAC.CardTransactionID = SubStringB(Responsedata, 88, 15).Trim();  //전표 매입 번호 - 15자리
                         ReturnPOSAC.Appno = SubStringB(Responsedata, 37, 12).Trim();  //승인번호
-                        ReturnPOSAC.AppDate = ConvertUtil.Instance.ToDateTime(ApprixmateAppDate).ToString("yyyy-MM-dd hh:mm:ss");
+                        ReturnPOSAC.AppDate = ConvertUtil.Instance.ToDateTime(ApprixmateAppDate).ToString("yyyy-MM-dd HH:mm:ss");
                         ReturnPOSAC.AppType = "1";
                         ReturnPOSAC.ExpDate = "****";         //인터넷승인번호
                         ReturnPOSAC.IN_Name = SubStringB(Responsedata, 72, 16).Trim();  //발급사약어
@@ -321,7 +322,7 @@ namespace Retail.BusinessLayer
                         ReturnPOSAC.CardCompanyNo = SubStringB(Responsedata, 49, 3);  //카드사구분코드 - 3자리
                         ReturnPOSAC.CardTransactionID = SubStringB(Responsedata, 88, 15).Trim();  //전표 매입 번호 - 15자리
                         ReturnPOSAC.Appno = SubStringB(Responsedata, 37, 12).Trim();  //승인번호
-                        ReturnPOSAC.AppDate = ConvertUtil.Instance.ToDateTime(ApprixmateAppDate).ToString("yyyy-MM-dd hh:mm:ss");
+                        ReturnPOSAC.AppDate = ConvertUtil.Instance.ToDateTime(ApprixmateAppDate).ToString("yyyy-MM-dd HH:mm:ss");
                         ReturnPOSAC.AppType = "1";
                         ReturnPOSAC.ExpDate = "****";         //인터넷승인번호
                         ReturnPOSAC.IN_Name = SubStringB(Responsedata, 72, 16).Trim();  //발급사약어
