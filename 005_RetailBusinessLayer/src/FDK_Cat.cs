@@ -157,7 +157,7 @@ namespace Retail.BusinessLayer
             nRet = FDK_Output(iProcID, szKey, strData, 10240);
             if (nRet == 0 && 0 < iOutBufLen)
             {
-                return ByteToString(strData);
+                return System.Text.Encoding.Default.GetString(strData, 0, Math.Min(iOutBufLen, strData.Length)).TrimEnd('\0');
             }
             // A failure comes back as the text "Error[code]" instead of an exception, so callers
             // must check the value.
