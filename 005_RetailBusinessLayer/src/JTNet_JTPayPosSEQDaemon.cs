@@ -41,6 +41,7 @@ namespace Retail.BusinessLayer
         {
             try
             {
+                ReturnPOSAC = null;
                 string req = string.Empty;
                 // The daemon writes into this local 2048-byte buffer, not into the 1024-byte field
                 // of the same name.
@@ -168,8 +169,8 @@ namespace Retail.BusinessLayer
                     CPs.Add(CP);
                     new CDataLayerBase().GetDataSetProc(ref CPs);
                     CP = CPs.Find(p => (p.CommandText == "sp_PB_POSAC_Get"));
-                    // If nothing matches, Appno keeps whatever an earlier call on this instance
-                    // left in the field.
+                    // If nothing matches, Appno is left empty.
+                    Appno = string.Empty;
                     POSAC.FillData(CP).ForEach(p => { if (p.PaymentType == "PF102") Appno = p.Appno; });
 
                     // HDATE is read as yyyyMMdd, and characters 2 to 7 give yyMMdd.
@@ -262,6 +263,8 @@ namespace Retail.BusinessLayer
                 new CDataLayerBase().GetDataSetProc(ref CPs);
                 CP = CPs.Find(p => (p.CommandText == "sp_PB_POSAC_Get"));
                 List<Retail.Object.POSAC> list = POSAC.FillData(CP);
+                Appno = string.Empty;
+                IDNo = string.Empty;
                 list.ForEach(p => { if (p.PaymentType == "PF100") Appno = p.Appno; });
                 list.ForEach(p => { if (p.PaymentType == "PF100") IDNo = p.IDNo; });
 
