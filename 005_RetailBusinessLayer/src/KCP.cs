@@ -53,6 +53,7 @@ namespace Retail.BusinessLayer {
         /// </summary>
         public void CreditCard(Retail.Object.POSH posh, Int32 KIND, string Inst) {
             try {
+                ReturnPOSAC = null;
                 string strGubn = "";
                 // Kept in a field because InitTranType and the receive step branch on it after
                 // this method sets it.
