@@ -236,10 +236,11 @@ namespace Retail.BusinessLayer
         {
             try
             {
+                ReturnPOSAC = null;
                 POSDevice posDeviceDL = new DLPOSDevice().GetData(LoginPOS.Instance.StoreCode, LoginPOS.Instance.POSCode, "V00") as POSDevice;
                 PortProperty portProperty = (PortProperty)ObjectUtil.Instance.ConvertXmlString(typeof(PortProperty), posDeviceDL.PortProperty);
                 // Only a reply whose status at offset 2 is "0000" produces a record; any other
-                // status leaves ReturnPOSAC unchanged.
+                // status leaves ReturnPOSAC null.
                 if (RecvData.Substring(2, 4).Trim() == "0000")
                 {
                     ReturnPOSAC = new POSAC();
@@ -254,9 +255,9 @@ namespace Retail.BusinessLayer
                     ReturnPOSAC.CardCompanyNo = RecvData.Substring(105, 3).Trim();
                     ReturnPOSAC.CardTransactionID = RecvData.Substring(128, 12).Trim();
                     ReturnPOSAC.Appno = RecvData.Substring(81, 12).Trim();
-                    // "hh" is a 12-hour clock, so afternoon times lose the AM/PM distinction in
-                    // the stored text.
-                    ReturnPOSAC.AppDate = Util.ConvertUtil.Instance.ToDateTime(_appdate).ToString("yyyy-MM-dd hh:mm:ss");
+                    // "HH" is a 24-hour clock, so afternoon times keep their hour in the stored
+                    // text.
+                    ReturnPOSAC.AppDate = Util.ConvertUtil.Instance.ToDateTime(_appdate).ToString("yyyy-MM-dd HH:mm:ss");
                     ReturnPOSAC.AppType = "1";
                     ReturnPOSAC.ExpDate = "****";
                     ReturnPOSAC.IN_Name = RecvData.Substring(143, 20).Trim();
@@ -269,7 +270,8 @@ namespace Retail.BusinessLayer
             catch (Exception ex)
             {
                 // Errors here, including a reply too short for these Substring offsets, are
-                // swallowed, so callers only see that ReturnPOSAC was not replaced.
+                // swallowed, so callers only see that ReturnPOSAC is null.
+                ReturnPOSAC = null;
                 ex.ToString();
             }
         }
