@@ -41,6 +41,7 @@ namespace Retail.BusinessLayer
                 // Closing first releases a port left open by an earlier call before it is opened
                 // again.
                 CloseCom();
+                ReturnPOSAC = null;
                 POSDevice posDeviceDL = new DLPOSDevice().GetData(LoginPOS.Instance.StoreCode, LoginPOS.Instance.POSCode, "V00") as POSDevice;
                 PortProperty portProperty = (PortProperty)ObjectUtil.Instance.ConvertXmlString(typeof(PortProperty), posDeviceDL.PortProperty);
                 InitializeCom(
@@ -93,8 +94,8 @@ namespace Retail.BusinessLayer
 		            // inside the field.
 		            strAmt = Convert.ToDecimal(posh.Amount).ToString().PadLeft(9, '0');
 		            strVat = Convert.ToDecimal(posh.Tax).ToString().PadLeft(9, '0');
-		            // Here the installment count is padded on the left ("3" becomes "03"); the
-		            // other branches pad on the right ("3" becomes "30").
+		            // The installment count is padded on the left ("3" becomes "03"), here and in
+		            // the other branches.
 		            strInst = inst.PadLeft(2, '0');
 	            }
 		            //취소
@@ -124,7 +125,7 @@ namespace Retail.BusinessLayer
 		            // The minus sign is replaced and trimmed, so -15000 becomes "000015000"; VAT
 		            // stays at nine zeros for cancels.
 		            strAmt = Convert.ToDecimal(posh.Total).ToString().Replace('-', ' ').Trim().PadLeft(9, '0');
-		            strInst = inst.PadRight(2, '0');
+		            strInst = inst.PadLeft(2, '0');
 	            }
             }
             else
@@ -133,7 +134,7 @@ namespace Retail.BusinessLayer
                 {
                     strAmt = Convert.ToDecimal(posh.Amount).ToString().PadLeft(9, '0');
                     strVat = Convert.ToDecimal(posh.Tax).ToString().PadLeft(9, '0');
-                    strInst = inst.PadRight(2, '0');
+                    strInst = inst.PadLeft(2, '0');
                 }
                 //취소
                 else
@@ -156,7 +157,7 @@ namespace Retail.BusinessLayer
                     strDatetime = posh.HDATE;
                     strAprNo = strAprNo.PadRight(10, ' ');
                     strAmt = Convert.ToDecimal(posh.Total).ToString().Replace('-', ' ').Trim().PadLeft(9, '0');
-                    strInst = inst.PadRight(2, '0');
+                    strInst = inst.PadLeft(2, '0');
                 }
             }
             // The frame is "A", the 4-character type, then installments (2), amount (9), VAT (9),
@@ -210,15 +211,15 @@ namespace Retail.BusinessLayer
                     ReturnPOSAC = new POSAC();
                     ReturnPOSAC.Amount = posh.Total;
                     ReturnPOSAC.Tax = posh.Tax;
-                    // A120/A140 replies are read by char index from tmp; the other types are read
-                    // by Substring offsets from recvText.
-                    ReturnPOSAC.CardName = (tmp[148].ToString() + tmp[149].ToString() + tmp[150].ToString() + tmp[151].ToString() + tmp[152].ToString() + tmp[153].ToString()).Trim();
-                    ReturnPOSAC.CardCompanyNo = (tmp[144].ToString() + tmp[145].ToString() + tmp[146].ToString() + tmp[147].ToString()).Trim();
-                    ReturnPOSAC.CardTransactionID = (tmp[154].ToString() + tmp[155].ToString() + tmp[156].ToString() + tmp[157].ToString() + tmp[158].ToString() + tmp[159].ToString() + tmp[160].ToString() + tmp[161].ToString() + tmp[162].ToString() + tmp[163].ToString()).Trim(); ;
-                    ReturnPOSAC.Appno = (tmp[170].ToString() + tmp[171].ToString() + tmp[172].ToString() + tmp[173].ToString() + tmp[174].ToString() + tmp[175].ToString() + tmp[176].ToString() + tmp[177].ToString() + tmp[178].ToString() + tmp[179].ToString()).Trim();
+                    // A120/A140 replies are read by byte offset from the received bytes (IDNo by
+                    // char index from tmp); the other types are read by Substring offsets from recvText.
+                    ReturnPOSAC.CardName = Encoding.Default.GetString(abytRecevieData, 148, 6).Trim();
+                    ReturnPOSAC.CardCompanyNo = Encoding.Default.GetString(abytRecevieData, 144, 4).Trim();
+                    ReturnPOSAC.CardTransactionID = Encoding.Default.GetString(abytRecevieData, 154, 10).Trim();
+                    ReturnPOSAC.Appno = Encoding.Default.GetString(abytRecevieData, 170, 10).Trim();
                     // The approval time is the local clock, not a time from the terminal, and it
-                    // uses a 12-hour "hh".
-                    ReturnPOSAC.AppDate = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                    // uses a 24-hour "HH".
+                    ReturnPOSAC.AppDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     // Sign decides the type: a positive total is recorded as approval "1", and
                     // zero or negative as cancel "2".
                     if (Convert.ToDecimal(posh.Total) > 0)
@@ -231,8 +232,8 @@ namespace Retail.BusinessLayer
                     }
                     ReturnPOSAC.ExpDate = "****";
 
-                    ReturnPOSAC.IN_Name = (tmp[186].ToString() + tmp[187].ToString() + tmp[188].ToString() + tmp[189].ToString() + tmp[190].ToString() + tmp[191].ToString() + tmp[192].ToString() + tmp[193].ToString() + tmp[194].ToString() + tmp[195].ToString()).Trim();
-                    ReturnPOSAC.IN_CODE = (tmp[182].ToString() + tmp[183].ToString() + tmp[184].ToString() + tmp[185].ToString()).Trim();
+                    ReturnPOSAC.IN_Name = Encoding.Default.GetString(abytRecevieData, 186, 10).Trim();
+                    ReturnPOSAC.IN_CODE = Encoding.Default.GetString(abytRecevieData, 182, 4).Trim();
                     ReturnPOSAC.IDNo = (tmp[26].ToString() + tmp[27].ToString() + tmp[28].ToString() + tmp[29].ToString() + tmp[30].ToString() + tmp[31].ToString() + tmp[32].ToString() + tmp[33].ToString() + tmp[34].ToString() + tmp[35].ToString() + tmp[36].ToString() + tmp[37].ToString() + tmp[38].ToString() + tmp[39].ToString() + tmp[40].ToString() + tmp[41].ToString() + tmp[42].ToString() + tmp[43].ToString() + tmp[44].ToString()).Trim();
                     ReturnPOSAC.InMM = Inst;
                     ReturnPOSAC.CardSwipeMethod = "Swiped";
@@ -245,7 +246,7 @@ namespace Retail.BusinessLayer
                     // The offsets here differ from the A120 layout above: approval number at 167
                     // (10 characters) and ID at 44 (12 characters).
                     ReturnPOSAC.Appno = recvText.Substring(167, 10).Trim();
-                    ReturnPOSAC.AppDate = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                    ReturnPOSAC.AppDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     if (Convert.ToDecimal(posh.Total) > 0)
                     {
                         ReturnPOSAC.AppType = "1";
