@@ -67,11 +67,13 @@ namespace Retail.BusinessLayer
         /// </summary>
         public void CreditCard(Retail.Object.POSH posh, int KIND, string Inst)
         {
+            message = "";
+            ReturnPOSAC = null;
             try
             {
                 if (KIND == 0) // 승인(신용카드,OKcashbag)
                 {
-                    rtn = KocesICRequest(Res, "F1", "KOCES POS TEST      ", Inst.PadRight(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", "            ", "        ",
+                    rtn = KocesICRequest(Res, "F1", "KOCES POS TEST      ", Inst.PadLeft(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", "            ", "        ",
                         "I", " ", " ", " ", "  ", "  ", "  ");
                 }
                 else if (KIND == 1) // 승인취소(신용카드,OKcashbag)
@@ -104,12 +106,12 @@ namespace Retail.BusinessLayer
                     #endregion
                     // A cancel must carry the original approval number and date (HDATE) so the
                     // terminal can match the earlier approval.
-                    rtn = KocesICRequest(Res, "F2", "KOCES POS TEST      ", Inst.PadRight(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", strAprNo, posh.HDATE, "I", " ", "", ""
+                    rtn = KocesICRequest(Res, "F2", "KOCES POS TEST      ", Inst.PadLeft(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", strAprNo, posh.HDATE, "I", " ", "", ""
                         , "  ", "  ", "  ");
                 }
                 else if (KIND == 2) // 승인(현금영수증)
                 {
-                    rtn = KocesICRequest(Res, "H3", "KOCES POS TEST      ", Inst.PadRight(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", "            ", "        ",
+                    rtn = KocesICRequest(Res, "H3", "KOCES POS TEST      ", Inst.PadLeft(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", "            ", "        ",
                         "I", "", " ", " ", "  ", "  ", "  ");
                 }
                 else if (KIND == 3) // 승인취소(현금영수증)
@@ -137,11 +139,11 @@ namespace Retail.BusinessLayer
                     });
                     #endregion
 
-                    rtn = KocesICRequest(Res, "H4", "KOCES POS TEST      ", Inst.PadRight(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", strAprNo, posh.HDATE, "I", "", "", ""
+                    rtn = KocesICRequest(Res, "H4", "KOCES POS TEST      ", Inst.PadLeft(2, '0'), posh.Amount.ToString(), "0", posh.Tax.ToString(), "0", strAprNo, posh.HDATE, "I", "", "", ""
                         , "  ", "  ", "  ");
                 }
                 // 0 means the terminal approved. Every other code only sets message and leaves
-                // ReturnPOSAC as it was.
+                // ReturnPOSAC empty.
                 if (rtn == 0)
                 {
                     // KIND 0 and 1 use the card reply layout. KIND 2 and 3 use the cash receipt
@@ -157,11 +159,11 @@ namespace Retail.BusinessLayer
                         ReturnPOSAC.Tax = posh.Tax;
                         // Card name is 4 characters at 167 and the company number is 4 at 175.
                         // IN_Name and IN_CODE reuse the same two fields.
-                        ReturnPOSAC.CardName = sRes.Substring(167, 4);
-                        ReturnPOSAC.CardCompanyNo = sRes.Substring(175, 4);
-                        ReturnPOSAC.CardTransactionID = sRes.Substring(344, 16).Trim();
+                        ReturnPOSAC.CardName = Field(167, 4);
+                        ReturnPOSAC.CardCompanyNo = Field(175, 4);
+                        ReturnPOSAC.CardTransactionID = Field(344, 16).Trim();
                         // Approval number is 10 characters at offset 195, trimmed of padding.
-                        ReturnPOSAC.Appno = sRes.Substring(195, 10).Trim();
+                        ReturnPOSAC.Appno = Field(195, 10).Trim();
                         ReturnPOSAC.AppDate = DateTime.Now.ToString(@"yyyy-MM-dd HH:mm:ss");
                         // A positive total is stored as approval (1); zero or negative is stored
                         // as cancel (2).
@@ -170,11 +172,11 @@ namespace Retail.BusinessLayer
                         else
                             ReturnPOSAC.AppType = "2";
                         ReturnPOSAC.ExpDate = "****";
-                        ReturnPOSAC.IN_Name = sRes.Substring(167, 4);
-                        ReturnPOSAC.IN_CODE = sRes.Substring(175, 4);
+                        ReturnPOSAC.IN_Name = Field(167, 4);
+                        ReturnPOSAC.IN_CODE = Field(175, 4);
                         // Keeps the first 6 characters at offset 126 and masks the rest with ten
                         // asterisks.
-                        ReturnPOSAC.IDNo = sRes.Substring(126, 6) + "**********";
+                        ReturnPOSAC.IDNo = Field(126, 6) + "**********";
                         // PadLeft turns "3" into "03" for the stored installment months.
                         ReturnPOSAC.InMM = Inst.PadLeft(2, '0');
                         ReturnPOSAC.CardSwipeMethod = "Swiped";
@@ -221,6 +223,11 @@ namespace Retail.BusinessLayer
         byte[] Res = new byte[431];
         char[] cRes = new char[431];
         string sRes = string.Empty;
+
+        private string Field(int offset, int length)
+        {
+            return System.Text.Encoding.Default.GetString(Res, offset, length);
+        }
 
     }
 }
