@@ -106,8 +106,8 @@ BEGIN
 END //
 
 -- Profit of a store's sales (amount less the lines' cost): 1 per date the profit, 2 per date
--- and item the quantity, average price, amount, cost, profit and margin (percent of the amount;
--- ReportsRepository reads the details from this set too).
+-- and item the quantity, average price, amount, cost, profit and margin (percent of the amount),
+-- 3 per date the amount, cost, profit and margin.
 CREATE OR REPLACE PROCEDURE sp_PB_GetManagementProfitLossReport(IN Store_CODE varchar(10), IN Start_Date varchar(8), IN End_Date varchar(8))
 BEGIN
   SELECT d.HDATE AS Date, SUM(CAST(d.Amount AS DECIMAL(18,4)) - CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS ProfitLoss
@@ -126,6 +126,14 @@ BEGIN
            GROUP BY d.HDATE, d.Item_CODE, i.ItemName) x
    ORDER BY x.Date, x.ItemName;
 
+  SELECT x.Date, x.TotalAmount, x.Cost, x.TotalAmount - x.Cost AS Profit,
+         ROUND(100 * (x.TotalAmount - x.Cost) / NULLIF(x.TotalAmount, 0), 2) AS Margin
+    FROM (SELECT d.HDATE AS Date, SUM(CAST(d.Amount AS DECIMAL(18,4))) AS TotalAmount,
+                 SUM(CAST(d.Quantity AS DECIMAL(18,4)) * COALESCE(CAST(d.Cost AS DECIMAL(18,4)), 0)) AS Cost
+            FROM PB_POSD d
+           WHERE d.Store_CODE = Store_CODE AND d.HDATE BETWEEN Start_Date AND End_Date
+           GROUP BY d.HDATE) x
+   ORDER BY x.Date;
 END //
 
 -- Card payments of a store: 1 per card kind the total, 2 each card payment with its bill, its

@@ -386,7 +386,7 @@ namespace Retail.BusinessLayer
             {
                 ProfitLossBasicList = ds.Tables[0].ToIEnumerable<ProfitLossBasic>() as List<Models.CurrentModels.ProfitLossReport.ProfitLossBasic>,
                 ProfitLossSalesList = ds.Tables[1].ToIEnumerable<ProfitLossSales>()  as List<Models.CurrentModels.ProfitLossReport.ProfitLossSales>,
-                ProfitLossDetailsList = ds.Tables[1].ToIEnumerable<ProfitLossDetails>()  as List<Models.CurrentModels.ProfitLossReport.ProfitLossDetails>
+                ProfitLossDetailsList = ds.Tables[2].ToIEnumerable<ProfitLossDetails>()  as List<Models.CurrentModels.ProfitLossReport.ProfitLossDetails>
             };
         }
 

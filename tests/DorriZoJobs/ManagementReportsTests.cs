@@ -110,6 +110,10 @@ namespace Retail.Tests.DorriZoJobs
             Assert.Equal(("Tea 14", 7m), (ReportsRepository.Rep_Get_Inventory_Status_Report(s, d, d).InventoryItemDetailsList.Single().Item, ReportsRepository.Rep_Get_Inventory_Status_Report(s, d, d).InventoryItemBasicList.Single().Quantity));
             var expenses = ReportsRepository.Rep_Get_Expenses_Report(s, d, d);
             Assert.Equal(("Rent", 55m), (expenses.ExpenseDetailsList.Single().AccountName, expenses.ExpenseDetailsList.Single().TotalAmount));
+            // Profit and loss: the sales per item (tea and the cancelled cake), the details per day.
+            var profitLoss = ReportsRepository.Rep_Get_Profit_Loss(s, d, d);
+            Assert.Equal(2, profitLoss.ProfitLossSalesList.Count);
+            Assert.Equal((d, 25m), (profitLoss.ProfitLossDetailsList.Single().Date, profitLoss.ProfitLossDetailsList.Single().TotalAmount));
 
             var cards = ReportsRepository.Rep_Get_Sales_ByCard(s, "20261114", "20261114");
             Assert.Equal(("PF102", 8m), (cards.CardTotalList.Single().CardType, cards.CardTotalList.Single().TotalAmount));
