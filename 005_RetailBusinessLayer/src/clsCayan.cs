@@ -21,9 +21,9 @@ namespace Retail.BusinessLayer
 
         /// <summary>
         /// Runs the hosted web entry form. A transport key is requested first, and the modal form
-        /// is shown only when that key is non-empty. If no key comes back, or anything throws,
-        /// responseData, RequestXML and ResponseXML keep their previous values, so callers cannot
-        /// tell a failed attempt from an earlier result.
+        /// is shown only when that key is non-empty. If no key comes back, responseData,
+        /// RequestXML and ResponseXML keep their previous values; if anything throws, they are
+        /// cleared so an earlier result is not mistaken for the current one.
         /// </summary>
         public void ProcessWebTran_Merchant(CardInfo _CardInfo, CardTrack cardTrackData, CardCompanyInfo _CardCompanyInfo)
         {
@@ -104,6 +104,9 @@ namespace Retail.BusinessLayer
 
             catch (Exception)
             {
+                this.responseData = new PrinoLix.Cayan.ResponseData();
+                this.RequestXML = "";
+                this.ResponseXML = "";
             }
 
         }
@@ -191,12 +194,12 @@ namespace Retail.BusinessLayer
                     requestData.TransactionId = _CardInfo.OrderNo.Trim();
                     break;
 
-                // These reassign the untrimmed settings, replacing the trimmed values set above.
-                // Stray spaces in the stored settings therefore reach a settlement request.
+                // These reassign the settings, trimmed the same way as the values set above.
+                // Stray spaces in the stored settings therefore do not reach a settlement request.
                 case "SETTLEMENT":
-                    requestData.MerchantName = _CardCompanyInfo.MerchantName;
-                    requestData.MerchantSiteID = _CardCompanyInfo.MerchantID;
-                    requestData.MerchantKey = _CardCompanyInfo.MerchantKey;
+                    requestData.MerchantName = _CardCompanyInfo.MerchantName.Trim();
+                    requestData.MerchantSiteID = _CardCompanyInfo.MerchantID.Trim();
+                    requestData.MerchantKey = _CardCompanyInfo.MerchantKey.Trim();
                     break;
                 case "STATUSCHECK":
                     requestData.IP = _CardCompanyInfo.IPAddress1.Trim();
