@@ -80,14 +80,14 @@ namespace Retail.BusinessLayer
                         // number.
                         string TranCode = "";
                         DateTime currentTime = DateTime.Now;
-                        TranCode = String.Format("{0:MMddhhmm}", currentTime);
+                        TranCode = String.Format("{0:MMddHHmm}", currentTime);
                         requestData.OrderNum = TranCode;
                     }
 
                     // Local and UTC stamps are both taken now. A timeout reversal copies them as
                     // the original times before it writes new ones.
-                    requestData.LocalDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.Now);
-                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.UtcNow);
+                    requestData.LocalDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.Now);
+                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.UtcNow);
 
                     // Reads the last STAN, advances it and saves it again before sending. Each
                     // request, including each reversal try, uses a new STAN.
@@ -190,7 +190,7 @@ namespace Retail.BusinessLayer
 
                     // The client reference is taken after all fields are set and before the
                     // request object is built from requestData.
-                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:hhmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
+                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:HHmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
                     CreditSaleRequest creditSaleRequest = new CreditSaleRequest(requestData);
 
                     xmlSerializedTransReq = creditSaleRequest.GetXMLData();
@@ -203,8 +203,8 @@ namespace Retail.BusinessLayer
                     requestData.TenderType = "Credit";
                     requestData.CardLevelResult = _CardInfo.CARD_LEVEL_RESULT.Trim();
 
-                    requestData.LocalDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.Now);
-                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.UtcNow);
+                    requestData.LocalDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.Now);
+                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.UtcNow);
 
                     STANManager stanManager1 = new STANManager();
                     STANData stanData1 = stanManager1.DeserializeSTAN();
@@ -319,7 +319,7 @@ namespace Retail.BusinessLayer
                     // The XML is serialized here, before the ClientRef line below runs.
                     xmlSerializedTransReq = creditSaleRequestC.GetXMLData();
 
-                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:hhmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
+                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:HHmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
                    
                     break;
                 // Voids an authorization by sending it again as an Authorization with ReversalInd
@@ -330,8 +330,8 @@ namespace Retail.BusinessLayer
                     requestData.ReversalInd = "Void";
                     requestData.CardLevelResult = _CardInfo.CARD_LEVEL_RESULT.Trim();
 
-                    requestData.LocalDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.Now);
-                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.UtcNow);
+                    requestData.LocalDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.Now);
+                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.UtcNow);
 
                     STANManager stanManager2 = new STANManager();
                     STANData d2 = stanManager2.DeserializeSTAN();
@@ -431,7 +431,7 @@ namespace Retail.BusinessLayer
                     CreditReversalRequest creditRevReqAV = new CreditReversalRequest(requestData);
                     xmlSerializedTransReq = creditRevReqAV.GetXMLData();
 
-                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:hhmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
+                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:HHmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
                     
                     break;
                 // Works like the balanceinquiry case but always sends "000" cents. The card number
@@ -442,11 +442,11 @@ namespace Retail.BusinessLayer
 
                     string TranCode1 = "";
                     DateTime currentTime1 = DateTime.Now;
-                    TranCode1 = String.Format("{0:MMddhhmm}", currentTime1);
+                    TranCode1 = String.Format("{0:MMddHHmm}", currentTime1);
                     requestData.OrderNum = TranCode1;
 
-                    requestData.LocalDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.Now);
-                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.UtcNow);
+                    requestData.LocalDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.Now);
+                    requestData.TrnmsnDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.UtcNow);
 
                     STANManager stanManager3 = new STANManager();
                     STANData d3 = stanManager3.DeserializeSTAN();
@@ -506,7 +506,7 @@ namespace Retail.BusinessLayer
 
                     requestData.EntryMethod = cardTrackData.EntryMethod;
 
-                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:hhmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
+                    requestData.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:HHmmss}", DateTime.Now), requestData.AppName, requestData.AppVersionNum);
                     CreditSaleRequest creditSaleRequestBALinq = new CreditSaleRequest(requestData);
                     xmlSerializedTransReq = creditSaleRequestBALinq.GetXMLData();
 
@@ -554,12 +554,12 @@ namespace Retail.BusinessLayer
                     cardInfoTimeout.AppName = requestData.AppName;
                     cardInfoTimeout.AppVersionNum = requestData.AppVersionNum;
                     cardInfoTimeout.OrigSTAN = requestData.STAN;
-                    // Adds the handler each time a timeout happens. Each tick calls every handler
-                    // added on this instance.
+                    // Removes the handler before adding it, so each tick calls it only once.
+                    _timer.Elapsed -= new ElapsedEventHandler(ProcessTimeoutReversal_Elapsed);
                     _timer.Elapsed += new ElapsedEventHandler(ProcessTimeoutReversal_Elapsed);
                     _timer.Enabled = true;
-                    // With AutoReset false the timer fires once per Start. The handler does not
-                    // start it again.
+                    // With AutoReset false the timer fires once per Start. The handler starts it
+                    // again after a failed try.
                     _timer.AutoReset = false;
                     _timer.Start();
                 }
@@ -589,6 +589,7 @@ namespace Retail.BusinessLayer
                         cardInfoTimeout.AppName = requestData.AppName;
                         cardInfoTimeout.AppVersionNum = requestData.AppVersionNum;
                         cardInfoTimeout.OrigSTAN = requestData.STAN;
+                        _timer.Elapsed -= new ElapsedEventHandler(ProcessTimeoutReversal_Elapsed);
                         _timer.Elapsed += new ElapsedEventHandler(ProcessTimeoutReversal_Elapsed);
                         _timer.Enabled = true;
                         _timer.AutoReset = false;
@@ -637,13 +638,13 @@ namespace Retail.BusinessLayer
             cardInfoTimeout.STAN = stanStr;
             stanManager.SerializeSTAN(stanStr);
 
-            cardInfoTimeout.LocalDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.Now);
-            cardInfoTimeout.TrnmsnDateTime = String.Format("{0:yyyyMMddhhmmss}", DateTime.UtcNow);
+            cardInfoTimeout.LocalDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.Now);
+            cardInfoTimeout.TrnmsnDateTime = String.Format("{0:yyyyMMddHHmmss}", DateTime.UtcNow);
 
             CreditReversalRequest creditVoidRequest = new CreditReversalRequest(cardInfoTimeout);
             xmlSerializedTransReq = creditVoidRequest.GetXMLData();
             // The client reference is set after the reversal XML has been serialized.
-            cardInfoTimeout.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:hhmmss}", DateTime.Now), cardInfoTimeout.AppName, cardInfoTimeout.AppVersionNum);
+            cardInfoTimeout.ClientRef = CreditSaleRequest.GetClientRef(String.Format("{0:HHmmss}", DateTime.Now), cardInfoTimeout.AppName, cardInfoTimeout.AppVersionNum);
             HttpPostHandler httpPostHandler = new HttpPostHandler();
 
             // Writes to the xmlSerializedTransResp property. ProcessCard's out parameter of the
@@ -666,9 +667,9 @@ namespace Retail.BusinessLayer
                     return;
                 }
             }
-            // Raises the count, but nothing in this class starts the timer again after a failed
-            // try.
+            // Raises the count and starts the timer again after a failed try.
             TimeoutCount++;
+            _timer.Start();
         }
 
         /// <summary>
