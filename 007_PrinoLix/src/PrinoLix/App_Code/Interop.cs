@@ -409,7 +409,7 @@ namespace PrinoLix.App_Code
                         }
                         else
                         {
-                            endSenParse = strTrack.Substring(T2_IndexOfStartSentinel, (T2_IndexOfEndSentinel));
+                            endSenParse = strTrack.Substring(T2_IndexOfStartSentinel, (T2_IndexOfEndSentinel - T2_IndexOfStartSentinel + 1));
                         }
                     }
 
@@ -480,7 +480,7 @@ namespace PrinoLix.App_Code
                     }
                     else
                     {
-                        Track2Data = strTrack.Substring(T2_IndexOfStartSentinel, (T2_IndexOfEndSentinel));
+                        Track2Data = strTrack.Substring(T2_IndexOfStartSentinel, (T2_IndexOfEndSentinel - T2_IndexOfStartSentinel + 1));
                     }
                 }
             }
