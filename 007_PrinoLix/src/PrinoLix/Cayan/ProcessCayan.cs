@@ -304,7 +304,7 @@ namespace PrinoLix.Cayan
                                     
                                         if (reader.Name == "Status")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -316,7 +316,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "AmountApproved")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -328,7 +328,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "AuthorizationCode")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -340,7 +340,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "Cardholder")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -352,7 +352,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "AccountNumber")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -364,7 +364,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "PaymentType")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -377,7 +377,7 @@ namespace PrinoLix.Cayan
 
                                         if (reader.Name == "EntryMode")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -411,7 +411,7 @@ namespace PrinoLix.Cayan
 
                                         if (reader.Name == "Token")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -423,7 +423,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "TransactionDate")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -435,7 +435,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "TransactionType")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -447,7 +447,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "ResponseType")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
@@ -459,7 +459,7 @@ namespace PrinoLix.Cayan
                                         }
                                         if (reader.Name == "ValidationKey")
                                         {
-                                            while (reader.NodeType != XmlNodeType.EndElement)
+                                            while (!reader.IsEmptyElement && reader.NodeType != XmlNodeType.EndElement)
                                             {
                                                 reader.Read();
                                                 if (reader.NodeType == XmlNodeType.Text)
