@@ -135,9 +135,9 @@ namespace PrinoLix.FirstData
                                     PayloadTypeEncoding Encoding = responseMessage.TransactionResponse.Payload.Encoding;
                                     if (Encoding == PayloadTypeEncoding.xml_escape)
                                     {
-                                        // &amp; is replaced last, so text like "&amp;lt;" becomes
-                                        // "&lt;" rather than "<".
-                                        GmfResponseText = GmfResponseText.Replace("&gt;", ">").Replace("&lt;", "<").Replace("&amp;", "&");
+                                        // The deserializer has already unescaped the element text,
+                                        // so the payload is used as read.
+                                        GmfResponseText = responseMessage.TransactionResponse.Payload.Value;
                                     }
                                 }
                             }
