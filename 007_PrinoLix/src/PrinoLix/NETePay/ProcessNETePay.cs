@@ -535,6 +535,7 @@ namespace PrinoLix.NETePay
           // The Amount children are read by local name rather than by indexer, so each of
           // Purchase, Authorize, CashBack, Gratuity and Balance is copied only when the reply
           // carries it, and any other child is ignored.
+          if (node.SelectSingleNode("Amount") != null)
           foreach (XmlNode node2 in node.SelectSingleNode("Amount").ChildNodes)
           {
             if (node2.LocalName == "Purchase")
