@@ -744,9 +744,10 @@ namespace PrinoLix.NETePayEMV
                 if (node["Memo"] != null)
                     responseData.Memo = node["Memo"].InnerText;
 
-                // Amount is looked up without a null check, so a TranResponse that has no Amount
-                // element raises NullReferenceException here. Admin-style replies avoid this only
-                // because they are sent to other parsers.
+                // Amount is read only when present, so a TranResponse that has no Amount element
+                // leaves the amount fields at their defaults. Admin-style replies are still sent
+                // to other parsers.
+                if (node.SelectSingleNode("Amount") != null)
                 foreach (XmlNode amountNode in node.SelectSingleNode("Amount").ChildNodes)
                 {
                     // The child elements are matched by local name, so their order inside Amount
