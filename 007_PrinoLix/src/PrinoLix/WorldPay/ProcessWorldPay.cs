@@ -102,19 +102,19 @@ namespace PrinoLix.WorldPay
                             sb.AppendLine("<?xml version='1.0' encoding='utf-8'?>");
                             sb.AppendLine("<txn>");
                             sb.AppendLine("<acctid>" + requestData.AcctID + "</acctid>");
-                            sb.AppendLine("<merchantpin>" + requestData.MerchantPIN + "</merchantpin>");
+                            sb.AppendLine("<merchantpin>" + MaskValue(requestData.MerchantPIN) + "</merchantpin>");
                             sb.AppendLine("<subid>" + requestData.SubID + "</subid>");
                             sb.AppendLine("<ipaddress>" + requestData.IPAddress + "</ipaddress>");
                             sb.AppendLine("<ccname>" + requestData.NameOnCard + "</ccname>");
-                            sb.AppendLine("<ccnum>" + requestData.CardNumber + "</ccnum>");
-                            sb.AppendLine("<track1>" + requestData.Track1 + "</track1>");
-                            sb.AppendLine("<track2>" + requestData.Track2 + "</track2>");
-                            sb.AppendLine("<swipedata>" + requestData.SwipeData + "</swipedata>");
+                            sb.AppendLine("<ccnum>" + MaskCardNumber(requestData.CardNumber) + "</ccnum>");
+                            sb.AppendLine("<track1>" + MaskValue(requestData.Track1) + "</track1>");
+                            sb.AppendLine("<track2>" + MaskValue(requestData.Track2) + "</track2>");
+                            sb.AppendLine("<swipedata>" + MaskValue(requestData.SwipeData) + "</swipedata>");
                             sb.AppendLine("<amount>" + requestData.Amount + "</amount>");
                             sb.AppendLine("<expmon>" + requestData.ExpMon + "</expmon>");
                             sb.AppendLine("<expyear>" + requestData.ExpYear + "</expyear>");
                             sb.AppendLine("<merchantordernumber>" + requestData.MerchantOrderNumber + "</merchantordernumber>");
-                            sb.AppendLine("<cvv2_cid>" + requestData.CVV2 + "</cvv2_cid>");
+                            sb.AppendLine("<cvv2_cid>" + MaskValue(requestData.CVV2) + "</cvv2_cid>");
                             sb.AppendLine("</txn>");
                             strRequestXML = sb.ToString();
 
@@ -414,11 +414,24 @@ namespace PrinoLix.WorldPay
             // example, 1234.5 becomes "1,234.50" under an en-US culture.
             responseData.Total = processResult.total.ToString("N2");
             responseData.TransactionType = processResult.transactiontype;
-            // Reading Value on a null transdate throws InvalidOperationException. The caller then
-            // gets an exception instead of a ResponseData.
-            responseData.TransDate = processResult.transdate.Value;
+            // A null transdate leaves TransDate at the default DateTime value.
+            responseData.TransDate = processResult.transdate.GetValueOrDefault();
 
             return responseData;
+        }
+
+        private static string MaskValue(string value)
+        {
+            return string.IsNullOrEmpty(value) ? value : "****";
+        }
+
+        private static string MaskCardNumber(string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.Length <= 4)
+            {
+                return MaskValue(value);
+            }
+            return new string('*', value.Length - 4) + value.Substring(value.Length - 4);
         }
     }
 
