@@ -45,6 +45,7 @@ namespace Retail.WebService
                 var mssql = CheckConnection(decToken);
                 var decparam = (CommandParameter)ObjectUtil.Instance.DeCompressObject(param);
                 var result = mssql.ExecuteScalar(ref decparam);
+                param = ObjectUtil.Instance.CompressObject(decparam);
                 return result;
             }
             catch (Exception ex)
@@ -303,6 +304,7 @@ namespace Retail.WebService
                 var mssql = CheckConnection(decToken);
                 var decparam = (CommandParameter)ObjectUtil.Instance.DeCompressObject(command);
                 mssql.ExecCommand(ref decparam);
+                command = ObjectUtil.Instance.CompressObject(decparam);
             }
             catch (Exception ex)
             {
