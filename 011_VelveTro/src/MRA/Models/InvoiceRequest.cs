@@ -20,7 +20,7 @@ namespace VelveTro.MRA.Models
         /// Request date and time in the format 26-Sep-2017 10:40:23
         /// </summary>
         [Required]
-        [MaxLength(17), MinLength(0)]
+        [MaxLength(20), MinLength(0)]
         [JsonProperty("requestDateTime")]
         public string RequestedDateTime { get; set; }
 
