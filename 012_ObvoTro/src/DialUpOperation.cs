@@ -286,6 +286,12 @@ namespace ObvoTro
             {
                 // Every failure here, including the timeout throw above, is rewrapped with this
                 // prefix.
+                if (serialPort.IsOpen)
+                {
+                    try { serialPort.WriteLine("ATH0"); } catch (Exception) { }
+                    serialPort.Close();
+                }
+                serialPort = null;
                 throw new DialUpOperationException(String.Concat("Dial-Up Send/Receive Error. ", ex.Message));
             }
             return responseMessages;
