@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO.Ports;
 using System.Threading;
+using System.Globalization;
 
 namespace ObvoTro
 {
@@ -23,9 +24,9 @@ namespace ObvoTro
             double iTotalAmount;
             double.TryParse(totalAmount,out iTotalAmount);
             this.cardNum = cardNum;
-            // The amount arrives in cents, so 1234 becomes 12.34, formatted as currency in the
-            // current culture. An amount that cannot be parsed shows as zero.
-            this.totalAmount = (iTotalAmount / 100).ToString("C");
+            // The amount arrives in cents, so 1234 becomes 12.34, formatted with two decimals
+            // in the invariant culture. An amount that cannot be parsed shows as zero.
+            this.totalAmount = (iTotalAmount / 100).ToString("F2", CultureInfo.InvariantCulture);
             
             this.serialPort = serialPort;
         }
@@ -68,6 +69,8 @@ namespace ObvoTro
                 return PinPadErr.PortErr;
             }
 
+            try
+            {
             serialPort.Write(new byte[] { 0X02 }, 0, 1);    //Z8READY
             serialPort.Write(new byte[] { 0x5A, 0x38, 0X52, 0X45, 0X41, 0X44, 0X59 }, 0, 7);
             serialPort.Write(new byte[] { 0X03 }, 0, 1);
@@ -176,8 +179,12 @@ namespace ObvoTro
             serialPort.Write(new byte[] { 0X06 }, 0, 1);
             // Removing with a new delegate instance works because delegates compare equal by
             // target and method.
-            serialPort.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
-            serialPort.Close();
+            }
+            finally
+            {
+                serialPort.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
+                serialPort.Close();
+            }
             // Timeout and cancel both map to PinPadCancel.
             if (status < 0)
             {
