@@ -308,8 +308,8 @@ namespace UChargePaymentAddIn.AddInImp
             if (dRet.ContainsKey(FieldName.Amount) &&
                 decimal.TryParse(dRet[FieldName.Amount], out dAmt))
             {
-                // The amount is stored unscaled here, while DoAuthorize divides by 100.
-                ret.AuthorizedAmount = dAmt;
+                // The gateway returns cents, so the amount is divided by 100 as in DoAuthorize.
+                ret.AuthorizedAmount = dAmt / 100;
             }
 
             if (dRet.ContainsKey(FieldName.Error_Reason))
@@ -373,8 +373,8 @@ namespace UChargePaymentAddIn.AddInImp
         {
             if (string.IsNullOrEmpty(_instr)) return string.Empty;
             // Keeps the first 6 and last 4 digits. A 16-digit number becomes 6 digits, 6 Xs and 4
-            // digits. Numbers of 14 digits or fewer come back unmasked.
-            if (_instr.Length > 14)
+            // digits. Numbers of 10 digits or fewer come back unmasked.
+            if (_instr.Length > 10)
                 return _instr.Substring(0, 6) + "".PadRight(_instr.Length - 10, 'X') + _instr.Substring(_instr.Length - 4);
             return _instr;
         }
