@@ -199,14 +199,14 @@ namespace UChargePaymentAddIn.AddInImp
 
             try
             {
-                // Each key is read in turn, so a missing key throws and leaves it and every later
-                // setting unread; the exception is only logged.
-                uid = this.config.AppSettings.Settings["UserID"].Value.ToString();
-                pwd = this.config.AppSettings.Settings["Password"].Value.ToString();
-                this.PinpadComportName = this.config.AppSettings.Settings["PinpadComportName"].Value.ToString();
-                this.EndPoint1 = this.config.AppSettings.Settings["UChargeURL"].Value.ToString();
-                this.EndPoint2 = this.config.AppSettings.Settings["UChargeURL2"].Value.ToString();
-                this.LastUsedEndPoint = this.config.AppSettings.Settings["LastEndPoint"].Value.ToString();
+                // Each key is read on its own, so a missing key leaves only that setting unread;
+                // any exception is only logged.
+                uid = this.ReadSetting("UserID") ?? string.Empty;
+                pwd = this.ReadSetting("Password") ?? string.Empty;
+                this.PinpadComportName = this.ReadSetting("PinpadComportName");
+                this.EndPoint1 = this.ReadSetting("UChargeURL");
+                this.EndPoint2 = this.ReadSetting("UChargeURL2");
+                this.LastUsedEndPoint = this.ReadSetting("LastEndPoint");
             }
             catch (Exception ex)
             {
@@ -219,6 +219,23 @@ namespace UChargePaymentAddIn.AddInImp
             this.Password = pwd;
 
             this.logger.Debug("LoadConfigSetting Sucess");
+        }
+
+        /// <summary>
+        /// Read one app setting, or null when its key is missing
+        /// </summary>
+        /// <param name="key">setting key</param>
+        /// <returns>setting value or null</returns>
+        private string ReadSetting(string key)
+        {
+            KeyValueConfigurationElement element = this.config.AppSettings.Settings[key];
+            if (element == null)
+            {
+                this.logger.Error("LoadConfigSetting missing key " + key);
+                return null;
+            }
+
+            return element.Value;
         }
 
         /// <summary>
@@ -476,15 +493,15 @@ namespace UChargePaymentAddIn.AddInImp
                     // A completion is keyed by transaction date and approval code when no
                     // reference code is set, and otherwise by the reference number from the
                     // payment data.
-                    if (string.IsNullOrEmpty(auth_request.UCRefCode))
+                    if (string.IsNullOrEmpty(ccRequest.PaymentData.RefNum))
                     {
                         if (ccRequest.PaymentData.TransactionDate != null)
                         {
                             if (ccRequest.PaymentData != null)
                             {
-                                // The date is formatted as yyMMddhhmmss, where "hh" is a 12-hour
+                                // The date is formatted as yyMMddHHmmss, where "HH" is a 24-hour
                                 // clock.
-                                auth_request.TranDateTime = ccRequest.PaymentData.TransactionDate.Value.ToString("yyMMddhhmmss");
+                                auth_request.TranDateTime = ccRequest.PaymentData.TransactionDate.Value.ToString("yyMMddHHmmss");
                                 auth_request.ApprovalCode = ccRequest.PaymentData.PreApprovalCode;
                             }
                         }
@@ -766,9 +783,9 @@ namespace UChargePaymentAddIn.AddInImp
             {
                 return string.Empty;
             }
-            // Numbers longer than 14 digits keep the first 6 and the last 4: a 16-digit number
-            // becomes 6 digits, 6 X's and 4 digits; 14 digits or fewer are returned as given.
-            if (_instr.Length > 14)
+            // Numbers longer than 10 digits keep the first 6 and the last 4: a 16-digit number
+            // becomes 6 digits, 6 X's and 4 digits; 10 digits or fewer are returned as given.
+            if (_instr.Length > 10)
             {
                 return _instr.Substring(0, 6) + "".PadRight(_instr.Length - 10, 'X') + _instr.Substring(_instr.Length - 4);
             }
