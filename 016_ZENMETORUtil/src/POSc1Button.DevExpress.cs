@@ -34,6 +34,8 @@ namespace UChargePaymentAddIn.Controls
             // control.
             this.UpdateStyles();
             this.Font = new Font("Arial", 9.0f);
+            this.MouseDown += new MouseEventHandler(POSButton_MouseDown);
+            this.MouseUp += new MouseEventHandler(POSButton_MouseUp);
         }
         #endregion
 
