@@ -296,7 +296,7 @@ namespace ZENMETOR.Util
                         _FormatCode = bigSplittedCode[0].Substring(0, 1);
 
                         // just to make sure it's not duplicate
-                        if (_PAN.Length < bigSplittedCode[0].Substring(1).Length)
+                        if (_PAN != bigSplittedCode[0].Substring(1))
                         {
                             // if numeric then format code might be missing
                             if (_FormatCode[0] >= '0' && _FormatCode[0] <= '9')
