@@ -48,7 +48,7 @@ namespace ZENMETOR.Util
         public DBManager(string _strDBIP, string _strID, string _strPW, string _strDBName)
         {
             m_bIsKeepConnection = false;
-            m_strConnectionString = clsDBProcess.strcon;
+            m_strConnectionString = SetConnectionString(_strDBIP, _strID, _strPW, _strDBName);
         }
 
         public DBManager(string _strConnectionString)
@@ -124,7 +124,11 @@ namespace ZENMETOR.Util
             if (m_bIsKeepConnection == true)
             {
                 if (m_cConn == null)
-                    return m_cConn == null ? OpenDB(out m_cConn, m_strConnectionString) : true;
+                {
+                    if (OpenDB(out m_cConn, m_strConnectionString) == false)
+                        m_cConn = null;
+                    return m_cConn != null;
+                }
                 else
                     return true;
             }
