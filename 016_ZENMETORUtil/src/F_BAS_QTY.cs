@@ -169,6 +169,7 @@ namespace ZENMETOR.Util
             clsConfig.init();
             this.G_MsgTitle = M_MsgTitle;
             this.InitializeComponent();
+            this.DefaultQty = Default;
             this.QtyType(Qty);
             this.Focus();
         }
@@ -204,6 +205,7 @@ namespace ZENMETOR.Util
             this.G_MsgTitle = M_MsgTitle;
             this.G_MsgIcon = this.FN_ICON(bi);
             this.InitializeComponent();
+            this.DefaultQty = Convert.ToDouble(clsUtil.str2float(Default));
             this.QtyType(Qty);
             this.Focus();
         }
@@ -451,9 +453,8 @@ namespace ZENMETOR.Util
                 {
                     Result = txtQty.Text;
                     DialogResult = DialogResult.OK;
+                    return;
                 }
-
-                return;
 
             }
 
@@ -470,7 +471,7 @@ namespace ZENMETOR.Util
                 }
                 else
                 {
-                    if (clsUtil.str2float(this.G_Text) > this.MaxQty)
+                    if (Convert.ToDouble(clsUtil.str2float(this.G_Text)) * Math.Pow(0.1, this.G_Flen) > this.MaxQty)
                     {
                         this.G_Text = "";
                         this.txtQty.Text = "";
