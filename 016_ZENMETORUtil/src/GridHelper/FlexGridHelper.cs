@@ -73,6 +73,7 @@ namespace ZENMETOR.Util.GridHelper
                     gcs.NotDisplayable = false;
                     gcs.Shown = true;
                 }
+                gcs.Shown = column.Visible;
                 gcs.Text = column.Caption;
                 gcs.ColumnWidth = column.Width;
                 gcs.ColPosition = column.Index;
