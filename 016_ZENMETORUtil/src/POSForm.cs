@@ -391,6 +391,7 @@ namespace ZENMETOR.Util
             this.KeyPreview = true;
             this.Name = "POSForm";
             this.Load += new System.EventHandler(this.POSForm_Load);
+            this.Shown += new System.EventHandler(this.POSForm_Shown);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form_Paint);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.ResumeLayout(false);
