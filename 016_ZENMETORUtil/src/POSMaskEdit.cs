@@ -171,11 +171,12 @@ namespace ZENMETOR.Util
 				m_text = m_text.Replace(clsConfig.codeval(clsConfig.codevals("CF118",5)),"");
 
 			// Empty text is left as it is, so clearing the box does not format a zero.
-			if(m_text !="")
+			double temp;
+			if(m_text !="" && double.TryParse(m_text, out temp))
 			{
 				// The digits are an integer scaled by the implied decimals. For example, with
 				// float_digit 2, "12345" becomes 123.45 before formatting.
-				double temp = (Convert.ToDouble(m_text))*(Math.Pow(0.1,float_digit));
+				temp = temp*(Math.Pow(0.1,float_digit));
 				this.Text = string.Format("{0:"+M_strformatstring+ "}",temp);
 			}
 			this.Select(this.Text.Length, 0);
