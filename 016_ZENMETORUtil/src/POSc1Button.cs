@@ -61,6 +61,8 @@ namespace ZENMETOR.Util
 			UpdateStyles();
 			VisualStyle = C1.Win.C1Input.VisualStyle.Office2007Blue;
 			this.Font=new System.Drawing.Font("Arial",9);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.POSButton_MouseDown);
+			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.POSButton_MouseUp);
 		}
 			
 		/// <summary>
