@@ -183,10 +183,11 @@ namespace ZENMETOR.Util
 				if(System.IO.File.Exists(strpath))
 				{
 					// The image is decoded from a stream that is closed at the end of this block;
-					// the cached Image keeps a reference to that closed stream.
+					// the cached Image is a copy that does not depend on that stream.
 					using(System.IO.FileStream fs = new System.IO.FileStream(strpath, System.IO.FileMode.Open,System.IO.FileAccess.Read))
+					using(System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
 					{
-						System.Drawing.Image img = System.Drawing.Image.FromStream(fs);
+						System.Drawing.Image img = new System.Drawing.Bitmap(src);
 						menuimages.Add(dr["item_code"].ToString(),img);
 					}
 				}
@@ -199,8 +200,8 @@ namespace ZENMETOR.Util
 
         private static void InitAuduitLogs()
         {
-            // Only rows whose FILED4 is '1' reach this loop, so every slot of AUDITLOG is filled
-            // with 1 (or 0 if parsing fails), not with the row's BASD_CODE.
+            // Only rows whose FILED4 is '1' reach this loop; each slot of AUDITLOG is filled
+            // with the row's BASD_CODE (or 0 if parsing fails).
             System.Data.DataRow[] drs = M_da.Tables[0].Select("BASH_CODE = 'SU' AND HIDE = '0' AND FILED4 = '1'");
             // DataTable.Select returns an empty array rather than null, so an empty match gives a
             // zero-length AUDITLOG.
@@ -210,7 +211,7 @@ namespace ZENMETOR.Util
             for (int i = 0; i < drs.Length; i++)
             {
                 int idx = 0;
-                int.TryParse(drs[i]["FILED4"].ToString(), out idx);
+                int.TryParse(drs[i]["BASD_CODE"].ToString(), out idx);
 
                 AUDITLOG[i] = idx;
             }
@@ -225,12 +226,10 @@ namespace ZENMETOR.Util
             bool ret = false;
             if (AUDITLOG != null && AUDITLOG.Length > 0)
             {
-                // Array.Find returns the matching element itself, or default(int) 0 when nothing
-                // matches; the result is not an index. A match on basdCode 5 yields 5 and true,
-                // while a search for 0 yields 0 and also true.
-                int idx = Array.Find(AUDITLOG, delegate(int i) { return i.Equals(basdCode); });
-                // Any found value of zero or more counts as present; with AUDITLOG filled as
-                // InitAuduitLogs fills it, only a basdCode of 0 or 1 can return true.
+                // Array.IndexOf returns the position of basdCode in AUDITLOG, or -1 when nothing
+                // matches.
+                int idx = Array.IndexOf(AUDITLOG, basdCode);
+                // Any index of zero or more counts as present.
                 ret = idx < 0 ? false : true;
             }
 
@@ -526,7 +525,7 @@ namespace ZENMETOR.Util
 			ret.tax1.bdeliverytax = (dr[0]["FILED5"].ToString()=="1")?true:false;
 			ret.tax1.bsurtax = (dr[0]["FILED6"].ToString()=="1")?true:false;
 			ret.tax1.markchar = dr[0]["FILED3"].ToString();
-			if(dr[0]["FILED4"]!="" && dr[0]["FILED4"]!=null)
+			if(dr[0]["FILED4"]!=null && dr[0]["FILED4"].ToString()!="")
 			{
 				ret.tax1.dexceptprice = Convert.ToDouble(dr[0]["FILED4"].ToString());
 			}
@@ -539,7 +538,7 @@ namespace ZENMETOR.Util
 			ret.tax2.bdeliverytax = (dr[0]["FILED5"].ToString()=="1")?true:false;
 			ret.tax2.bsurtax = (dr[0]["FILED6"].ToString()=="1")?true:false;
 			ret.tax2.markchar = dr[0]["FILED3"].ToString();
-			if(dr[0]["FILED4"]!="" && dr[0]["FILED4"]!=null)
+			if(dr[0]["FILED4"]!=null && dr[0]["FILED4"].ToString()!="")
 			{
 				ret.tax2.dexceptprice = Convert.ToDouble(dr[0]["FILED4"].ToString());
 			}
@@ -552,7 +551,7 @@ namespace ZENMETOR.Util
 			ret.tax3.bdeliverytax = (dr[0]["FILED5"].ToString()=="1")?true:false;
 			ret.tax3.bsurtax = (dr[0]["FILED6"].ToString()=="1")?true:false;			
 			ret.tax3.markchar = dr[0]["FILED3"].ToString();
-			if(dr[0]["FILED4"]!="" && dr[0]["FILED4"]!=null)
+			if(dr[0]["FILED4"]!=null && dr[0]["FILED4"].ToString()!="")
 			{
 				ret.tax3.dexceptprice = Convert.ToDouble(dr[0]["FILED4"].ToString());
 			}
