@@ -319,7 +319,7 @@ namespace ZENMETOR.Util
             {
                 clsUtil.L4NLogger.AppendLog(" DB Error ", Log4NetLogger.LogType.Error, e);
                 MessageBox.Show(e.Message);
-                return failCount;
+                return -1;
             }
             finally
             {
@@ -402,6 +402,10 @@ namespace ZENMETOR.Util
                         }
                         _al.Add(arrTemp);
                     }
+                }
+                else
+                {
+                    return -1;
                 }
                 return 0;
             }
@@ -578,7 +582,7 @@ namespace ZENMETOR.Util
             try
             {
                 // 기본 DB 값 LIVE로 수정
-                currentDBSetup = ZENMETOR.Util.Security.IniDatabaseInfoProvider.DBKeyCode;
+                SetToLiveDB();
 
                 DBName = "KIMCHI";
                 string val = clsUtil.readini("DB", "DBNAME");
@@ -645,11 +649,11 @@ namespace ZENMETOR.Util
 
                 if (_dbname.ToUpper().Trim() == name1)
                 {
-                    currentDBSetup = ZENMETOR.Util.Security.IniDatabaseInfoProvider.DBKeyCode;
+                    SetToLiveDB();
                 }
                 else if (_dbname.ToUpper().Trim() == "KIMCHI_TRAINING")
                 {
-                    currentDBSetup = ZENMETOR.Util.Security.IniDatabaseInfoProvider.TrainingDBKeyCode;
+                    SetToTrainingDB();
                 }
                 else
                 {
@@ -1052,12 +1056,12 @@ namespace ZENMETOR.Util
 
 
         /// <summary>
-        /// objCol must not be null, because GetType is called on it. Any value that is not an
+        /// A null objCol returns NOUSE. Any value that is not an
         /// E_FLAG, including an int such as 2, returns NOUSE.
         /// </summary>
         public static E_FLAG Gf_Get_FlexEnum(object objCol)
         {
-            if (objCol.GetType() != typeof(E_FLAG))
+            if (objCol == null || objCol.GetType() != typeof(E_FLAG))
             {
                 return E_FLAG.NOUSE;
             }
