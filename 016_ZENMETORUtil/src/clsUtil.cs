@@ -508,7 +508,7 @@ namespace ZENMETOR.Util
             // Commas are stripped first so already formatted text can be parsed again. Non-numeric
             // text or values outside int range throw to the caller.
             _instr = _instr.Replace(",", "");
-            return string.Format("{0:#,3}", Convert.ToInt32(_instr));
+            return string.Format("{0:#,0}", Convert.ToInt32(_instr));
         }
 
         public static string RemoveComma(string _instr)
@@ -1051,13 +1051,13 @@ namespace ZENMETOR.Util
             setDateTime = getDateTime;
             time = getDateTime.Minute;
 
-            // This finds the first multiple of roundMinute at or above the current minute. With
+            // This finds the first multiple of roundMinute above the current minute. With
             // roundMinute 15 and minute 38, nextTime is 45. Since 15 / 2 is integer division,
             // middleTime is 7. The remainder 38 % 15 = 8 is at least 7, so the result is hh:45.
             // Minute 36 leaves remainder 6, so the result is hh:30.
-            for (int i = setMinute; i <= 60; i += setMinute)
+            for (int i = setMinute; i <= 60 + setMinute; i += setMinute)
             {
-                if (time <= i)
+                if (time < i)
                 {
                     nextTime = i;
                     break;
