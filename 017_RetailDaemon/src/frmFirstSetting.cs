@@ -314,6 +314,7 @@ namespace Retail.Daemon
             CommandParameter mComParam = new CommandParameter();
             DLSqlExcute mRenameQuery = new DLSqlExcute(VarDataLayer.AccessPOS);
             DataSet ds = new DataSet();
+            bool mRenamed = false;
 
             try
             {
@@ -355,6 +356,7 @@ namespace Retail.Daemon
                 }
 
                 mRenameQuery.ExecuteScalar(string.Format("EXEC SP_RENAMEDB @dbname='{0}',@newname='{1}'", mDatabase, mTempDatabase));
+                mRenamed = true;
 
                 mSql = string.Empty;
                 mSql += string.Format("RESTORE DATABASE [{0}] FROM ", mDatabase);
@@ -392,6 +394,7 @@ namespace Retail.Daemon
                 VarDataLayer.AccessPOS.ExecProc(ref mComParam);
 
                 mRenameQuery.ExecuteScalar(string.Format("DROP DATABASE [{0}]", mTempDatabase));
+                mRenamed = false;
                 VarDataLayer.AccessPOS.ChangeDatabase(mDatabase);
 
                 // The first cell returned by the post-restore procedure becomes the master sync
@@ -400,10 +403,14 @@ namespace Retail.Daemon
             }
             catch
             {
-                // Puts the original database name back. This assumes the rename to _TEMP999
-                // already happened.
-                VarDataLayer.AccessPOS.ChangeDatabase("MASTER");
-                mRenameQuery.ExecuteScalar(string.Format("EXEC SP_RENAMEDB @dbname='{0}',@newname='{1}'", mTempDatabase, mDatabase));
+                // Puts the original database name back when the rename to _TEMP999 happened and
+                // the temporary database still exists, removing any restored copy first.
+                if (mRenamed)
+                {
+                    VarDataLayer.AccessPOS.ChangeDatabase("MASTER");
+                    mRenameQuery.ExecuteScalar(string.Format("IF DB_ID('{0}') IS NOT NULL DROP DATABASE [{0}]", mDatabase));
+                    mRenameQuery.ExecuteScalar(string.Format("EXEC SP_RENAMEDB @dbname='{0}',@newname='{1}'", mTempDatabase, mDatabase));
+                }
                 throw;
             }
             finally
@@ -513,6 +520,8 @@ namespace Retail.Daemon
                     e.Cancel = true;
                     return;
                 }
+
+                VarDemon.Instance.POSConnection.OnProgressChanged -= POSConnection_OnProgressChanged;
 
                 // Aborts the worker if the setup is still running when the form closes.
                 this.m_Thread.Abort();
