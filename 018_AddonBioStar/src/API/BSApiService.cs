@@ -32,7 +32,7 @@ namespace Addon.BioStar.API
         /// <summary>
         /// TimOutSeconds is used as seconds for the request client created after login.
         /// </summary>
-        public BSApiService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60000)
+        public BSApiService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60)
         {
             _loginId = LoginID;
             _password = pass;
