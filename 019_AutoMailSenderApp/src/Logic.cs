@@ -529,7 +529,7 @@ namespace AutoMailSenderApp
                              { "CustomerCode", m_CurrentlyProcessingGroup.Vendor_Code}
                         },
                           new Dictionary<string, object>() {
-                             { "IsUseStore", true}
+                             { "IsUseVendor", true}
                         });
 
                     // RefreshData must come after all filters are set, since it loads the grids
