@@ -92,6 +92,7 @@ namespace Retail.BusinessLayer
 
         public void CreditCard(Retail.Object.POSH posh, int KIND, string Inst)
         {
+            ReturnPOSAC = null;
             // Two-digit installment months, for example "3" becomes "03".
             Inst = Inst.PadLeft(2, '0');
 
