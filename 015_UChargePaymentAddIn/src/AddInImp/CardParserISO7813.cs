@@ -364,7 +364,7 @@ namespace UChargePaymentAddIn.AddInImp
         }
 
         /// <summary>
-        /// Inputs over 14 characters keep the first 6 and last 4 characters. A 16-character number
+        /// Inputs over 10 characters keep the first 6 and last 4 characters. A 16-character number
         /// becomes 6 characters, 6 X and 4 characters. Shorter input is returned as is.
         /// </summary>
         public static string MaskCardNo(string _instr)
@@ -373,7 +373,7 @@ namespace UChargePaymentAddIn.AddInImp
             {
                 return string.Empty;
             }
-            if (_instr.Length > 14)
+            if (_instr.Length > 10)
             {
                 return _instr.Substring(0, 6) + ("".PadRight(_instr.Length - 10, 'X') + _instr.Substring(_instr.Length - 4));
             }
