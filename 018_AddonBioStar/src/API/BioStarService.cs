@@ -56,7 +56,7 @@ namespace Addon.BioStar.API
         /// <param name="LoginID">User name to login to BioStar Server with it</param>
         /// <param name="pass">Password to login to BioStar Server with it</param>
         /// <param name="baseAddress">Base Address of The BioStar server RestFull API</param>
-        public BioStarService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60000)
+        public BioStarService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60)
         {
             _apiService = new BSApiService(LoginID, pass, baseAddress, TimOutSeconds);
         }

@@ -37,8 +37,8 @@ namespace VelveTro.BioStar.API
         public string BaseAddress { get { return _BaseAddress; } }
         private DateTime _lastLoginTime = DateTime.MinValue;    //value against DateTime.MinValue to suggest no Sign-In or expired session 
         /// <summary>
-        /// Passed to TimeSpan(0, 0, n) as seconds, so the 60000 default in the constructor gives a
-        /// timeout of about 16.7 hours.
+        /// Passed to TimeSpan(0, 0, n) as seconds, so the 60 default in the constructor gives a
+        /// timeout of a minute.
         /// </summary>
         private int _TimeOUT = 6000;
 
@@ -47,7 +47,7 @@ namespace VelveTro.BioStar.API
 
         }
 
-        public BSApiService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60000)
+        public BSApiService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60)
         {
             _loginId = LoginID;
             _password = pass;

@@ -45,10 +45,10 @@ namespace VelveTro.BioStar.API
         private BioStarService() { _apiService = new BSApiService(); }
 
         /// <summary>
-        /// TimOutSeconds is handed to BSApiService unchanged; its default of 60000 is far larger
-        /// than the 3 used by the login and test methods.
+        /// TimOutSeconds is handed to BSApiService unchanged; its default of 60 is larger than the
+        /// 3 used by the login and test methods.
         /// </summary>
-        public BioStarService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60000)
+        public BioStarService(string LoginID, string pass, string baseAddress, int TimOutSeconds = 60)
         {
             _apiService = new BSApiService(LoginID, pass, baseAddress, TimOutSeconds);
         }
