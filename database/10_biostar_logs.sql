@@ -1,5 +1,4 @@
--- Tables and procedures of the BioStar logs DorriZo's sync jobs work through (issue 4: the
--- jobs compile and have their storage; running them is the next issue's): members and their
+-- Tables and procedures of the BioStar logs DorriZo's sync jobs work through: members and their
 -- fingerprints, the access grant/revoke log, the user sync queue, the subscription lines and
 -- pauses they come from, and the switch that keeps a sync's own saves from marking the tables
 -- changed (base code A0217: Field4 access log, Field5 user queue). Columns inside procedures

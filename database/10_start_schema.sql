@@ -1,4 +1,4 @@
--- Tables and procedures of the DorriZo start path (issue 4): base codes, store, employees,
+-- Tables and procedures of the DorriZo start path: base codes, store, employees,
 -- taxes, categories, receipt settings, menus, language pack, company.
 -- MariaDB's dialect; the procedures keep the names, parameters and result sets (in the order
 -- the code reads them) of the product's SQL Server procedures. Columns inside procedures are

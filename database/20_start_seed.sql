@@ -1,4 +1,4 @@
--- Seed rows of a fresh store for the DorriZo start path (issue 4): one store with its warehouse
+-- Seed rows of a fresh store for the DorriZo start path: one store with its warehouse
 -- and till, the service account DorriZo signs in with, the base codes the start reads, a tax,
 -- the language pack and the menus.
 USE retail;

@@ -1,4 +1,4 @@
--- The auto mail sender (019, issue 6): the report groups it mails after a cashier-out, their
+-- The auto mail sender (019): the report groups it mails after a cashier-out, their
 -- export options, the cashier-outs (PB_WorkChange) the due rule reads, the stand-in report menu of
 -- the BackOffice, the SMTP settings (base code A0199, pointing at a local SMTP server on
 -- 127.0.0.1:2525) and the login the sender signs in with.

@@ -1,4 +1,4 @@
--- DorriZo's jobs (issue 5): the bills the management reports read (PB_POSH, PB_POSD, PB_POSAC of
+-- DorriZo's jobs: the bills the management reports read (PB_POSH, PB_POSD, PB_POSAC of
 -- 10_service_jobs.sql, with PB_Item of 10_biostar_logs.sql for item names) and the report
 -- procedures ReportsRepository runs when a get_reports command reaches the service's socket
 -- listener. Dates are the bills' HDATE,

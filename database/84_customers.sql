@@ -1,4 +1,4 @@
--- BackOffice customers (issue 12, job group 5): members (BLMember / DLMember), their points
+-- BackOffice customers: members (BLMember / DLMember), their points
 -- (BLPOINT / DLPOINT) and shipping addresses (BLShippingAddress / DLShippingAddress), and the
 -- totals a customer has left to spend (DLCustomerSaleTotal). The save procedures take every
 -- column property of the entity (DLBase.SaveEntities); a member's AdminStore is the store that

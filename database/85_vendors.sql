@@ -1,4 +1,4 @@
--- BackOffice vendors and accounts (issue 12, job group 6): vendors (BLVendor / DLVendor, kept
+-- BackOffice vendors and accounts: vendors (BLVendor / DLVendor, kept
 -- also as a customer row), the chart of accounts (BLAccount / DLAccount), the tills' account
 -- amounts (BLPOSAcount / DLPOSAccount), and the ledgers and month totals read from the goods
 -- receipts, the sales and the account amounts (BLVendorLedger, BLMemberVendorLedgerDetaii,

@@ -1,4 +1,4 @@
--- BackOffice employees and roles (issue 12, job group 7): employees with their sign-in, customer
+-- BackOffice employees and roles: employees with their sign-in, customer
 -- policies and work screens (BLEmployee / DLEmployee), roles with their menu controls
 -- (BLRolePolicy / DLRolePolicy), the time clock (BLEmployeeTimeClock), the language pack texts
 -- (BLLanguagePack; ID is PB_LanguagePack.LanguageCode) and the reason codes (BLReasonCodeManage).

@@ -1,5 +1,5 @@
--- BackOffice lockers, reservations, subscriptions, notices, expenses and free set-up keys
--- (issue 12, job group 8): BLLockerH / DLLockerH (and the lockers, DLLockerD), BLReservation,
+-- BackOffice lockers, reservations, subscriptions, notices, expenses and free set-up keys:
+-- BLLockerH / DLLockerH (and the lockers, DLLockerD), BLReservation,
 -- BLSubscription, BLNotice, BLExpenseManagement / DLExpense (rows of a DataTable: the save
 -- procedures take every column sp_PB_Expense_Get returns), BLFreeSetKey. The other save
 -- procedures take every column property of the entity (DLBase.SaveEntities). Columns inside

@@ -1,5 +1,5 @@
 -- BackOffice menus, report and receipt formats, print settings, and the till's modify log, mail
--- queue and delivery state (issue 21): BLMenuManager / DLMenuManager (a menu saved with its form
+-- queue and delivery state: BLMenuManager / DLMenuManager (a menu saved with its form
 -- row and its title's language-pack row), BLReportFormat (the tills' and the BackOffice's report
 -- layouts), BLReceiptPrintSetting, BLReportPrintSetting and BackOfficeDocuments.GetPrintingFormat,
 -- DLPOSMain.SaveLogModify, DLMailManage, DLSHIPINFORMATION. The save procedures take every column
