@@ -62,7 +62,7 @@ namespace Retail.BusinessLayer
                 switch (state)
                 {
                     case E_RowState.Inserted:
-                        VarObject.g_StoreInfo.m_StoreList.Add(store as Store);
+                        VarObject.g_StoreInfo.m_StoreList.Add(store);
                         break;
 
                     case E_RowState.Modified:
@@ -101,11 +101,11 @@ namespace Retail.BusinessLayer
                 switch (state)
                 {
                     case E_RowState.Inserted:
-                        VarObject.g_StoreInfo.m_StoreList.Add(store as Store);
+                        VarObject.g_StoreInfo.m_StoreList.Add(store);
                         // Copies the logo onto the current login store's logo only when the
                         // inserted store is the login store.
                         if (VarObject.g_StoreInfo.m_LoginStore != null && VarObject.g_StoreInfo.m_LoginStore.Store_CODE == store.Store_CODE)
-                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = ((Store)store).m_StoreLogo.StoreImage;
+                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = store.m_StoreLogo.StoreImage;
                         break;
 
                     case E_RowState.Modified:
@@ -114,8 +114,8 @@ namespace Retail.BusinessLayer
                         VarObject.g_StoreInfo.m_StoreList.Insert(idx, store);
                         if (VarObject.g_StoreInfo.m_LoginStore != null && VarObject.g_StoreInfo.m_LoginStore.Store_CODE == store.Store_CODE)
                         {
-                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.Store_CODE = ((Store)store).m_StoreLogo.Store_CODE;
-                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = ((Store)store).m_StoreLogo.StoreImage;
+                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.Store_CODE = store.m_StoreLogo.Store_CODE;
+                            VarObject.g_StoreInfo.m_LoginStore.m_StoreLogo.StoreImage = store.m_StoreLogo.StoreImage;
                         }
                         break;
 
