@@ -128,18 +128,9 @@ namespace PrinoLix.FirstData
                             if (responseMessage.Status.StatusCode.Equals("OK", StringComparison.CurrentCultureIgnoreCase))
                             {
                                 strReturnCode = responseMessage.TransactionResponse.ReturnCode;
+                                // The deserializer has already unescaped the element text, also
+                                // of an xml_escape payload, so the payload is used as read.
                                 GmfResponseText = responseMessage.TransactionResponse.Payload.Value;
-
-                                if (GmfResponseText != null)
-                                {
-                                    PayloadTypeEncoding Encoding = responseMessage.TransactionResponse.Payload.Encoding;
-                                    if (Encoding == PayloadTypeEncoding.xml_escape)
-                                    {
-                                        // The deserializer has already unescaped the element text,
-                                        // so the payload is used as read.
-                                        GmfResponseText = responseMessage.TransactionResponse.Payload.Value;
-                                    }
-                                }
                             }
                             else
                             {
