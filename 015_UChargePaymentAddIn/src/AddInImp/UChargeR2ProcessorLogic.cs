@@ -604,7 +604,7 @@ namespace UChargePaymentAddIn.AddInImp
                 response.CardType = GetCardType(cardNumber);
                 // Only the masked card number goes into the response and the log line below; the
                 // expiry is replaced by "XXXX".
-                response.AccountData = MaskCardNo(cardNumber);
+                response.AccountData = CardParserISO7813.MaskCardNo(cardNumber);
                 response.ApprovedTransDateTime = uc_response.LocalTransactionDateAndTime;
                 response.AuthorizedAmount = Convert.ToDecimal(uc_response.Amount1) / 100;
                 response.ApprovalCode = uc_response.ApprovalCode;
@@ -770,27 +770,6 @@ namespace UChargePaymentAddIn.AddInImp
             }
 
             return cardType;
-        }
-
-        /// <summary>
-        /// mask credit card number
-        /// </summary>
-        /// <param name="_instr">card string</param>
-        /// <returns>masked card string</returns>
-        private static string MaskCardNo(string _instr)
-        {
-            if (string.IsNullOrEmpty(_instr))
-            {
-                return string.Empty;
-            }
-            // Numbers longer than 10 digits keep the first 6 and the last 4: a 16-digit number
-            // becomes 6 digits, 6 X's and 4 digits; 10 digits or fewer are returned as given.
-            if (_instr.Length > 10)
-            {
-                return _instr.Substring(0, 6) + "".PadRight(_instr.Length - 10, 'X') + _instr.Substring(_instr.Length - 4);
-            }
-
-            return _instr;
         }
     }
 }
