@@ -125,7 +125,7 @@ namespace UChargePaymentAddIn.AddInImp
 
             UChargeAuthResponse ret = new UChargeAuthResponse();
 
-            ret.AccountData = MaskCardNo(cardNumber);
+            ret.AccountData = CardParserISO7813.MaskCardNo(cardNumber);
             ret.ExpDate = expDate;
             ret.CardMember = msrData != null ? msrData.MemberName : string.Empty;
             // GetCardType assumes cardNumber is not null. A null card number would fail here, even
@@ -367,16 +367,6 @@ namespace UChargePaymentAddIn.AddInImp
                 ret.RefNumber = dRet[FieldName.Trans_Ref_Num];
 
             return ret;
-        }
-
-        private static string MaskCardNo(string _instr)
-        {
-            if (string.IsNullOrEmpty(_instr)) return string.Empty;
-            // Keeps the first 6 and last 4 digits. A 16-digit number becomes 6 digits, 6 Xs and 4
-            // digits. Numbers of 10 digits or fewer come back unmasked.
-            if (_instr.Length > 10)
-                return _instr.Substring(0, 6) + "".PadRight(_instr.Length - 10, 'X') + _instr.Substring(_instr.Length - 4);
-            return _instr;
         }
 
         private string GetCardType( string cardno)
