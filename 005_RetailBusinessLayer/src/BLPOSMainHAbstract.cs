@@ -1802,18 +1802,20 @@ namespace Retail.BusinessLayer
                 int i = 1;
                 // The order matters: VoucherEntry and POSTAX lookups match on the line's current
                 // SNO, so they must run before posD.SNO is reassigned. Renumbering a line first
-                // would orphan its links. Two lines that share an old SNO would both pull the same
-                // links.
+                // would orphan its links. A link already moved is not taken again by a later line
+                // whose old SNO is the new number, and two lines that share an old SNO leave the
+                // links with the first.
+                var moved = new HashSet<object>();
                 posh.POSDList.OrderBy(P => P.ItemKind).ToList().ForEach(posD =>
                 {
                     posD.BillType = posh.BillType;
 
-                    posh.VoucherEntryList.FindAll(V => V.SerialNo == posD.SNO.ToString()).ForEach(VE =>
+                    posh.VoucherEntryList.FindAll(V => V.SerialNo == posD.SNO.ToString() && moved.Add(V)).ForEach(VE =>
                     {
                         VE.SerialNo = i.ToString();
                     });
 
-                    posh.POSTAXList.FindAll(P => P.SNO == posD.SNO).ForEach(PT =>
+                    posh.POSTAXList.FindAll(P => P.SNO == posD.SNO && moved.Add(P)).ForEach(PT =>
                     {
                         PT.SNO = i;
                     });

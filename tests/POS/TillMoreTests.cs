@@ -119,6 +119,36 @@ namespace Retail.Tests.POS
             Assert.Equal(10m, ConvertUtil.Instance.ToDecimal(till.IPOSMainHBiz.POSH.Total));
         }
 
+        /// <summary>A gift card typed in before an item: the item's line is numbered first on saving, and its tax row and the card's voucher entry stay with their own lines.</summary>
+        [Fact]
+        public void GiftCardTypedBeforeAnItem_KeepsItsVoucherAndTheItemItsTaxWhenTheBillIsSaved()
+        {
+            string port = Path.GetTempFileName();
+            try
+            {
+                SetUpMore();
+                TillForm form = new TillForm();
+                BLPOSMainAbstract till = Scan(LoginPOS.E_POSMode.Sale, form);
+                VarObject.g_BasInfo.GetBASD("A0196").Field2 = "1,T20G";
+                TypeIn(till, "T20G0001");
+                Assert.True(till.IPOSItemBiz.SearchBarcode("130000000001"));
+                LoginDevice.Instance.DeviceThermalPrinter = new GenericThermalPrinter(port);
+
+                till.IPOSPaymentBiz.Action(new POSButton { ButtonValue = "100423", ButtonValueExtend = "20" });
+
+                POSH bill = form.Saved;
+                POSD milk = bill.POSDList.Single(d => d.Item_CODE == "T13-A");
+                Assert.Equal(1, milk.SNO);
+                Assert.Equal(new[] { milk.SNO }, bill.POSTAXList.Select(t => t.SNO).Distinct());
+                Assert.Equal("2", bill.VoucherEntryList.Single().SerialNo);
+            }
+            finally
+            {
+                LoginDevice.Instance.DeviceThermalPrinter = null;
+                File.Delete(port);
+            }
+        }
+
         /// <summary>A coupon typed in (A0196 Field3: on, then the prefix) reaches the form's coupon.</summary>
         [Fact]
         public void CouponTypedIn_ReachesTheFormsCoupon()
