@@ -177,8 +177,8 @@ namespace Retail.BusinessLayer
                 else
                 {
                     // A debit cancel runs as a new negative payment. The amount is forced negative
-                    // so Payment picks DebitReturn; the POSAC it returns is discarded and true is
-                    // returned every time.
+                    // so Payment picks DebitReturn; it succeeds only when that refund is approved,
+                    // that is when Payment returns a POSAC.
                     var appamt = posac.AppAmount;
                     if (ConvertUtil.Instance.ToDecimal(posac.AppAmount) >= 0)
                     {
@@ -187,7 +187,7 @@ namespace Retail.BusinessLayer
                     // With tenderamount 0, total becomes -AppAmount. A negative input is always at
                     // most that amount, so the typed value decides what is charged.
                     posac = this.Payment((decimal)-1 * result.AuthorizedAmount, 0, "-" + appamt);
-                    return true;
+                    return posac != null;
                 }
             }
             catch

@@ -65,6 +65,11 @@ namespace Retail.Tests.Payment
 
                     cashier = new Cashier(f => { }, "btnClose", "btnClose"); // closed without sending
                     Assert.Null(cashier.Run(() => van.Payment(30m, 0m, "0")));
+
+                    // A debit cancel is a refund; one that comes back unapproved cancels nothing.
+                    van.ProcessType = VANBase.E_ProcessType.Debit;
+                    cashier = new Cashier(f => KeyCard(f, Card, "1230"), "btnOK", "btnClose");
+                    Assert.False(cashier.Run(() => van.Cancel(new POSAC { AppAmount = "1500.00", CardSwipeMethod = "Manual" })));
                 }
             }
             finally
