@@ -82,10 +82,11 @@ namespace Retail.BusinessLayer
                         ReportFormatList.Add(reportFormat);
                         break;
                     case E_RowState.Modify:
-                        // Matched by ReceiptCode. If no entry has that code, FindIndex returns -1
-                        // and RemoveAt throws after the record is already saved.
+                        // Matched by ReceiptCode. A format the list does not hold, as when it was
+                        // never loaded here, leaves the list as it is.
                         int index = ReportFormatList
                             .FindIndex(p => p.ReceiptCode == reportFormat.ReceiptCode);
+                        if (index < 0) break;
                         // Replaced at the same index so the list keeps its order.
                         ReportFormatList.RemoveAt(index);
                         ReportFormatList.Insert(index, reportFormat);
@@ -93,6 +94,7 @@ namespace Retail.BusinessLayer
                     case E_RowState.Delete:
                         index = ReportFormatList
                             .FindIndex(p => p.ReceiptCode == reportFormat.ReceiptCode);
+                        if (index < 0) break;
                         ReportFormatList.RemoveAt(index);
                         break;
                 }

@@ -87,15 +87,17 @@ namespace Retail.BusinessLayer
                         m_VendorList.Add(vendor);
                         break;
                     case E_RowState.Modified:
-                        // A Modified or Delete vendor that is not in the cache gives index -1, and
-                        // RemoveAt throws after the save has already happened.
+                        // A Modified or Delete vendor that is not in the cache leaves the cache as
+                        // it is; the save has already happened.
                         index = m_VendorList.FindIndex(p => p.Vendor_CODE == vendor.Vendor_CODE);
+                        if (index < 0) break;
 
                         m_VendorList.RemoveAt(index);
                         m_VendorList.Insert(index, vendor);
                         break;
                     case E_RowState.Delete:
                         index = m_VendorList.FindIndex(p => p.Vendor_CODE == vendor.Vendor_CODE);
+                        if (index < 0) break;
 
                         m_VendorList.RemoveAt(index);
                         break;

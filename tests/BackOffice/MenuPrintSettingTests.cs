@@ -73,7 +73,7 @@ namespace Retail.Tests.BackOffice
             Assert.Equal(new[] { "Gift receipt", "Kitchen slip" }, formats.Select(f => f.Name));
             formats[0].Name = "Gift slip";
             formats[0].RowState = E_RowState.Modify;
-            bl.SaveData(formats[0]);
+            new BLReportFormat().SaveData(formats[0]); // from a screen that has not loaded the list
             formats[1].RowState = E_RowState.Delete;
             bl.SaveData(formats[1]);
 

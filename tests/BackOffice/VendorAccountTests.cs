@@ -63,6 +63,12 @@ namespace Retail.Tests.BackOffice
 
             Vendor left = ((List<Vendor>)new BLVendor().GetData("T12V")).Single();
             Assert.Equal("Acme Wholesale", left.Name);
+
+            // Saved from a screen whose own list does not hold the vendor.
+            left.Name = "Acme Trading";
+            left.RowState = E_RowState.Modified;
+            new BLVendor().SaveData(left);
+            Assert.Equal("Acme Trading", ((List<Vendor>)new BLVendor().GetData("T12V")).Single().Name);
         }
 
         [Fact]
