@@ -82,6 +82,8 @@ namespace Retail.BusinessLayer
 
         private void OnPrinting(object sender, PrintPageEventArgs e)
         {
+            // The body labels, neither header nor footer, in order; dataIndex counts in this list.
+            List<ReceiptLabel> bodyLabels = m_Data.Where(m => !m.IsHeaderElement && !m.IsFooterElement).ToList();
             try
             {
                 // Each page measures its fill level from the top again.
@@ -91,7 +93,7 @@ namespace Retail.BusinessLayer
                 if (IsSupportMultiPaging)
                 {
                     receiptLabels = m_Data.Where(x => x.IsHeaderElement)
-                        .Concat(m_Data.Where(m => !m.IsHeaderElement).Skip(dataIndex))
+                        .Concat(bodyLabels.Skip(dataIndex))
                         .Concat(m_Data.Where(x => x.IsFooterElement));
                 }
                 else
@@ -146,7 +148,7 @@ namespace Retail.BusinessLayer
                         {
                             // Breaks early when the next row would come within 50 units of the
                             // page bottom, but only while body labels remain after this one.
-                            if (currentY + PAGE_BREAK_BEFORE_HIGHT > Height && (m_Data.Count > dataIndex + 1))
+                            if (currentY + PAGE_BREAK_BEFORE_HIGHT > Height && (bodyLabels.Count > dataIndex))
                             {
                                 GoToNextPage();
                                 break;
@@ -168,7 +170,7 @@ namespace Retail.BusinessLayer
             void GoToNextPage()
             {
                 //loop labels after page break
-                var nextElementTop = (m_Data[dataIndex].Top - PAGE_BREAK_NEXT_PAGE_MARGIN) + Convert.ToInt32(25);
+                var nextElementTop = (bodyLabels[dataIndex].Top - PAGE_BREAK_NEXT_PAGE_MARGIN) + Convert.ToInt32(25);
                 // Shifts every remaining non-header label up so the next one starts near the top
                 // of the new page. Example: a label at Top 900 gives 900 - 30 + 25 = 895, so it
                 // lands at Top 5. This mutates the shared labels, so a second print of the same
