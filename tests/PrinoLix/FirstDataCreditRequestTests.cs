@@ -33,6 +33,11 @@ namespace Retail.Tests.PrinoLix
             Assert.Equal("Visa", (string)credit.Element(Gmf + "CardGrp").Element(Gmf + "CardType"));
             Assert.Null(credit.Element(Gmf + "CardGrp").Element(Gmf + "Track2Data"));
             Assert.Equal("Y", (string)credit.Element(Gmf + "VisaGrp").Element(Gmf + "ACI"));
+
+            // A keyed number has no track 1 or 2: its parse leaves the issuer unknown.
+            var keyed = new global::PrinoLix.App_Code.CardTrack();
+            keyed.ParseCardTrack("4111111111111111");
+            Assert.Equal("Unknown", keyed.CardIssuer);
         }
     }
 }

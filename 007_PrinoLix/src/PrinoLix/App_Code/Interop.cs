@@ -201,8 +201,10 @@ namespace PrinoLix.App_Code
         public static string GetCardType(string strCardNo)
         {
             string _cardType = "Unknown";
-            // A number shorter than two characters throws here, and an empty one does too, so an
-            // empty PAN cannot be passed in.
+            // An empty number, as a parse without track 1 or 2 leaves it, is of unknown type. A
+            // number of one character throws here.
+            if (string.IsNullOrEmpty(strCardNo))
+                return _cardType;
             switch (strCardNo.Substring(0, 2))
             {
                 case "34":
@@ -603,7 +605,7 @@ namespace PrinoLix.App_Code
                 Track3Data = "";
             }
 
-            // When neither track 1 nor track 2 is valid, PAN is "" here and GetCardType throws.
+            // When neither track 1 nor track 2 is valid, PAN is "" here and the issuer is "Unknown".
             CardIssuer = CardType.GetCardType(PAN);
         }
         #endregion
