@@ -35,5 +35,15 @@ namespace Retail.Tests.JalvaniaAddIn
         {
             Assert.Null(new MSRParser().ParseTrackData("not a card"));
         }
+
+        [Fact]
+        public void ParseAllTracks_SecondCard_KeepsNothingOfTheFirst()
+        {
+            var parser = new Jalvania.AddIn.Hardware.CardParser();
+            parser.ParseAllTracks(Track1);
+            parser.ParseAllTracks("%B4111111111111^DOE/JANE^2612101?");
+
+            Assert.Equal("4111111111111", parser.PAN);
+        }
     }
 }

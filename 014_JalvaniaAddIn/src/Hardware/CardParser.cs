@@ -358,8 +358,7 @@ namespace Jalvania.AddIn.Hardware
                         _FormatCode = items[0].Substring(0, 1);
 
                         // Keeps the longer PAN when track 2 or a preset value already supplied
-                        // one. Because ParseAllTracks runs track 1 first, it takes any PAN from a
-                        // previous parse into account.
+                        // one. ParseAllTracks clears the fields first, so there it starts empty.
                         if (_PAN.Length < items[0].Substring(1).Length)
                         {
                             if (_FormatCode[0] >= '0' && _FormatCode[0] <= '9')
@@ -483,7 +482,9 @@ namespace Jalvania.AddIn.Hardware
         public int ParseAllTracks(string input)
         {
             // Track 1 returns 0 or 1 and track 2 returns 0 or 2, so the sum is unique for each
-            // combination, from 0 to 3.
+            // combination, from 0 to 3. Each card is parsed from cleared fields, so nothing of an
+            // earlier card stays.
+            Clear();
             int returnValue = 0;
 
             returnValue +=  ParseTrack1(input);
