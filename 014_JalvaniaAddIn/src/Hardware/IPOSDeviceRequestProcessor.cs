@@ -7,7 +7,7 @@ namespace Jalvania.AddIn.Hardware
     {
         IPOSDeviceRequest LastDeviceRequest { get; }
 
-        IPOSDeviceRequest LastDeviceResponse { get; }
+        IPOSDeviceResponse LastDeviceResponse { get; }
 
         IPOSDevice Device { get; }
 
