@@ -153,6 +153,7 @@ namespace ZENMETOR.Util
 		{
 			t.Stop();
 			lbTime.Visible=false;
+			this.Hide();
 		}
 
 		private void F_BAS_WAIT_Load(object sender, System.EventArgs e)
