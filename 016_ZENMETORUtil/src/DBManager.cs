@@ -269,7 +269,7 @@ namespace ZENMETOR.Util
             return SelectQuery(query, _dsResult);
         }
 
-        public bool SelectQuery(string _strQuery, string _strResult)
+        public bool SelectQuery(string _strQuery, ref string _strResult)
         {
             using (DataSet _dsResult = new DataSet())
             {
