@@ -19,7 +19,6 @@ namespace ZENMETOR.Util
             TxtSearch.Text = strSearch;
             m_strWhere = strWhere;
             Ps_Form_Setting();
-            Ps_Data_Call();
         }
 
         private void F_HELP_BILL_Load(object sender, EventArgs e)
@@ -29,6 +28,8 @@ namespace ZENMETOR.Util
             dpkSdate.Value = DateTime.Now.AddDays((1-DateTime.Now.Day));
             dpkEdate.Value = clsUtil.str2dt(DateTime.Now.ToShortDateString());
             chkDate.Checked = true;
+            // The first list is read once the month-to-date range is set, as a later search reads it.
+            Ps_Data_Call();
 
             KeyDown += new KeyEventHandler(F_HELP_BILL_KeyDown);
             Shown += new EventHandler(F_HELP_BILL_Shown);
