@@ -517,7 +517,7 @@ namespace AutoMailSenderApp
                        new Dictionary<string, object>() {
                                    { "CustomerCode", m_CurrentlyProcessingGroup.Customer_CODE}
                        }, new Dictionary<string, object>() {
-                                   { "IsUseVendor", true}
+                                   { "IsUseVendor", false}
                        });
 
                     controlNames.SetControlPropreties(
