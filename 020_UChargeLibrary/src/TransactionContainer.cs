@@ -213,17 +213,19 @@ namespace UChargeLibrary
             // parentheses. Otherwise the note becomes the ErrorMessage.
             if (is2ndDial)
             {
-                // This note is added to ErrorMessage, and the transaction methods return early
-                // when ErrorMessage is non-empty. So after a fallback, the next call on this
-                // instance returns this dictionary instead of transacting.
-                if (responseFieldsData.ContainsKey(FieldName.ErrorMessage))
+                // The note goes on a copy that is returned. The kept reply, which the transaction
+                // methods check first, holds only the reply's own ErrorMessage, so a note alone
+                // does not stop the next call on this instance.
+                Dictionary<FieldName, string> notedFieldsData = new Dictionary<FieldName, string>(responseFieldsData);
+                if (notedFieldsData.ContainsKey(FieldName.ErrorMessage))
                 {
-                    responseFieldsData[FieldName.ErrorMessage] = responseFieldsData[FieldName.ErrorMessage] + " (IP Transaction failed. Dial up's used.)";
+                    notedFieldsData[FieldName.ErrorMessage] = notedFieldsData[FieldName.ErrorMessage] + " (IP Transaction failed. Dial up's used.)";
                 }
                 else
                 {
-                    responseFieldsData.Add(FieldName.ErrorMessage, "IP Transaction failed. Dial up's used.");
+                    notedFieldsData.Add(FieldName.ErrorMessage, "IP Transaction failed. Dial up's used.");
                 }
+                return notedFieldsData;
             }
             return responseFieldsData;
         }
@@ -264,7 +266,7 @@ namespace UChargeLibrary
             {
                 // Returns the stored error without contacting the server. This covers a failure in
                 // the constructor, in PreDial, or in an earlier call.
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -369,7 +371,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -447,7 +449,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -522,7 +524,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -599,7 +601,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -677,7 +679,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -761,7 +763,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -944,7 +946,7 @@ namespace UChargeLibrary
             {
                 // This is the point where a PIN pad failure from the block above stops the
                 // transaction.
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1045,7 +1047,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1144,7 +1146,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1216,7 +1218,7 @@ namespace UChargeLibrary
             // Settlement methods send only the credentials. There is no card or amount data.
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1279,7 +1281,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1342,7 +1344,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1442,7 +1444,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1547,7 +1549,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1652,7 +1654,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1759,7 +1761,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1865,7 +1867,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -1968,7 +1970,7 @@ namespace UChargeLibrary
 
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -2039,7 +2041,7 @@ namespace UChargeLibrary
             // approval code and number.
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return responseFieldsData;
                 }
@@ -2204,7 +2206,7 @@ namespace UChargeLibrary
         {
             try
             {
-                if (responseFieldsData != null && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
+                if (responseFieldsData != null && responseFieldsData.ContainsKey(FieldName.ErrorMessage) && !string.IsNullOrEmpty(responseFieldsData[FieldName.ErrorMessage]))
                 {
                     return;
                 }
