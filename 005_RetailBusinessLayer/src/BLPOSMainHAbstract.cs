@@ -2794,22 +2794,20 @@ namespace Retail.BusinessLayer
                         }
                         else if (code == "1")    //사사오입 반올림 
                         {
-                            temp = string.Format("{0:#.##}", Convert.ToDecimal(temp));
+                            temp = string.Format("{0:0.##}", Convert.ToDecimal(temp));
                         }
                         else if (code == "2")    //무조건 올림
                         {
                             // P_Start is the third decimal digit and P_End the second; a third
-                            // digit above zero bumps the second digit by one. The bump is string
-                            // concatenation, so a 9 becomes "10" rather than carrying, for example
-                            // 1.295 yields "1.210".
+                            // digit above zero adds one cent, away from zero, to the amount cut to
+                            // two decimals, so a 9 carries: 1.295 yields 1.30.
                             P_Start = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) + 3, 1);
                             P_End = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) + 2, 1);
 
                             if (Convert.ToInt32(P_Start) > 0)
                             {
-                                Conversion_Amt = Convert.ToString(Convert.ToDecimal(P_End) + 1);
-                                temp = temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) + 2);
-                                temp += Conversion_Amt;
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) + 3);
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -0.01m : 0.01m));
                             }
                             else
                             {
@@ -2824,7 +2822,7 @@ namespace Retail.BusinessLayer
                         }
                         else if (code == "1")    //사사오입 반올림 
                         {
-                            temp = string.Format("{0:#.#}", Convert.ToDecimal(temp));
+                            temp = string.Format("{0:0.#}", Convert.ToDecimal(temp));
                         }
                         else if (code == "2")    //무조건 올림
                         {
@@ -2835,9 +2833,8 @@ namespace Retail.BusinessLayer
                             // digits further right do not trigger it.
                             if (Convert.ToInt32(P_Start) > 0)
                             {
-                                Conversion_Amt = Convert.ToString(Convert.ToDecimal(P_End) + 1);
-                                temp = temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) + 1);
-                                temp += Conversion_Amt;
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) + 2);
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -0.1m : 0.1m));
                             }
                             else
                             {
@@ -2852,7 +2849,7 @@ namespace Retail.BusinessLayer
                         }
                         else if (code == "1")    //사사오입 반올림 
                         {
-                            temp = string.Format("{0:#}", Convert.ToDecimal(temp));
+                            temp = string.Format("{0:0}", Convert.ToDecimal(temp));
                         }
                         else if (code == "2")    //무조건 올림
                         {
@@ -2860,13 +2857,11 @@ namespace Retail.BusinessLayer
                             P_End = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) - 1, 1);
 
                             // Round-up to the integer looks at the first decimal digit and adds
-                            // one to the units digit as text, with the same no-carry behaviour as
-                            // above.
+                            // one to the integer part, carrying as above.
                             if (Convert.ToInt32(P_Start) > 0)
                             {
-                                Conversion_Amt = Convert.ToString(Convert.ToDecimal(P_End) + 1);
-                                temp = temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 1);
-                                temp += Conversion_Amt;
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")));
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -1 : 1));
                             }
                             else
                             {
@@ -2888,13 +2883,12 @@ namespace Retail.BusinessLayer
                             d_Check = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) - 1, 1);
                             d_Change = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) - 2, 1);
 
-                            // Half-up here checks only the units digit against 5 and bumps the
-                            // tens digit; 125.4 becomes "130".
+                            // Half-up here checks only the units digit against 5 and adds ten to
+                            // the amount cut to tens; 125.4 becomes 130 and 195 becomes 200.
                             if (Convert.ToInt32(d_Check) >= 5)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 2);
-                                temp = temp + d_Change + "0";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 1) + "0";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -10 : 10));
                             }
                             else
                                 temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 1) + "0";
@@ -2906,9 +2900,8 @@ namespace Retail.BusinessLayer
 
                             if (Convert.ToInt32(d_Check) > 0)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 2);
-                                temp = temp + d_Change + "0";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 1) + "0";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -10 : 10));
                             }
                             else
                                 temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 1) + "0";
@@ -2926,9 +2919,8 @@ namespace Retail.BusinessLayer
 
                             if (Convert.ToInt32(d_Check) >= 5)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 3);
-                                temp = temp + d_Change + "00";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 2) + "00";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -100 : 100));
                             }
                             else
                                 temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 2) + "00";
@@ -2940,9 +2932,8 @@ namespace Retail.BusinessLayer
 
                             if (Convert.ToInt32(d_Check) > 0)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 3);
-                                temp = temp + d_Change + "00";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 2) + "00";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -100 : 100));
                             }
                             else
                                 temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 2) + "00";
@@ -2960,9 +2951,8 @@ namespace Retail.BusinessLayer
 
                             if (Convert.ToInt32(d_Check) >= 5)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 4);
-                                temp = temp + d_Change + "000";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 3) + "000";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -1000 : 1000));
                             }
                             else
                                 temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 3) + "000";
@@ -2974,9 +2964,8 @@ namespace Retail.BusinessLayer
 
                             if (Convert.ToInt32(d_Check) > 0)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 4);
-                                temp = temp + d_Change + "000";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 3) + "000";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -1000 : 1000));
                             }
                             else
                                 temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 3) + "000";
@@ -2994,9 +2983,8 @@ namespace Retail.BusinessLayer
 
                             if (Convert.ToInt32(d_Check) >= 5)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 5);
-                                temp = temp + d_Change + "0000";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 4) + "0000";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -10000 : 10000));
                             }
                             else
                             {
@@ -3011,9 +2999,8 @@ namespace Retail.BusinessLayer
 
                             if (Convert.ToInt32(d_Check) > 0)
                             {
-                                d_Change = Convert.ToString(Convert.ToDecimal(d_Change) + 1);
-                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 5);
-                                temp = temp + d_Change + "0000";
+                                temp = temp.Substring(0, Convert.ToInt32(temp.IndexOf(".")) - 4) + "0000";
+                                temp = Convert.ToString(Convert.ToDecimal(temp) + (temp.StartsWith("-") ? -10000 : 10000));
                             }
                             else
                             {

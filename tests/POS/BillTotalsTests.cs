@@ -54,6 +54,15 @@ namespace Retail.Tests.POS
             }
         }
 
+        /// <summary>Money rounded by digit position: a raised 9 carries, and zero rounded half up stays zero.</summary>
+        [Fact]
+        public void MoneyConverter_RoundingUpCarriesANine_AndZeroRoundedHalfUpIsZero()
+        {
+            Assert.Equal("1.300000000", BLPOSMainHAbstract.MoneyConverter("1.295", "2", "1"));
+            Assert.Equal("200.000000000", BLPOSMainHAbstract.MoneyConverter("195", "1", "4"));
+            Assert.Equal("0.000000000", BLPOSMainHAbstract.MoneyConverter("0", "1", "1"));
+        }
+
         /// <summary>The sale screen around the bill part: it hands back the bill part; anything else asked of it gives nothing.</summary>
         private class MainBiz : RealProxy
         {
