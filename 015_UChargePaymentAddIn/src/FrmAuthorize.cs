@@ -1437,10 +1437,12 @@ namespace UChargePaymentAddIn
             // by the timer instead.
             if (txtCardNO.Focused) return;
 
-            // Keystrokes are collected only from the track-2 start sentinel onward. Once the
-            // buffer holds that sentinel, every later key is appended and swallowed, so reader
-            // output never reaches the focused text box.
-            if (e.KeyChar.ToString() == m_cp.Track2SS || m_text.IndexOf(m_cp.Track2SS) > -1)
+            // Keystrokes are collected from the start sentinel of the first track in use onward,
+            // track 1's when it is used, else track 2's. Once the buffer holds that sentinel,
+            // every later key is appended and swallowed, so reader output never reaches the
+            // focused text box.
+            string startSentinel = m_tuse.btrack1 ? m_cp.Track1SS : m_cp.Track2SS;
+            if (e.KeyChar.ToString() == startSentinel || m_text.IndexOf(startSentinel) > -1)
             {
                 m_text += e.KeyChar;
                 e.Handled = true;

@@ -96,6 +96,25 @@ namespace Retail.Tests.Payment
             }
         }
 
+        /// <summary>A card swiped while the card number box is not focused is read from both its tracks.</summary>
+        [Fact]
+        public void AuthorizeScreen_SwipedCard_IsReadFromBothTracks()
+        {
+            var request = new AuthRequest { PaymentData = new CCPaymentData { TransactionType = CCTransactionType.Sales, TenderAmount = 12.50m } };
+            string read = null;
+
+            var cashier = new Cashier(f =>
+            {
+                Field<TextBox>(f, "txtRECV").Focus();
+                foreach (char key in "%B" + Card + "^DOE/JANE^2912101?;" + Card + "=2912101?")
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { new KeyPressEventArgs(key) });
+                read = Field<TextBox>(f, "txtCardNO").Text;
+            }, "btnClose", "btnClose");
+            cashier.Run(() => new UChargeProcessor().Authorize(request));
+
+            Assert.Equal("411111XXXXXX1111", read);
+        }
+
         [Fact]
         public void SettleScreen_ClosesWithOK_OnASettledBatch()
         {
