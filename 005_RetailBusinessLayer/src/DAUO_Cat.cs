@@ -279,9 +279,9 @@ namespace Retail.BusinessLayer
                 Responsedata = Encoding.Default.GetString(Data);
                 if (Rtval > 0)
                 {
-                    // Characters 6 to 9 hold the result code, and "0000" means approved. Both
-                    // branches build the same record, so callers must not treat a non-null
-                    // ReturnPOSAC as proof of approval.
+                    // Characters 6 to 9 hold the result code, and "0000" means approved. A
+                    // declined answer is read the same way but not kept, so only an approval
+                    // leaves ReturnPOSAC set.
                     if (Responsedata.Trim().Substring(6, 4) == "0000")
                     {
                         ReturnPOSAC = new POSAC();
@@ -331,6 +331,7 @@ namespace Retail.BusinessLayer
                         ReturnPOSAC.InMM = "";                                //할부개월수
                         ReturnPOSAC.CardSwipeMethod = "Swiped";               //카드결재구분
                         ReturnPOSAC.CardFullNumber = SubStringB(Responsedata, 167, 23).Trim();  //카드번호
+                        ReturnPOSAC = null;
                     }
                 }
 
