@@ -72,14 +72,16 @@ namespace Retail.BusinessLayer
                         m_AutoMailExportOptionsGroupList.Add(AutoMailExportOptionsGroup);
                         break;
                     case E_RowState.Modified:
-                        // If no cached group has this code, FindIndex gives -1 and RemoveAt throws
-                        // after the save has already gone through.
+                        // If no cached group has this code, the cache is left as it is; the save has
+                        // already gone through.
                         int index_Modified = m_AutoMailExportOptionsGroupList.FindIndex(p => p.OptionsGroup_Code == AutoMailExportOptionsGroup.OptionsGroup_Code);
+                        if (index_Modified < 0) break;
                         m_AutoMailExportOptionsGroupList.RemoveAt(index_Modified);
                         m_AutoMailExportOptionsGroupList.Insert(index_Modified, AutoMailExportOptionsGroup); 
                         break;
                     case E_RowState.Deleted:
                         int index_Deleted = m_AutoMailExportOptionsGroupList.FindIndex(p => p.OptionsGroup_Code == AutoMailExportOptionsGroup.OptionsGroup_Code);
+                        if (index_Deleted < 0) break;
                         m_AutoMailExportOptionsGroupList.RemoveAt(index_Deleted);
                         break;
                 }

@@ -87,9 +87,10 @@ namespace Retail.BusinessLayer
 
                     case E_RowState.Modify:
                         {
-                            // Matches by Group_Code. If no cached group matches, FindIndex returns
-                            // -1 and RemoveAt throws.
+                            // Matches by Group_Code. If no cached group matches, the cache is left
+                            // as it is.
                             int index = this.m_AutoMailLayoutOptionsGroupList.FindIndex(p => p.Group_Code == optionsGroup.Group_Code);
+                            if (index < 0) break;
                             this.m_AutoMailLayoutOptionsGroupList.RemoveAt(index);
                             this.m_AutoMailLayoutOptionsGroupList.Insert(index, optionsGroup);
                             return;
@@ -97,6 +98,7 @@ namespace Retail.BusinessLayer
                     case E_RowState.Delete:
                         {
                             int num2 = this.m_AutoMailLayoutOptionsGroupList.FindIndex(p => p.Group_Code == optionsGroup.Group_Code);
+                            if (num2 < 0) break;
                             this.m_AutoMailLayoutOptionsGroupList.RemoveAt(num2);
                             return;
                         }

@@ -129,12 +129,14 @@ namespace Retail.BusinessLayer
                     case E_RowState.Modify:
                         {
                             // The shared list and the filtered list hold different positions, so
-                            // each index is looked up separately. A missing code gives -1 and
-                            // RemoveAt throws.
+                            // each index is looked up separately. A code missing from a list leaves
+                            // that list, and the lists after it, as they are.
                             int index = VarObject.g_EmployeeInfo.m_EmployeeList.FindIndex(p => p.Employee_CODE == employee.Employee_CODE);
+                            if (index < 0) break;
                             VarObject.g_EmployeeInfo.m_EmployeeList.RemoveAt(index);
                             VarObject.g_EmployeeInfo.m_EmployeeList.Insert(index, employee);
                             index = this.m_EmployeeList.FindIndex(p => p.Employee_CODE == employee.Employee_CODE);
+                            if (index < 0) break;
                             this.m_EmployeeList.RemoveAt(index);
                             this.m_EmployeeList.Insert(index, employee);
                             break;
@@ -142,8 +144,10 @@ namespace Retail.BusinessLayer
                     case E_RowState.Delete:
                         {
                             int num2 = VarObject.g_EmployeeInfo.m_EmployeeList.FindIndex(p => p.Employee_CODE == employee.Employee_CODE);
+                            if (num2 < 0) break;
                             VarObject.g_EmployeeInfo.m_EmployeeList.RemoveAt(num2);
                             num2 = this.m_EmployeeList.FindIndex(p => p.Employee_CODE == employee.Employee_CODE);
+                            if (num2 < 0) break;
                             this.m_EmployeeList.RemoveAt(num2);
                             break;
                         }

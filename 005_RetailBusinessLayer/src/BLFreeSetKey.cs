@@ -101,15 +101,17 @@ namespace Retail.BusinessLayer
                         break;
                         
                     case E_RowState.Deleted:
-                        // FindIndex returns -1 when the code is not cached, and RemoveAt(-1) then
-                        // throws after the database has already been changed.
+                        // A code that is not cached leaves the cache as it is; the database has
+                        // already been changed.
                         int index_Deleted = m_FreeSetKeyList.FindIndex(p => p.FreeSetCode == FreeSetKey.FreeSetCode);
+                        if (index_Deleted < 0) break;
                         m_FreeSetKeyList.RemoveAt(index_Deleted);
                         break;
                 
                      case E_RowState.Modified:
                         // Replacing at the same index keeps the cached list in its loaded order.
                         int index_Modified = m_FreeSetKeyList.FindIndex(p => p.FreeSetCode == FreeSetKey.FreeSetCode);
+                        if (index_Modified < 0) break;
                         m_FreeSetKeyList.RemoveAt(index_Modified);
                         m_FreeSetKeyList.Insert(index_Modified, FreeSetKey);
                         break;

@@ -117,15 +117,17 @@ namespace Retail.BusinessLayer
                         break;
 
                     case E_RowState.Update:
-                        // A header that is not cached gives -1 here, and RemoveAt then throws
-                        // after the database has already been changed.
+                        // A header that is not cached leaves the cache as it is; the database has
+                        // already been changed.
                         idx = m_LockerHList.FindIndex(p => p.LockerH_Code == h.LockerH_Code);
+                        if (idx < 0) break;
                         m_LockerHList.RemoveAt(idx);
                         m_LockerHList.Insert(idx, h);
                         break;
 
                     case E_RowState.Delete:
                         idx = m_LockerHList.FindIndex(p => p.LockerH_Code == h.LockerH_Code);
+                        if (idx < 0) break;
                         m_LockerHList.RemoveAt(idx);
                         break;
                 }

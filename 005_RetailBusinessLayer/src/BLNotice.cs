@@ -73,9 +73,10 @@ namespace Retail.BusinessLayer
                         this.m_NoticeList.Add(notice);
                         break;
                     case E_RowState.Update:
-                        // Notices are matched by HDATE and INO. If there is no match, index is -1
-                        // and RemoveAt throws.
+                        // Notices are matched by HDATE and INO. If there is no match, the list is
+                        // left as it is.
                         index = this.m_NoticeList.FindIndex(delegate(NOTICE p) { return p.HDATE == notice.HDATE && p.INO == notice.INO; });
+                        if (index < 0) break;
                         this.m_NoticeList.RemoveAt(index);
                         this.m_NoticeList.Insert(index, notice);
                         // Delete and other states leave the cached list unchanged.

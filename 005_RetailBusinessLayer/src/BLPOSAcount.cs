@@ -124,17 +124,18 @@ namespace Retail.BusinessLayer
                         case E_RowState.Modified:
                             // Modified rows are matched by ACCOUNT_CODE, and the new object takes
                             // the old slot so the list order stays the same. If no row matches,
-                            // FindIndex returns -1 and RemoveAt throws
-                            // ArgumentOutOfRangeException.
+                            // the list is left as it is.
                             Findex = m_POSAcountList.FindIndex(p => p.ACCOUNT_CODE == posacount.ACCOUNT_CODE);
+                            if (Findex < 0) break;
                             m_POSAcountList.RemoveAt(Findex);
                             m_POSAcountList.Insert(Findex, posacount);
                             break;
                         case E_RowState.Deleted:
                             // Only the first row with a matching ACCOUNT_CODE is removed, so
                             // duplicate codes leave the later copies in the list. An unknown code
-                            // throws just as in the Modified case.
+                            // leaves the list as in the Modified case.
                             Findex = m_POSAcountList.FindIndex(p => p.ACCOUNT_CODE == posacount.ACCOUNT_CODE);
+                            if (Findex < 0) break;
                             m_POSAcountList.RemoveAt(Findex);
                             break;
                     }

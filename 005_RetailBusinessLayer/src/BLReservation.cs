@@ -166,18 +166,22 @@ namespace Retail.BusinessLayer
                             VarObject.g_ReservationInfo.m_ReservationList.Insert(idx, reservation);
 
                             idx = m_ReservationList.FindIndex(p => p.Item_CODE == reservation.Item_CODE);
+                            if (idx < 0) break;
                             m_ReservationList.RemoveAt(idx);
                             m_ReservationList.Insert(idx, reservation);
                         }
                         break;
 
                     case E_RowState.Delete:
-                        // Delete has no -1 guard, so a code missing from either list throws after
-                        // the database delete has succeeded.
+                        // A code missing from the shared list leaves both lists as they are, and
+                        // one missing from the store list leaves that list; the database delete
+                        // has succeeded.
                         idx = VarObject.g_ReservationInfo.m_ReservationList.FindIndex(p => p.Item_CODE == reservation.Item_CODE);
+                        if (idx < 0) break;
                         VarObject.g_ReservationInfo.m_ReservationList.RemoveAt(idx);
 
                         idx = m_ReservationList.FindIndex(p => p.Item_CODE == reservation.Item_CODE);
+                        if (idx < 0) break;
                         m_ReservationList.RemoveAt(idx);
                         break;
                 }

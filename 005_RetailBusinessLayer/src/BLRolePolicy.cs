@@ -68,13 +68,14 @@ namespace Retail.BusinessLayer
 						break;
 					case E_RowState.Modified:
 						index = m_RolePolicyList.FindIndex(delegate(RolePolicy p){return p.RoleID == RolePolicy.RoleID;});
-						// FindIndex gives -1 when the role is not cached, and RemoveAt(-1) then
-						// throws ArgumentOutOfRangeException.
+						// A role that is not cached leaves the cache as it is.
+						if (index < 0) break;
 						m_RolePolicyList.RemoveAt(index);
 						m_RolePolicyList.Insert(index, RolePolicy);
 						break;
 					case E_RowState.Deleted:
 						index = m_RolePolicyList.FindIndex(delegate(RolePolicy p){return p.RoleID == RolePolicy.RoleID;});
+						if (index < 0) break;
 						m_RolePolicyList.RemoveAt(index);
 						break;
 				}

@@ -67,14 +67,16 @@ namespace Retail.BusinessLayer
 
                     case E_RowState.Modified:
                         // Replaced in place so the list keeps its order. If no store has this
-                        // code, FindIndex gives -1 and RemoveAt throws.
+                        // code, the list is left as it is.
                         int idx = VarObject.g_StoreInfo.m_StoreList.FindIndex(p => p.Store_CODE == store.Store_CODE);
+                        if (idx < 0) break;
                         VarObject.g_StoreInfo.m_StoreList.RemoveAt(idx);
                         VarObject.g_StoreInfo.m_StoreList.Insert(idx, store);
                         break;
 
                     case E_RowState.Deleted:
                         idx = VarObject.g_StoreInfo.m_StoreList.FindIndex(p => p.Store_CODE == store.Store_CODE);
+                        if (idx < 0) break;
                         VarObject.g_StoreInfo.m_StoreList.RemoveAt(idx);
                         break;
                 }
@@ -110,6 +112,7 @@ namespace Retail.BusinessLayer
 
                     case E_RowState.Modified:
                         int idx = VarObject.g_StoreInfo.m_StoreList.FindIndex(p => p.Store_CODE == store.Store_CODE);
+                        if (idx < 0) break;
                         VarObject.g_StoreInfo.m_StoreList.RemoveAt(idx);
                         VarObject.g_StoreInfo.m_StoreList.Insert(idx, store);
                         if (VarObject.g_StoreInfo.m_LoginStore != null && VarObject.g_StoreInfo.m_LoginStore.Store_CODE == store.Store_CODE)
@@ -121,6 +124,7 @@ namespace Retail.BusinessLayer
 
                     case E_RowState.Deleted:
                         idx = VarObject.g_StoreInfo.m_StoreList.FindIndex(p => p.Store_CODE == store.Store_CODE);
+                        if (idx < 0) break;
                         VarObject.g_StoreInfo.m_StoreList.RemoveAt(idx);
                         break;
                 }

@@ -70,14 +70,16 @@ namespace Retail.BusinessLayer
                         m_StoreLogoList.Add(storeLogo);
                         break;
                     case E_RowState.Modified:
-                        // Rows are matched by Store_CODE; with no match FindIndex returns -1 and
-                        // RemoveAt throws.
+                        // Rows are matched by Store_CODE; with no match the list is left as it
+                        // is.
                         int updateIndex = m_StoreLogoList.FindIndex(p => p.Store_CODE == storeLogo.Store_CODE);
+                        if (updateIndex < 0) break;
                         m_StoreLogoList.RemoveAt(updateIndex);
                         m_StoreLogoList.Insert(updateIndex, storeLogo);
                         break;
                     case E_RowState.Deleted:
                         int deleteIndex = m_StoreLogoList.FindIndex(p => p.Store_CODE == storeLogo.Store_CODE);
+                        if (deleteIndex < 0) break;
                         m_StoreLogoList.RemoveAt(deleteIndex);
                         break;
                 }

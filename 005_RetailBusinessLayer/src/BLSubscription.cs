@@ -151,22 +151,26 @@ namespace Retail.BusinessLayer
                         break;
 
                     case E_RowState.Update:
-                        // There is no -1 guard, unlike reservations, so an item that is not cached
-                        // throws here after the database update.
+                        // As for reservations, an item missing from the shared list leaves both
+                        // lists as they are, and one missing from the store list leaves that list.
                         idx = VarObject.g_SubscriptionInfo.m_SubscriptionList.FindIndex(p => p.Item_CODE == subscription.Item_CODE);
+                        if (idx < 0) break;
                         VarObject.g_SubscriptionInfo.m_SubscriptionList.RemoveAt(idx);
                         VarObject.g_SubscriptionInfo.m_SubscriptionList.Insert(idx, subscription);
 
                         idx = m_SubscriptionList.FindIndex(p => p.Item_CODE == subscription.Item_CODE);
+                        if (idx < 0) break;
                         m_SubscriptionList.RemoveAt(idx);
                         m_SubscriptionList.Insert(idx, subscription);
                         break;
 
                     case E_RowState.Delete:
                         idx = VarObject.g_SubscriptionInfo.m_SubscriptionList.FindIndex(p => p.Item_CODE == subscription.Item_CODE);
+                        if (idx < 0) break;
                         VarObject.g_SubscriptionInfo.m_SubscriptionList.RemoveAt(idx);
 
                         idx = m_SubscriptionList.FindIndex(p => p.Item_CODE == subscription.Item_CODE);
+                        if (idx < 0) break;
                         m_SubscriptionList.RemoveAt(idx);
                         break;
                 }

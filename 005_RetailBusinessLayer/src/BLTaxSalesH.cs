@@ -77,10 +77,10 @@ namespace Retail.BusinessLayer
                         m_TaxSalesHList.Add(taxSalesH);
                         break;
                     case Retail.Object.E_RowState.Modified:
-                        // Modified and Delete assume the code is already cached; if it is not,
-                        // FindIndex returns -1 and RemoveAt throws after the database write has
-                        // already succeeded.
+                        // Modified and Delete update the cache only when the code is already
+                        // cached; the database write has already succeeded.
                         index = m_TaxSalesHList.FindIndex(p => p.TaxSalesH_CODE == taxSalesH.TaxSalesH_CODE);
+                        if (index < 0) break;
                         m_TaxSalesHList.RemoveAt(index);
                         // The saved object replaces the old one at the same position, so list
                         // order and any bound grid rows stay stable.
@@ -88,6 +88,7 @@ namespace Retail.BusinessLayer
                         break;
                     case Retail.Object.E_RowState.Delete:
                         index = m_TaxSalesHList.FindIndex(p => p.TaxSalesH_CODE == taxSalesH.TaxSalesH_CODE);
+                        if (index < 0) break;
                         m_TaxSalesHList.RemoveAt(index);
                         break;
                 }

@@ -98,15 +98,16 @@ namespace Retail.BusinessLayer
                         m_ZipCodeList.Add(valueobject);
                         break;
                     case E_RowState.Delete:
-                        // This relies on SEQ already being cached; an unknown SEQ gives -1, and
-                        // RemoveAt throws after the save is done.
+                        // An SEQ that is not cached leaves the cache as it is; the save is done.
                         index = m_ZipCodeList.FindIndex(p => p.SEQ == valueobject.SEQ);
 
+                        if (index < 0) break;
                         m_ZipCodeList.RemoveAt(index);
                         break;
                     case E_RowState.Modified:
                         index = m_ZipCodeList.FindIndex(p => p.SEQ == valueobject.SEQ);
 
+                        if (index < 0) break;
                         m_ZipCodeList.RemoveAt(index);
                         m_ZipCodeList.Insert(index, valueobject);
                         break;
