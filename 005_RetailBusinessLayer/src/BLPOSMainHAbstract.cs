@@ -2778,7 +2778,7 @@ namespace Retail.BusinessLayer
             // Ten fixed decimals guarantee the digits read by the Substring calls below exist, so
             // only the integer side can run short.
             string temp = string.Format("{0:0.0000000000}", Convert.ToDecimal(bill));
-            string P_Start = string.Empty, P_End = string.Empty, Conversion_Amt = string.Empty;
+            string P_Start = string.Empty;
             string d_Check = string.Empty, d_Change = string.Empty, d_Result = string.Empty;
 
             try
@@ -2798,11 +2798,10 @@ namespace Retail.BusinessLayer
                         }
                         else if (code == "2")    //무조건 올림
                         {
-                            // P_Start is the third decimal digit and P_End the second; a third
-                            // digit above zero adds one cent, away from zero, to the amount cut to
-                            // two decimals, so a 9 carries: 1.295 yields 1.30.
+                            // P_Start is the third decimal digit; above zero it adds one cent, away
+                            // from zero, to the amount cut to two decimals, so a 9 carries: 1.295
+                            // yields 1.30.
                             P_Start = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) + 3, 1);
-                            P_End = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) + 2, 1);
 
                             if (Convert.ToInt32(P_Start) > 0)
                             {
@@ -2827,7 +2826,6 @@ namespace Retail.BusinessLayer
                         else if (code == "2")    //무조건 올림
                         {
                             P_Start = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) + 2, 1);
-                            P_End = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) + 1, 1);
 
                             // Round-up at one decimal looks only at the second decimal digit;
                             // digits further right do not trigger it.
@@ -2854,7 +2852,6 @@ namespace Retail.BusinessLayer
                         else if (code == "2")    //무조건 올림
                         {
                             P_Start = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) + 1, 1);
-                            P_End = temp.Substring(Convert.ToInt32(temp.IndexOf(".")) - 1, 1);
 
                             // Round-up to the integer looks at the first decimal digit and adds
                             // one to the integer part, carrying as above.
