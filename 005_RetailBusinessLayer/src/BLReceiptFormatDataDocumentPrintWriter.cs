@@ -182,7 +182,7 @@ namespace Retail.BusinessLayer
 
                 // More pages are requested only when body labels (neither header nor footer)
                 // remain; footers alone never start a new page.
-                if (m_Data.Where(m => (!m.IsHeaderElement) && (!m.IsFooterElement)).Skip(dataIndex).Count() > 0)
+                if (bodyLabels.Count > dataIndex)
                 {
                     e.HasMorePages = true;
                     _currentPage++;
