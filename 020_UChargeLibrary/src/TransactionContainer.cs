@@ -60,10 +60,10 @@ namespace UChargeLibrary
                     {
                         // Automatically setup proxy. So the user doesn't need to configure DefaultProxy in .Net configuration file. 
 
-                        System.Net.WebProxy proxyConfig = new System.Net.WebProxy();
+                        System.Net.IWebProxy proxyConfig = System.Net.WebRequest.GetSystemWebProxy();
                         // WebRequest.DefaultWebProxy is static, so assigning it affects every web
-                        // request in the process, not only this container's. The proxy is given
-                        // the logged-on user's default network credentials.
+                        // request in the process, not only this container's. The system-configured
+                        // proxy is given the logged-on user's default network credentials.
                         proxyConfig.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
 
                         System.Net.WebRequest.DefaultWebProxy = proxyConfig;
