@@ -41,6 +41,8 @@ namespace Retail.BusinessLayer
         private float currentY;
         public PrintEventHandler BeginPrintEventHandler { get; set; }
         private int dataIndex = 0;
+        /// <summary>Each label's Top as the layout gives it, put back when a print begins.</summary>
+        private Dictionary<ReceiptLabel, int> m_LayoutTops;
 
         public BLReceiptFormatDataDocumentPrintWriter(ReceiptLabelLayout receiptlayout)
         {
@@ -51,12 +53,14 @@ namespace Retail.BusinessLayer
         }
 
         /// <summary>
-        /// Resets paging state so a reprint starts again at the first body label and page one.
+        /// Resets paging state and the labels' positions so a reprint starts again at the first
+        /// body label and page one, as the layout places them.
         /// </summary>
         private void OnPrintingBegin(object sender, PrintEventArgs e)
         {
             dataIndex = 0;
             _currentPage = 1;
+            m_Data.ForEach(x => x.Top = m_LayoutTops[x]);
         }
 
         private void InitData()
@@ -67,6 +71,7 @@ namespace Retail.BusinessLayer
                                                           .ThenBy(receiptLabelList => receiptLabelList.GroupIndex)
                                                           .ThenBy(receiptLabelList => receiptLabelList.Top)
                                                           .ThenBy(receiptLabelList => receiptLabelList.Left).ToList();
+            m_LayoutTops = m_Data.ToDictionary(x => x, x => x.Top);
             // Only layouts with more than twelve labels get a header; then the first thirteen
             // labels in sorted order (indexes 0 to 12) repeat on every page. Twelve or fewer
             // labels means no repeated header at all.
@@ -112,12 +117,13 @@ namespace Retail.BusinessLayer
 
                 foreach (ReceiptLabel receiptLabel in receiptLabels)
                 {
+                    // The shift is undone once the label is drawn, so a label drawn on more than
+                    // one page is shifted once on each.
+                    int top = receiptLabel.Top;
                     try
                     {
                         if (!receiptLabel.IsHeaderElement)
                         {
-                            // Top is changed in place on the shared label, so the shift
-                            // accumulates if the same label is drawn on more than one page.
                             receiptLabel.Top += shiftTopElement;
                         }
                         switch (receiptLabel.LabelType)
@@ -136,6 +142,7 @@ namespace Retail.BusinessLayer
                                 HandleImageLabel(e.Graphics, receiptLabel);
                                 break;
                         }
+                        receiptLabel.Top = top;
 
                         // Only body labels advance dataIndex; header and footer labels are redrawn
                         // on every page and must not consume body positions.
@@ -157,6 +164,7 @@ namespace Retail.BusinessLayer
                     }
                     catch (NeedAnotherPageException)
                     {
+                        receiptLabel.Top = top;
                         GoToNextPage();
                         break;
                     }
@@ -173,8 +181,7 @@ namespace Retail.BusinessLayer
                 var nextElementTop = (bodyLabels[dataIndex].Top - PAGE_BREAK_NEXT_PAGE_MARGIN) + Convert.ToInt32(25);
                 // Shifts every remaining non-header label up so the next one starts near the top
                 // of the new page. Example: a label at Top 900 gives 900 - 30 + 25 = 895, so it
-                // lands at Top 5. This mutates the shared labels, so a second print of the same
-                // writer sees the shifted positions.
+                // lands at Top 5. This mutates the shared labels; begin-print puts them back.
                 m_Data.Where(m => !m.IsHeaderElement).Skip(dataIndex).ToList().ForEach(x =>
                 {
                     x.Top -= nextElementTop;
