@@ -1115,10 +1115,13 @@ namespace UChargePaymentAddIn
 
                     if (this.transType == Jalvania.AddIn.Tender.CCTransactionType.Authorization||
                         this.transType == Jalvania.AddIn.Tender.CCTransactionType.Sales||
-                        this.transType == Jalvania.AddIn.Tender.CCTransactionType.Refund)
+                        this.transType == Jalvania.AddIn.Tender.CCTransactionType.Tip||
+                        this.transType == Jalvania.AddIn.Tender.CCTransactionType.Refund||
+                        this.transType == Jalvania.AddIn.Tender.CCTransactionType.PrepaidReturn)
                     {
                         if (this.transType == Jalvania.AddIn.Tender.CCTransactionType.Authorization ||
-                            this.transType == Jalvania.AddIn.Tender.CCTransactionType.Sales)
+                            this.transType == Jalvania.AddIn.Tender.CCTransactionType.Sales ||
+                            this.transType == Jalvania.AddIn.Tender.CCTransactionType.Tip)
                         {
                             vaninfo.Ttype = TRANTYPE.Sale;
                         }
