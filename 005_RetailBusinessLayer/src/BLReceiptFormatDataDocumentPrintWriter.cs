@@ -179,10 +179,10 @@ namespace Retail.BusinessLayer
             {
                 //loop labels after page break
                 var nextElementTop = (bodyLabels[dataIndex].Top - PAGE_BREAK_NEXT_PAGE_MARGIN) + Convert.ToInt32(25);
-                // Shifts every remaining non-header label up so the next one starts near the top
-                // of the new page. Example: a label at Top 900 gives 900 - 30 + 25 = 895, so it
-                // lands at Top 5. This mutates the shared labels; begin-print puts them back.
-                m_Data.Where(m => !m.IsHeaderElement).Skip(dataIndex).ToList().ForEach(x =>
+                // Shifts every remaining body label up so the next one starts near the top of the
+                // new page. Example: a label at Top 900 gives 900 - 30 + 25 = 895, so it lands at
+                // Top 5. This mutates the shared labels; begin-print puts them back.
+                bodyLabels.Skip(dataIndex).ToList().ForEach(x =>
                 {
                     x.Top -= nextElementTop;
                 });
